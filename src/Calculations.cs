@@ -61,7 +61,7 @@ public static class Calculations {
     public enum SignedAngelType {x,y,z };
 
 
-    public static Transform FindDeepChild(Transform parent, string childName, bool getDisabled){
+    public static Transform FindDeepChild(this Transform parent, string childName, bool getDisabled = true){
 
         // The result includes parent itself; the first name match in hierarchy order wins, and
         // null is returned when none matches.

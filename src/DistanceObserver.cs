@@ -168,7 +168,7 @@ public class DistanceObserver : MonoBehaviour {
         return Mathf.CeilToInt(listXTimes);
     }
 
-    public List<UnitBase> GetUnitsInArea(bool enemy, float radius, Vector3 center, int? maxUnits)
+    public List<UnitBase> GetUnitsInArea(bool enemy, float radius, Vector3 center, int? maxUnits = null)
     {
         // Returns null when the chosen list is empty, but an empty list when nobody is in range,
         // so callers must handle both.

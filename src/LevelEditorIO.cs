@@ -4,6 +4,14 @@ public class LevelEditorIO : MonoBehaviour
 {
     public static LevelEditorIO instance;
 
+    /// <summary>
+    /// Path piece types taken by GetPathPiece: Line is the straight piece.
+    /// </summary>
+    public static class Paths
+    {
+        public const int Line = 0;
+    }
+
     public GameObject PathPrefab0;
     public GameObject PathPrefab901;
     public GameObject PathPrefab902;

@@ -369,8 +369,7 @@ public class LevelEditorPathCreation : MonoBehaviour
             foreach (int key1 in EditorWaveHandler.instance.MonstersData[key].Keys)
             {
                 monsItem = EditorWaveHandler.instance.MonstersData[key][key1];
-                // QueenBee entries are never collected, so their CurrentPath is not renumbered.
-                if (indexesMon.Contains(monsItem.CurrentPath) && monsItem.MonsterType != UnitFriendly.FriendlyType.QueenBee)
+                if (indexesMon.Contains(monsItem.CurrentPath))
                 {
                     removedItems[monsItem.CurrentPath].Add(monsItem);
                 }

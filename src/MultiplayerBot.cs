@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnitValues;
+using static UnitValues;
 using static TowerValues;
 
 

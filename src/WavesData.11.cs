@@ -8,7 +8,7 @@ public static partial class WavesData {
 		public readonly UnitValues.UnitType UnitType;
 		public readonly float ShowTime;
 		public readonly int PathIndex;
-		public EnemyData(UnitValues.UnitType type, float time, int pathIndex) {
+		public EnemyData(UnitValues.UnitType type, float time, int pathIndex = 0) {
 			UnitType = type;
 			ShowTime = time;
 			PathIndex = pathIndex;

@@ -1,0 +1,204 @@
+// Stand-in for the Unity engine (UnityEngine): the player, which runs frames of the loaded scene, and the input
+// device, which reads the player's commands (wait, press, click, tap, drag, type, slide, screen, quit) one a line.
+// Written for this project; not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+    public static class Player
+    {
+        // Runs the scene until the script ends or the game quits; the prefs are saved at the end.
+        public static void Run(string scene, TextReader script)
+        {
+            World.Reset();
+            Time.Reset();
+            Application.quitting = false;
+            SceneManager.ClearListeners();
+            SceneManager.pending = null;
+            SceneManager.Load(scene);
+            string line;
+            while (!Application.quitting && (line = script.ReadLine()) != null)
+            {
+                int hash = line.IndexOf('#');
+                if (hash >= 0) line = line.Substring(0, hash);
+                List<string> words = Split(line);
+                if (words.Count == 0) continue;
+                try { Command(words); }
+                catch (Exception e) { Console.WriteLine("Error: " + line.Trim() + ": " + (e.InnerException ?? e).Message); }
+            }
+            PlayerPrefs.Save();
+        }
+
+        // One frame: starts, invokes, Update, coroutines, LateUpdate, end of frame, destroys, then a pending scene load.
+        public static void Frame()
+        {
+            Time.Advance();
+            World.RunStarts();
+            World.RunInvokes();
+            World.Broadcast("Update");
+            Coroutines.Resume(false);
+            World.Broadcast("LateUpdate");
+            Coroutines.Resume(true);
+            World.RunDestroys();
+            Input.EndFrame();
+            if (SceneManager.pending != null)
+            {
+                string next = SceneManager.pending;
+                SceneManager.pending = null;
+                SceneManager.Load(next);
+            }
+        }
+
+        static void Frames(int count)
+        {
+            for (int i = 0; i < count && !Application.quitting; i++) Frame();
+        }
+
+        static void Command(List<string> w)
+        {
+            switch (w[0])
+            {
+                case "wait":
+                    Frames(Math.Max(1, (int)Math.Round(Number(w[1]) / Time.FrameLength)));
+                    break;
+                case "press": Press(w.Skip(1).ToList()); break;
+                case "click":
+                    Button button = Active(w[1]).GetComponent<Button>();
+                    if (button == null) throw new ArgumentException("no Button on " + w[1]);
+                    if (!button.Press()) Console.WriteLine("(" + w[1] + " is not interactable)");
+                    break;
+                case "tap":
+                    Vector3 at = w.Count >= 3 ? new Vector3(Number(w[1]), Number(w[2]), 0f) : OnScreen(w[1]);
+                    Input.SetMouse(at, true); Frame();
+                    Input.SetMouse(at, false); Frame();
+                    break;
+                case "drag":
+                    Vector3 from = new Vector3(Number(w[1]), Number(w[2]), 0f), to = new Vector3(Number(w[3]), Number(w[4]), 0f);
+                    for (int i = 0; i <= 10; i++) { Input.SetMouse(Vector3.Lerp(from, to, i / 10f), true); Frame(); }
+                    Input.SetMouse(to, false); Frame();
+                    break;
+                case "type":
+                    InputField field = Active(w[1]).GetComponent<InputField>();
+                    if (field == null) throw new ArgumentException("no InputField on " + w[1]);
+                    field.text = string.Join(" ", w.Skip(2));
+                    break;
+                case "slide":
+                    Slider slider = Active(w[1]).GetComponent<Slider>();
+                    if (slider == null) throw new ArgumentException("no Slider on " + w[1]);
+                    slider.value = Number(w[2]);
+                    break;
+                case "screen": Screen(); break;
+                case "quit": Application.Quit(); break;
+                default: throw new ArgumentException("unknown command " + w[0]);
+            }
+        }
+
+        static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        static GameObject Active(string name)
+        {
+            GameObject go = World.Objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+            if (go == null) throw new ArgumentException("no active object " + name);
+            return go;
+        }
+
+        static Vector3 OnScreen(string name)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(Active(name).transform.position);
+            return new Vector3(p.x, p.y, 0f);
+        }
+
+        // press [OBJECT] Type.Method [ARG...]: what a button wired in the scene to that handler does.
+        static void Press(List<string> w)
+        {
+            string obj = null;
+            if (Handler(w[0]) == null) { obj = w[0]; w = w.Skip(1).ToList(); }
+            Type type = Handler(w[0]);
+            if (type == null) throw new ArgumentException("unknown handler " + w[0]);
+            string method = w[0].Substring(w[0].LastIndexOf('.') + 1);
+            Component target = Object.FindObjectsOfType(type).Cast<Component>()
+                .Where(c => !(c is Behaviour b) || b.enabled)
+                .FirstOrDefault(c => obj == null || c.gameObject.name == obj);
+            if (target == null) throw new ArgumentException("no active " + type.Name + (obj == null ? "" : " on " + obj));
+            string[] args = w.Skip(1).ToArray();
+            MethodInfo m = AllMethods(type).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+            if (m == null) throw new ArgumentException("no " + type.Name + "." + method + " taking " + args.Length + " arguments");
+            object[] values = m.GetParameters().Select((p, i) => Parse(args[i], p.ParameterType)).ToArray();
+            Messages.Call(target, m, values);
+        }
+
+        static IEnumerable<MethodInfo> AllMethods(Type type)
+        {
+            for (Type t = type; t != null; t = t.BaseType)
+                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    yield return m;
+        }
+
+        static Type Handler(string word)
+        {
+            int dot = word.LastIndexOf('.');
+            if (dot <= 0) return null;
+            string name = word.Substring(0, dot);
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type t;
+                try { t = a.GetTypes().FirstOrDefault(x => x.FullName == name && typeof(Component).IsAssignableFrom(x)); }
+                catch (ReflectionTypeLoadException) { continue; }
+                if (t != null) return t;
+            }
+            return null;
+        }
+
+        static object Parse(string s, Type t)
+        {
+            if (t == typeof(string)) return s;
+            if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
+            if (t == typeof(float)) return Number(s);
+            if (t == typeof(bool)) return bool.Parse(s);
+            if (t.IsEnum) return Enum.Parse(t, s);
+            GameObject go = World.Objects.FirstOrDefault(g => g.activeInHierarchy && g.name == s) ?? World.Objects.FirstOrDefault(g => g.name == s);
+            if (go == null) throw new ArgumentException("no object " + s);
+            if (t == typeof(GameObject)) return go;
+            return go.GetComponent(t) ?? throw new ArgumentException("no " + t.Name + " on " + s);
+        }
+
+        // What a player would read: the scene's name and every active Text with its GameObject's name.
+        static void Screen()
+        {
+            var sb = new StringBuilder();
+            sb.Append("[screen] ").Append(SceneManager.GetActiveScene().name).Append('\n');
+            foreach (Text text in Object.FindObjectsOfType<Text>())
+                if (text.enabled && !string.IsNullOrEmpty(text.text))
+                    sb.Append("  ").Append(text.gameObject.name).Append(": ").Append(text.text.Replace("\n", " / ")).Append('\n');
+            Console.Write(sb.ToString());
+        }
+
+        static List<string> Split(string line)
+        {
+            var words = new List<string>();
+            var current = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char ch in line)
+            {
+                if (ch == '"') { quoted = !quoted; any = true; continue; }
+                if (char.IsWhiteSpace(ch) && !quoted)
+                {
+                    if (any) words.Add(current.ToString());
+                    current.Clear(); any = false;
+                    continue;
+                }
+                current.Append(ch); any = true;
+            }
+            if (any) words.Add(current.ToString());
+            return words;
+        }
+    }
+}

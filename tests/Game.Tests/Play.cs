@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs a scene through the player with a script, as a player would, and returns what it printed.
+public static class Play
+{
+	public static string Run(string scene, string script, params string[] prefs)
+	{
+		string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		File.WriteAllLines(file, prefs.Select(p => p.Replace('=', '\t')));
+		var output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try { Program.Run(scene, file, new StringReader(script), 1); }
+		finally { Console.SetOut(console); }
+		LastPrefs = File.ReadAllLines(file).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => p[1]);
+		File.Delete(file);
+		return output.ToString();
+	}
+
+	public static System.Collections.Generic.Dictionary<string, string> LastPrefs;
+
+	// Points PlayerPrefs at a fresh file, for the rules read through UserData.
+	public static void FreshPrefs(params string[] prefs)
+	{
+		string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+		File.WriteAllLines(file, prefs.Select(p => p.Replace('=', '\t')));
+		PlayerPrefs.Open(file);
+		File.Delete(file);
+	}
+}
