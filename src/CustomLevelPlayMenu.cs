@@ -186,7 +186,7 @@ public class LevelDate
 
     public string Json;
 
-    public LevelDate(UnityJson.JSONClass json)
+    public LevelDate(JSONClass json)
     {
         foreach (string key in json.Keys)
         {

@@ -136,7 +136,7 @@ public class UnitHero : UnitFriendly
         }
         else
         {
-            _FriendlyMovement.GoToPosition(position);
+            _UnitPathFinding.FindPath(transform.position, position);
         }
     }
 

@@ -597,6 +597,8 @@ namespace UnityEngine
 
         internal static void Reset()
         {
+            foreach (GameObject go in Objects) go.destroyed = true;
+            foreach (Component c in Components) c.destroyed = true;
             Objects.Clear(); Components.Clear(); PendingDestroys.Clear(); DelayedDestroys.Clear(); Invokes.Clear();
             Coroutines.Running.Clear();
         }
