@@ -189,7 +189,7 @@ public class WavesHandler : MonoBehaviour {
 
 	private void SetOnCallWaveValues() {
 		foreach (Button btn in WaveButton) {
-			btn.interactable = true;
+			btn.interactable = false;
 		}
 
 		_ButtonInGame = false;

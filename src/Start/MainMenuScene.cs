@@ -7,8 +7,7 @@ public static partial class Scenes
 {
 	static void MainMenu()
 	{
-		Obj("SceneChanger", null, typeof(SceneChanger));
-		Obj("SoundHandler", null, typeof(SoundHandler));
+		Common();
 		Transform canvas = Obj("Canvas", null, typeof(Canvas)).transform;
 
 		GameObject currencies = Obj("Currencies", canvas);

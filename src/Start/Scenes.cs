@@ -7,5 +7,6 @@ public static partial class Scenes
 	public static void Register()
 	{
 		SceneManager.RegisterScene("MainMenu", MainMenu);
+		SceneManager.RegisterScene("GameLevel", GameLevel);
 	}
 }

@@ -995,6 +995,7 @@ namespace UnityEngine.SceneManagement
             finally { World.Loading = false; }
             Time.levelLoadTime = Time.time;
             World.WakeAll();
+            World.RunDestroys();
             sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
     }

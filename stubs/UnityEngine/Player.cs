@@ -103,10 +103,13 @@ namespace UnityEngine
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+        // NAME, or NAME[k]: the k-th (from 0) active object of that name, in the order they were made.
         static GameObject Active(string name)
         {
-            GameObject go = World.Objects.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-            if (go == null) throw new ArgumentException("no active object " + name);
+            int k = 0, open = name.LastIndexOf('[');
+            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out k)) name = name.Substring(0, open);
+            GameObject go = World.Objects.Where(g => g.activeInHierarchy && g.name == name).Skip(k).FirstOrDefault();
+            if (go == null) throw new ArgumentException("no active object " + name + (k > 0 ? "[" + k + "]" : ""));
             return go;
         }
 
@@ -124,9 +127,8 @@ namespace UnityEngine
             Type type = Handler(w[0]);
             if (type == null) throw new ArgumentException("unknown handler " + w[0]);
             string method = w[0].Substring(w[0].LastIndexOf('.') + 1);
-            Component target = Object.FindObjectsOfType(type).Cast<Component>()
-                .Where(c => !(c is Behaviour b) || b.enabled)
-                .FirstOrDefault(c => obj == null || c.gameObject.name == obj);
+            Component target = obj == null ? Object.FindObjectsOfType(type).Cast<Component>().FirstOrDefault(c => !(c is Behaviour b) || b.enabled)
+                : Active(obj).GetComponent(type);
             if (target == null) throw new ArgumentException("no active " + type.Name + (obj == null ? "" : " on " + obj));
             string[] args = w.Skip(1).ToArray();
             MethodInfo m = AllMethods(type).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
@@ -164,8 +166,7 @@ namespace UnityEngine
             if (t == typeof(float)) return Number(s);
             if (t == typeof(bool)) return bool.Parse(s);
             if (t.IsEnum) return Enum.Parse(t, s);
-            GameObject go = World.Objects.FirstOrDefault(g => g.activeInHierarchy && g.name == s) ?? World.Objects.FirstOrDefault(g => g.name == s);
-            if (go == null) throw new ArgumentException("no object " + s);
+            GameObject go = Active(s);
             if (t == typeof(GameObject)) return go;
             return go.GetComponent(t) ?? throw new ArgumentException("no " + t.Name + " on " + s);
         }

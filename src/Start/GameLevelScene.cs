@@ -1,0 +1,142 @@
+// The start: the GameLevel scene, built in code. The level itself comes from Resources (Levels.cs), the
+// prefabs from Prefabs.cs.
+using UnityEngine;
+using UnityEngine.UI;
+using static SceneKit;
+
+public static partial class Scenes
+{
+	// Layers the game's code names: 8 ground, 9 towers, 10 units; the canvas collider sits on the UI layer.
+	public const int GroundLayer = 8, TowerLayer = 9, UnitLayer = 10, CanvasLayer = 5;
+
+	static void GameLevel()
+	{
+		Transform assets = Inactive("Assets").transform;
+		Levels.Register(assets);
+		Common();
+
+		var referance = Obj("ReferanceHandler", null, typeof(ReferanceHandler)).GetComponent<ReferanceHandler>();
+		Prefabs.Fill(referance, assets);
+		Obj("PathsHandler", null, typeof(PathsHandler));
+		Obj("Grid", null, typeof(A_pathfinding.Grid));
+		Obj("DistanceObserver", null, typeof(DistanceObserver));
+		Obj("MultiplayerHandler", null, typeof(MultiplayerHandler));
+
+		// GameHandler starts before the camera controller: it builds the level the camera measures.
+		var game = Obj("GameHandler", null).AddComponent<GameHandler>();
+		Transform canvas = CameraAndCanvas();
+		game.HerosPrefabs = Prefabs.Heroes(assets);
+		game.Set("_SpeedText", Label("Text - Speed", canvas)).Set("_IndicationText", Label("Text - Indication", canvas));
+		Label("Text - BuildBox", canvas);
+		Label("Text - Lives", canvas, "20");
+		Label("Text - Waves", canvas);
+		Obj("InputHandler", null, typeof(InputHandler)).GetComponent<InputHandler>()
+			.Set("HitableTargetsMask", (LayerMask)((1 << GroundLayer) | (1 << TowerLayer) | (1 << UnitLayer)));
+
+		WaveButton(canvas);
+		var health = Inactive("HealthBar", canvas, typeof(HealthBar)).GetComponent<HealthBar>().Fill();
+		Obj("IndicationHandler", null, typeof(IndicationHandler)).GetComponent<IndicationHandler>()
+			.Set("HealthBarObj", health.gameObject).Set("PathX", Inactive("PathX", assets)).Set("PathCheckMark", Inactive("PathCheckMark", assets));
+		var helper = Obj("GeneralHelper", canvas).AddComponent<GeneralHelper>()
+			.Set("canvasColliderLayer", (LayerMask)(1 << CanvasLayer)).Set("groundColliderLayer", (LayerMask)(1 << GroundLayer))
+			.Set("_MainCanvas", canvas);
+		foreach (string hint in new[] { "_Hint", "_HintFreeze", "_HintDestroy" }) helper.Set(hint, Inactive(hint, canvas).transform);
+		helper.InfoPanelParent = Obj("InfoPanel", canvas).transform;
+		helper.Fill();
+
+		TowerMenu(canvas);
+		Obj("AnimCircle", Obj("RangeCircle", null, typeof(RangeCircle)).transform);
+		Obj("GameFinish", null, typeof(GameFinish));
+		GamePanels(canvas);
+		Camera.main.gameObject.AddComponent<CameraController>().HitMask = 1 << GroundLayer;
+	}
+
+	// What every scene of the game has: the scene changer and the sound handler.
+	static void Common()
+	{
+		Obj("SceneChanger", null, typeof(SceneChanger));
+		Obj("SoundHandler", null, typeof(SoundHandler));
+	}
+
+	// The main camera looking down on the map, with its canvas (a collider the game casts onto) and the corner markers.
+	static Transform CameraAndCanvas()
+	{
+		GameObject go = Obj("Main Camera", null, typeof(Camera));
+		go.tag = "MainCamera";
+		go.transform.position = new Vector3(0, 60, -35);
+		go.transform.rotation = Quaternion.Euler(60, 0, 0);
+		var camera = go.GetComponent<Camera>();
+		Transform canvas = Obj("Canvas", go.transform, typeof(Canvas)).transform;
+		canvas.localPosition = new Vector3(0, 0, 5);
+		var collider = canvas.gameObject.AddComponent<BoxCollider>();
+		collider.size = new Vector3(100, 100, 0.01f);
+		canvas.gameObject.layer = CanvasLayer;
+		Transform corners = Obj("CronersParent", canvas).transform;
+		string[] names = { "CornerLeftUp", "CornerRightUp", "CornerLeftDown", "CornerRightDown" };
+		Vector3[] points = { new Vector3(0, 720, 5), new Vector3(1280, 720, 5), new Vector3(0, 0, 5), new Vector3(1280, 0, 5) };
+		for (int i = 0; i < 4; i++) Obj(names[i], corners).transform.position = camera.ScreenToWorldPoint(points[i]);
+		return canvas;
+	}
+
+	// The wave button template: its group, pointer, button and countdown bar; WavesHandler copies it per path.
+	static void WaveButton(Transform canvas)
+	{
+		Transform area = Obj("WaveButtonArea", canvas, typeof(RectTransform)).transform;
+		var group = Obj("WaveButtonGroup", area, typeof(RectTransform)).GetComponent<RectTransform>();
+		var waves = Obj("WavesHandler", null, typeof(WavesHandler)).GetComponent<WavesHandler>();
+		waves.ParentToMove.Add(group);
+		waves.Pointer.Add(Obj("Pointer", group, typeof(RectTransform)).GetComponent<RectTransform>());
+		waves.WaveButton.Add(Button("Button - Wave", group));
+		waves.FillBar.Add(Obj("FillBar", group, typeof(Image)).GetComponent<Image>());
+		waves.HitMask = 1 << Levels.PathStartLayer;
+	}
+
+	// The tower menu template: "Image - Back" sets its scale; ButtonPrefab has an icon and a price text.
+	static void TowerMenu(Transform canvas)
+	{
+		GameObject menu = Obj("TowerUiMenu", canvas);
+		Obj("Image - Back", menu.transform, typeof(RectTransform)).GetComponent<RectTransform>().sizeDelta = new Vector2(100, 100);
+		Button button = Button("ButtonPrefab", Obj("Buttons", menu.transform).transform);
+		Obj("Icon", button.transform, typeof(Image));
+		Label("Text - Price", button.transform);
+		button.gameObject.SetActive(false);
+		menu.AddComponent<TowerUiMenu>().Set("ButtonPrefab", button.transform)
+			.Set("canvasColliderLayer", (LayerMask)(1 << CanvasLayer)).Fill();
+	}
+
+	// The currencies and the panels of a level: won, lost, out of lives, buying boosts, the upgrade help.
+	static void GamePanels(Transform canvas)
+	{
+		GameObject currencies = Obj("Currencies", canvas);
+		Obj("Image - Icon Coin Top", currencies.transform, typeof(Image));
+		Obj("Image - Icon Diamond Top", currencies.transform, typeof(Image));
+		Obj("CurrenciesHandler", currencies.transform, typeof(CurrenciesHandler)).GetComponent<CurrenciesHandler>()
+			.Set("_GoldText", Label("Text - sum Coin", currencies.transform))
+			.Set("_DiamondText", Label("Text - sum Diamond", currencies.transform));
+		Obj("PanelsController", canvas, typeof(PanelsController)).GetComponent<PanelsController>().Set("_Currencies", currencies);
+		Transform parent = Obj("Panels - Parent", canvas).transform;
+
+		GameObject won = Panel("GameWon", parent, PanelMovingData.PanelType.InGameGameWon, false);
+		for (int i = 1; i <= 3; i++) Obj("Star" + i, won.transform, typeof(Image));
+		Obj("Image - icon Coin", won.transform, typeof(Image));
+		Obj("Image - icon Diamond", won.transform, typeof(Image));
+		Label("Text - Won", won.transform, "Victory");
+
+		GameObject lost = Panel("GameLost", parent, PanelMovingData.PanelType.InGameGameLost, false);
+		Button("Button - Menu", lost.transform);
+		Button("Button - Retry", lost.transform);
+		Label("Text - Lost", lost.transform, "Defeat");
+
+		GameObject noLife = Panel("NoLifes - Parent", parent, PanelMovingData.PanelType.InGameNoLife, false);
+		noLife.AddComponent<NoLives>().Fill();
+		Label("Text - NoLives", noLife.transform, "Out of lives");
+
+		GameObject buy = Panel("BuyItem - Parent", parent, PanelMovingData.PanelType.InGameBuyItem, false);
+		buy.AddComponent<BuyBoost>().Fill();
+		Label("Text - Shop", Panel("DiamondShop", parent, PanelMovingData.PanelType.DiamondShop, false).transform, "Diamond shop");
+		GameObject help = Panel("TowerUpgradeHelp", parent, PanelMovingData.PanelType.TowerUpgradeHelp, false);
+		help.AddComponent<UpgradeTowerHelp>();
+		Label("Text - Help", help.transform, "Upgrade locked: buy it in the main menu's tower shop");
+		parent.gameObject.AddComponent<PanelMovingHelper>();
+	}
+}
