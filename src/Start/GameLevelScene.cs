@@ -48,6 +48,7 @@ public static partial class Scenes
 		Obj("AnimCircle", Obj("RangeCircle", null, typeof(RangeCircle)).transform);
 		Obj("GameFinish", null, typeof(GameFinish));
 		GamePanels(canvas);
+		HeroesAndBoosts(canvas);
 		Camera.main.gameObject.AddComponent<CameraController>().HitMask = 1 << GroundLayer;
 	}
 
