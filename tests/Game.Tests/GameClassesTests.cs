@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -40,7 +41,7 @@ public class GameClassesTests
 		Obj("Driver", null, typeof(GameClassesDriver));
 	}
 
-	static void Pairs(string name, System.Collections.Generic.IEnumerable<int> ks, Func<int, Vector3> a, Func<int, Vector3> b)
+	static void Pairs(string name, IEnumerable<int> ks, Func<int, Vector3> a, Func<int, Vector3> b)
 	{
 		Transform points = Obj(name).transform;
 		Obj("Path Start", points);
