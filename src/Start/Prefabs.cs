@@ -33,8 +33,8 @@ public static class Prefabs
 	public static void Fill(ReferanceHandler referance, Transform root)
 	{
 		referance.CannonTower = Towers("CannonTower", typeof(TowerCannon), TowerValues.TowerType.Cannon, TowerValues.CannonPrice.Length, root);
-		referance.RailgunTower = Towers("RailgunTower", typeof(TowerBase), TowerValues.TowerType.Railgun, TowerValues.RailgunPrice.Length, root);
-		referance.TeslaTower = Towers("TeslaTower", typeof(TowerBase), TowerValues.TowerType.Tesla, TowerValues.TeslaPrice.Length, root);
+		referance.RailgunTower = Towers("RailgunTower", typeof(TowerRailgun), TowerValues.TowerType.Railgun, TowerValues.RailgunPrice.Length, root);
+		referance.TeslaTower = Towers("TeslaTower", typeof(TowerTesla), TowerValues.TowerType.Tesla, TowerValues.TeslaPrice.Length, root);
 		referance.SoliderTower = Towers("SoliderTower", typeof(TowerSoliders), TowerValues.TowerType.Soliders, TowerValues.SolidersPrice.Length, root);
 		referance.BuildTowerPlace = Tower("BuildTowerPlace", typeof(TowerBase), TowerValues.TowerType.Flag, 0, root);
 
