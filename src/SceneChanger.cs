@@ -37,11 +37,13 @@ public class SceneChanger : MonoBehaviour
 
 	/// <summary>
 	/// The old scene's objects are destroyed at the end of this frame, and IsChanging stays true
-	/// until the new scene is loaded.
+	/// until the new scene is loaded. The new scene starts at normal speed, also after a level
+	/// left paused (out of lives) or sped up.
 	/// </summary>
 	public static void ChangeScene(string sceneName)
 	{
 		instance._IsChanging = true;
+		Time.timeScale = 1;
 
 		if (instance.OnSceneExit != null)
 		{

@@ -41,7 +41,7 @@ public class SoundMenu : MonoBehaviour
         // Setting a slider to 0 while muted fires this handler too, so zero is never saved and
         // unmuting brings back the last nonzero volume.
         if (sliderValue != 0)
-            UserData.SetInt ("FXVolume", (int)(sliderValue * 100));
+            UserData.SetInt ("FXVolume", Mathf.RoundToInt(sliderValue * 100));
 
     }
     void OnValueChangeMusic (float sliderValue)
@@ -50,7 +50,7 @@ public class SoundMenu : MonoBehaviour
             SoundHandler.instance.MusicVolume = sliderValue;
 
         if (sliderValue != 0)
-            UserData.SetInt ("MusicVolume", (int)(sliderValue * 100));
+            UserData.SetInt ("MusicVolume", Mathf.RoundToInt(sliderValue * 100));
     }
 
 

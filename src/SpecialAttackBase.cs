@@ -8,13 +8,13 @@ using UnityEngine;
 public abstract class SpecialAttackBase
 {
     /// <summary>
-    /// Seconds between special attacks. _LastAttackTime starts at 0, so IsReady stays false for the
-    /// first 12 s.
+    /// Seconds between special attacks. _LastAttackTime starts at the time the attack is made (with
+    /// its hero), so IsReady stays false for the first 12 s.
     /// </summary>
     protected float _AttackRate = 12;
     protected float _ProjetileHitTime = 0.6f;
 
-    private float _LastAttackTime;
+    private float _LastAttackTime = Time.time;
     protected float _Damage;
 
     protected UnitBase _Target;

@@ -101,7 +101,7 @@ public class TowerBase : MonoBehaviour
 
     private void Start()
     {
-        if (TowerType == TowerValues.TowerType.MissleLauncher)
+        if (TowerType == TowerValues.TowerType.Flag)
         {
             GeneralHelper.instance.CheckIsNew(this);
         }
@@ -723,6 +723,7 @@ public class TowerBase : MonoBehaviour
                 clone = ReferanceHandler.instance.Get(ReferanceHandler.instance.MissleBoostEffect);
                 clone.transform.position = position;
                 clone.SetActive(true);
+                yield break;
             }
             else if ((Time.time - lastEffectTime) >= 1f && !BelongToBot)
             {

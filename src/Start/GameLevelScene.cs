@@ -26,7 +26,10 @@ public static partial class Scenes
 		var game = Obj("GameHandler", null).AddComponent<GameHandler>();
 		Transform canvas = CameraAndCanvas();
 		game.HerosPrefabs = Prefabs.Heroes(assets);
-		game.Set("_SpeedText", Label("Text - Speed", canvas)).Set("_IndicationText", Label("Text - Indication", canvas));
+		// The speed button doubles the game's speed and back (its label names the next speed).
+		Button speed = Button("Button - Speed", canvas);
+		speed.onClick.AddListener(() => game.Speed(2));
+		game.Set("_SpeedText", Label("Text - Speed", speed.transform)).Set("_IndicationText", Label("Text - Indication", canvas));
 		Label("Text - BuildBox", canvas);
 		Label("Text - Lives", canvas, "20");
 		Label("Text - Waves", canvas);
@@ -124,6 +127,8 @@ public static partial class Scenes
 		Label("Text - Won", won.transform, "Victory");
 
 		GameObject lost = Panel("GameLost", parent, PanelMovingData.PanelType.InGameGameLost, false);
+		Obj("Image - icon Coin", lost.transform, typeof(Image));
+		Obj("Image - icon Diamond", lost.transform, typeof(Image));
 		Button("Button - Menu", lost.transform);
 		Button("Button - Retry", lost.transform);
 		Label("Text - Lost", lost.transform, "Defeat");
@@ -138,6 +143,24 @@ public static partial class Scenes
 		GameObject help = Panel("TowerUpgradeHelp", parent, PanelMovingData.PanelType.TowerUpgradeHelp, false);
 		help.AddComponent<UpgradeTowerHelp>();
 		Label("Text - Help", help.transform, "Upgrade locked: buy it in the main menu's tower shop");
+		WikiItemPanel(parent);
 		parent.gameObject.AddComponent<PanelMovingHelper>();
+	}
+
+	// The encyclopedia view that the menu carries into a level (WikiItem survives scene changes); built here when the
+	// level is started without the menu. A tower's first build shows its page (TowerBase.Start).
+	static void WikiItemPanel(Transform parent)
+	{
+		if (WikiItem.instance != null)
+			return;
+		GameObject panel = Panel("WikiItem", parent, PanelMovingData.PanelType.WikiItem, false);
+		var wiki = panel.AddComponent<WikiItem>();
+		wiki._Enemies = Many("Enemy", UnitValues.GetEnemyDescription.Length, panel.transform);
+		wiki.Set("_Towers", Many("Tower", 4, panel.transform)).Set("_Heores", Many("Hero", 4, panel.transform))
+			.Set("_LeftRight", Many("Arrow", 2, panel.transform)).Fill();
+		// SetUp (as the menu's MainMenuGeneral calls it) needs SceneChanger.instance, set as the scene wakes.
+		UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> setUp = null;
+		setUp = (scene, mode) => { UnityEngine.SceneManagement.SceneManager.sceneLoaded -= setUp; wiki.SetUp(); };
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += setUp;
 	}
 }

@@ -10,9 +10,10 @@ public static class Levels
 	public const int PathStartLayer = 11;
 	// InputHandler: taps on layer 8 are ground, on layer 9 towers.
 	const int GroundLayer = 8, TowerLayer = 9;
-	// Road half-width, distance between waypoint pairs, tower spots' distance from the road's middle, their
+	// Road half-width, distance between waypoint pairs (EnemyMovement.Teleport jumps 20 units once at least 6 points
+	// are left, so 6 steps must span more than 20), tower spots' distance from the road's middle, their
 	// spacing along it and between each other, and the room around the paths inside UpperRight/BottomLeft.
-	const float HalfWidth = 2.5f, PointStep = 3f, SpotOffset = 7f, SpotStep = 8f, SpotGap = 6f, Margin = 8f;
+	const float HalfWidth = 2.5f, PointStep = 4f, SpotOffset = 7f, SpotStep = 8f, SpotGap = 6f, Margin = 8f;
 
 	// The middle lines of the paths, corner by corner as x, z. A level takes the first paths it needs.
 	static readonly float[][] SinglePlayer =

@@ -77,7 +77,7 @@ namespace UnityEngine
         public static Object[] FindObjectsOfType(Type type)
         {
             var found = new List<Object>();
-            foreach (GameObject go in World.Objects.ToArray())
+            foreach (GameObject go in World.ActiveObjects())
             {
                 if (!go.activeInHierarchy) continue;
                 if (type.IsAssignableFrom(typeof(GameObject))) found.Add(go);
@@ -104,6 +104,7 @@ namespace UnityEngine
             m_Transform = rect ? new RectTransform() : new Transform();
             m_Transform.Attach(this);
             World.Objects.Add(this);
+            World.Version++;
             foreach (Type t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
         }
         internal GameObject(bool forClone, Transform transform)
@@ -126,6 +127,7 @@ namespace UnityEngine
             if (m_Active == value) return;
             bool was = activeInHierarchy;
             m_Active = value;
+            World.Version++;
             if (!was && activeInHierarchy) World.Activate(this);
             else if (was && !activeInHierarchy) World.Deactivate(this);
         }
@@ -207,7 +209,7 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             string[] path = name.Trim('/').Split('/');
-            foreach (GameObject go in World.Objects.ToArray())
+            foreach (GameObject go in World.ActiveObjects())
             {
                 if (!go.activeInHierarchy || go.name != path[path.Length - 1]) continue;
                 Transform t = go.transform;
@@ -353,6 +355,7 @@ namespace UnityEngine
         internal void SetParentSilently(Transform p, bool worldPositionStays)
         {
             if (p == this) return;
+            World.Version++;
             Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
             if (m_Parent != null) m_Parent.children.Remove(this);
             m_Parent = ReferenceEquals(p, null) || p.destroyed ? null : p;
@@ -594,12 +597,28 @@ namespace UnityEngine
         internal static readonly List<KeyValuePair<float, Object>> DelayedDestroys = new List<KeyValuePair<float, Object>>();
         internal static readonly List<Invocation> Invokes = new List<Invocation>();
         internal static bool Loading;
+        // Bumped whenever an object is made, destroyed, (de)activated or moved to another parent: the list of
+        // active objects (in creation order) is made again only then, so finding objects need not walk every prefab.
+        internal static int Version;
+        static int activeVersion = -1;
+        static GameObject[] active;
+
+        internal static GameObject[] ActiveObjects()
+        {
+            if (activeVersion != Version)
+            {
+                active = Objects.Where(g => g.activeInHierarchy).ToArray();
+                activeVersion = Version;
+            }
+            return active;
+        }
 
         internal static void Reset()
         {
             foreach (GameObject go in Objects) go.destroyed = true;
             foreach (Component c in Components) c.destroyed = true;
             Objects.Clear(); Components.Clear(); PendingDestroys.Clear(); DelayedDestroys.Clear(); Invokes.Clear();
+            Version++;
             Coroutines.Running.Clear();
         }
 
@@ -662,6 +681,7 @@ namespace UnityEngine
         internal static void DestroyNow(Object obj)
         {
             if (ReferenceEquals(obj, null) || obj.destroyed) return;
+            Version++;
             if (obj is GameObject go)
             {
                 if (go.activeInHierarchy) Deactivate(go);
@@ -789,6 +809,7 @@ namespace UnityEngine
                 map[c] = nc;
             }
             World.Objects.Add(go);
+            World.Version++;
             foreach (Transform child in st.children)
             {
                 GameObject cc = Copy(child.gameObject, map);

@@ -1,11 +1,16 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class MainMenuTests
 {
+	const string Campaign = "wait 1\nclick \"Button - Campaign\"\nwait 1\n";
+
 	[Fact]
 	public void TheMenuOpensOnTheFirstLevelsWithTheSavedProgress()
 	{
-		string screen = Play.Run("MainMenu", "wait 1\nscreen\n", "MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
+		string screen = Play.Run("MainMenu", Campaign + "screen\n", "MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
 		Assert.Contains("Text - Name: Level 1", screen);
 		Assert.Contains("_DiffuciltyText: Hard", screen);
 		Assert.Contains("_DiffuciltyText: Unfinish", screen);
@@ -15,8 +20,180 @@ public class MainMenuTests
 	[Fact]
 	public void TheCarouselMovesToTheNextGroupOfLevels()
 	{
-		string screen = Play.Run("MainMenu", "wait 1\npress InMenuItemController.LeftRight false\nwait 2\nscreen\n");
+		string screen = Play.Run("MainMenu", Campaign + "click \"Button - Right\"\nwait 2\nscreen\n");
 		Assert.Contains("Text - Name: Level 4", screen);
 		Assert.DoesNotContain("Text - Name: Level 1", screen);
+	}
+
+	// Job 1: a first run counts the menu load; cards past the next level are locked, stars are lit up to the saved
+	// count, and enemies walk the menu's paths.
+	[Fact]
+	public void Job1_FirstRunShowsLockedCardsStarsAndWalkingEnemies()
+	{
+		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2");
+		Assert.Contains("Text - Name: Level 1", screen);
+		Assert.Contains("Text - Lock: Locked", screen);
+		Assert.Equal("1", Play.LastPrefs["MainMenuTimes"]);
+		Transform card = Object.FindObjectsOfType<LevelItem>().First(i => i.name == "Item1").transform;
+		Assert.Equal(1f, card.Find("Star2").GetComponent<Image>().color.a);
+		Assert.Equal(0.3f, card.Find("Star3").GetComponent<Image>().color.a, 3);
+		Assert.NotEmpty(Object.FindObjectsOfType<UnitEnemy>());
+	}
+
+	// Job 2: a card opens the level's details; the difficulty changes heroes and tower level; Back, then Play.
+	[Fact]
+	public void Job2_CampaignPicksADifficultyAndPlaysTheLevel()
+	{
+		string screen = Play.Run("MainMenu", Campaign + "click Item1\nwait 1\nclick \"Button - Extreme\"\nscreen\n"
+			+ "click \"Button - LevelBack\"\nwait 1\nclick Item1\nwait 1\nclick \"Button - Play\"\nwait 1\nscreen\n");
+		Assert.Contains("_MapName: Level 1", screen);
+		Assert.Contains("_Heroes: No Heroes", screen);
+		Assert.Contains("_TowerLvl: Tower Lvl 1", screen);
+		Assert.Contains("[screen] GameLevel", screen);
+		Assert.Equal("Extreme", Play.LastPrefs["CurrentDifficulty"]);
+		Assert.Equal("1", Play.LastPrefs["CurrentLevel"]);
+	}
+
+	// Job 3: the endless panel shows the top wave; its card starts level 0.
+	[Fact]
+	public void Job3_EndlessShowsTheTopWaveAndStartsLevelZero()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Endless\"\nwait 1\nscreen\nclick \"Button - PlayEndless\"\nwait 1\nscreen\n",
+			"MaxWaveEndlessMode=12", "CurrentLevel=5");
+		Assert.Contains("_TopWaveText: Top Wave - 12", screen);
+		Assert.Contains("[screen] GameLevel", screen);
+		Assert.Equal("0", Play.LastPrefs["CurrentLevel"]);
+	}
+
+	// Job 4: sliders and mute are saved (a refresh after muting keeps the volume); restore finds nothing.
+	[Fact]
+	public void Job4_SettingsSaveVolumesAndMuteAndRestoreFindsNothing()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Settings\"\nwait 1\nslide \"Slider - FX\" 0.4\nslide \"Slider - Music\" 0.7\n"
+			+ "click \"Button - Music\"\nclick \"Button - Restore\"\nwait 1\nclick \"Button - SettingsBack\"\nwait 1\n");
+		Assert.Contains("Restored purchases: 0", screen);
+		Assert.Equal("40", Play.LastPrefs["FXVolume"]);
+		Assert.Equal("70", Play.LastPrefs["MusicVolume"]);
+		Assert.Equal("1", Play.LastPrefs["MusicMute"]);
+		Assert.False(Play.LastPrefs.ContainsKey("HeroAvailableGirl"));
+	}
+
+	// Job 5: the encyclopedia's categories, stepping through them with the arrows.
+	[Fact]
+	public void Job5_EncyclopediaShowsEnemiesTowersAndHeroes()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Encyclopedia\"\nwait 1\nclick \"Button - Enemies\"\nscreen\n"
+			+ "click \"Button - WikiRight\"\nscreen\nclick \"Button - WikiItemBack\"\nclick \"Button - Towers\"\nclick \"Button - WikiLeft\"\nscreen\n"
+			+ "click \"Button - WikiItemBack\"\nclick \"Button - Heroes\"\nscreen\n");
+		Assert.Contains("_Name: Slacker", screen);
+		Assert.Contains("_Health: 80", screen);
+		Assert.Contains("_Name: Whipos", screen);
+		Assert.Contains("_Title: Towers", screen);
+		Assert.Contains("_Name: Soliders Tower", screen);
+		Assert.Contains("_Name: Willy", screen);
+	}
+
+	// Job 6: buying the cannon's next level with gold; then too little gold opens the diamond shop.
+	[Fact]
+	public void Job6_UpgradeShopBuysWithGoldThenOpensTheDiamondShop()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nscreen\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Cannon\"\nwait 1\n"
+			+ "click \"Button - Upgrade\"\nwait 1\nscreen\nclick \"Button - Upgrade\"\nwait 1\nscreen\n", "CoinsPrefs=1000", "MaxLevelCompleted=2");
+		Assert.Contains("Text - ShopMark: !", screen);
+		Assert.Contains("_TowerLevel: LVL 2", screen);
+		Assert.Contains("_Price: 1600", screen);
+		Assert.Contains("Text - Shop: Diamond shop", screen);
+		Assert.Equal("1", Play.LastPrefs["MaxLevelCannon"]);
+		Assert.Equal("200", Play.LastPrefs["CoinsPrefs"]);
+	}
+
+	// The upgrade's price is 800 times the next level.
+	[Fact]
+	public void UpgradeCosts800TimesTheNextLevel()
+	{
+		Play.Run("MainMenu", "wait 1\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Tesla\"\nwait 1\nclick \"Button - Upgrade\"\nwait 1\n",
+			"CoinsPrefs=2500", "MaxLevelTesla=2");
+		Assert.Equal("3", Play.LastPrefs["MaxLevelTesla"]);
+		Assert.Equal("100", Play.LastPrefs["CoinsPrefs"]);
+	}
+
+	// Job 7: train the free hero with diamonds, use and unuse it; a locked hero goes to the store and stays locked.
+	[Fact]
+	public void Job7_HeroesTrainUseAndStayLockedWhenUnpaid()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Heroes\"\nwait 1\nclick Item1\nwait 1\nclick \"Button - LevelUp\"\nwait 1\n"
+			+ "click \"Button - Use\"\nscreen\nclick \"Button - TrainBack\"\nwait 1\nclick Item4\nwait 1\nclick \"Button - LevelUp\"\nwait 1\nscreen\n",
+			"DiamondsPrefs=150", "HeroInUseOne=-1", "HeroInUseTwo=-1");
+		Assert.Contains("_Level: Level 2", screen);
+		Assert.Contains("Text - Use: UnUse", screen);
+		Assert.Contains("Purchase of hero_male failed", screen);
+		Assert.Contains("Text - LevelUp: GET", screen);
+		Assert.Equal("30", Play.LastPrefs["DiamondsPrefs"]);
+		Assert.Equal("2", Play.LastPrefs["HeroLevel0"]);
+		Assert.Equal("0", Play.LastPrefs["HeroInUseOne"]);
+		Assert.False(Play.LastPrefs.ContainsKey("HeroAvailableMale"));
+	}
+
+	// Training costs 120 diamonds times the hero's level; too few diamonds open the diamond shop.
+	[Fact]
+	public void TrainingCosts120TimesTheLevel()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Heroes\"\nwait 1\nclick Item1\nwait 1\nscreen\nclick \"Button - LevelUp\"\nwait 1\nscreen\n",
+			"DiamondsPrefs=300", "HeroLevel0=3");
+		Assert.Contains("Text - LevelUpCost: 360", screen);
+		Assert.Contains("Text - Shop: Diamond shop", screen);
+		Assert.Equal("300", Play.LastPrefs["DiamondsPrefs"]);
+	}
+
+	// Two slots: the first empty one is filled; with both full, a third hero replaces slot one.
+	[Fact]
+	public void TwoHeroSlots()
+	{
+		string use = "click \"Button - Use\"\nclick \"Button - TrainBack\"\nwait 1\n";
+		Play.Run("MainMenu", "wait 1\nclick \"Button - Heroes\"\nwait 1\nclick Item1\nwait 1\n" + use + "click Item2\nwait 1\n" + use
+			+ "click Item3\nwait 1\n" + use, "HeroInUseOne=-1", "HeroInUseTwo=-1", "HeroAvailableGirl=1", "HeroAvailableFlying=1");
+		Assert.Equal("2", Play.LastPrefs["HeroInUseOne"]);
+		Assert.Equal("1", Play.LastPrefs["HeroInUseTwo"]);
+	}
+
+	// Job 8: the shop's second pair of tiles; a boost pack bought with diamonds, then too few diamonds.
+	[Fact]
+	public void Job8_GeneralShopSwitchesPanelsAndBuysBoosts()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Shop\"\nwait 1\nclick \"Button - ShopRight\"\nwait 2\nscreen\n"
+			+ "click \"Button - ShopLeft\"\nwait 2\nclick \"Button - Buildbox\"\nwait 1\nscreen\nclick \"Button - Buy\"\nwait 1\n"
+			+ "click \"Button - Shop\"\nwait 1\nclick \"Button - AirStrike\"\nwait 1\nclick \"Button - Buy\"\nwait 1\nscreen\n", "DiamondsPrefs=100");
+		Assert.Contains("Text - Tile: Diamonds", screen);
+		Assert.Contains("_Name: 3 x Build Box", screen);
+		Assert.Contains("Text - Shop: Diamond shop", screen);
+		Assert.Equal("3", Play.LastPrefs["BuildBoxPrefs"]);
+		Assert.Equal("40", Play.LastPrefs["DiamondsPrefs"]);
+		Assert.False(Play.LastPrefs.ContainsKey("AirStrikePrefs"));
+	}
+
+	// Job 9: a watched video gives 100 diamonds; the 4th menu load shows an interstitial; the 2nd the rate-us prompt.
+	[Fact]
+	public void Job9_RewardedVideoInterstitialAndRateUs()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Video\"\nwait 1\nscreen\n", "DiamondsPrefs=5", "MainMenuTimes=3", "MaxLevelCompleted=3");
+		Assert.Contains("Chartboost: interstitial", screen);
+		Assert.Contains("Text - sum Diamond: 105", screen);
+		Assert.DoesNotContain("Rate us", screen);
+		screen = Play.Run("MainMenu", "wait 1\nscreen\nclick \"Button - Rate\"\n", "MainMenuTimes=1", "MaxLevelCompleted=3");
+		Assert.Contains("Rate us!", screen);
+		Assert.Contains("OpenURL https://play.google.com/", screen);
+		Assert.Equal("1", Play.LastPrefs["RatedGame"]);
+	}
+
+	// Job 10: Exit asks first; No closes the question, Yes quits.
+	[Fact]
+	public void Job10_ExitAsksForConfirmation()
+	{
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Exit\"\nwait 1\nscreen\nclick \"Button - No\"\nwait 1\nscreen\n"
+			+ "click \"Button - Exit\"\nwait 1\nclick \"Button - Yes\"\nscreen\n");
+		string[] screens = screen.Split("[screen]");
+		Assert.Equal(3, screens.Length);
+		Assert.Contains("Exit the game?", screens[1]);
+		Assert.DoesNotContain("Exit the game?", screens[2]);
 	}
 }

@@ -1,0 +1,215 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Playing a level (jobs 11, 12, 16, 17, 18), each run in the GameLevel scene through the player with a script,
+// and the rules they rest on.
+public class GameLevelTests
+{
+	// Every enemy's encyclopedia page already seen, so no new-enemy page pauses the level.
+	static readonly string[] Seen = System.Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")
+		.Concat(new[] { "WikiHintCannon=1" }).ToArray();
+
+	// Opens a spot's menu and taps a button twice (select, then confirm): 0 railgun, 1 tesla, 2 cannon, 3 soldiers.
+	// The spot is tapped twice: a pressed menu button sets InputHandler.RayCastClickSkip for its own touch, which
+	// `press` does not make, so the next tap is taken by the flag.
+	static string Build(int spot, int button = 2)
+	{
+		return "tap \"Tower Place " + spot + "\"\ntap \"Tower Place " + spot + "\"\nwait 0.3\n" + Menu(button) + "wait 1.5\n";
+	}
+
+	static string Menu(int button)
+	{
+		string press = "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[" + button + "]\"\n";
+		return press + press;
+	}
+
+	static string Tap(string name, int times)
+	{
+		return string.Concat(Enumerable.Repeat("tap \"" + name + "\"\n", times));
+	}
+
+	static string[] Prefs(int level, params string[] more)
+	{
+		return new[] { "CurrentLevel=" + level, "CurrentDifficulty=Easy" }.Concat(Seen).Concat(more).ToArray();
+	}
+
+	// The screens a script printed, in order.
+	static string[] Screens(string output)
+	{
+		return output.Split("[screen]").Skip(1).ToArray();
+	}
+
+	[Fact]
+	public void Job11_WavesComeByTheCountdownAndLeaksCostLives()
+	{
+		string[] screens = Screens(Play.Run("GameLevel", "wait 1\nscreen\npress WavesHandler.OnClick\nwait 60\nscreen\nquit\n", Prefs(1)));
+		Assert.Contains("Text - Waves: 5/0", screens[0]);
+		Assert.Contains("Text - Lives: 20", screens[0]);
+		// The first wave was called; the countdown called the second; the first three enemies walked the path out.
+		Assert.Contains("Text - Waves: 5/2", screens[1]);
+		Assert.DoesNotContain("Text - Lives: 20", screens[1]);
+		Assert.True(GameHandler.instance.Lives < 20);
+	}
+
+	[Fact]
+	public void Job11_AnEarlyCallPaysItsBonusOnce()
+	{
+		// Wave 1 is called at once (no bonus); its last enemy comes at 2 s, then the button shows again, and two
+		// quick presses call one wave and pay one bonus.
+		string[] screens = Screens(Play.Run("GameLevel", "wait 1\npress WavesHandler.OnClick\nwait 4\nscreen\n"
+			+ "press WavesHandler.OnClick\npress WavesHandler.OnClick\nwait 0.1\nscreen\nquit\n", Prefs(1)));
+		Assert.Contains("Text - BuildBox: 500", screens[0]);
+		Assert.Contains("Text - Waves: 5/2", screens[1]);
+		int buildBox = int.Parse(screens[1].Split('\n').First(l => l.Contains("Text - BuildBox")).Split(':')[1]);
+		Assert.InRange(buildBox, 550, 560);
+	}
+
+	[Fact]
+	public void Job12_TheFourTowersAreBuiltOnSpotsAndShootTheWave()
+	{
+		string script = "wait 1\n" + Build(1, 0) + Build(2, 1) + Build(3, 2) + Build(4, 3) + "screen\npress WavesHandler.OnClick\nwait 40\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(1, "WikiHintRailgun=1", "WikiHintTesla=1", "WikiHintSoliders=1")));
+		// 500 - (railgun 100 + tesla 90 + cannon 120 + soldiers 100).
+		Assert.Contains("Text - BuildBox: 90", screens[0]);
+		// The three enemies of wave 1 were killed (8 each) before they reached the end.
+		Assert.Contains("Text - BuildBox: 114", screens[1]);
+		Assert.Contains("Text - Lives: 20", screens[1]);
+		var types = Object.FindObjectsOfType<TowerBase>().Select(t => t.TowerType).Where(t => t != TowerValues.TowerType.Flag);
+		Assert.Equal(new[] { "Cannon", "Railgun", "Soliders", "Tesla" }, types.Select(t => t.ToString()).OrderBy(t => t));
+	}
+
+	[Fact]
+	public void Job12_ATowerIsUpgradedUpToTheShopLevelAndSoldForSeventyPercent()
+	{
+		string script = "wait 1\n" + Build(1) + Tap("CannonTower0(Clone)", 2) + "wait 0.5\nscreen\n" + Menu(0) + "wait 1.5\n"
+			+ Tap("CannonTower1(Clone)", 2) + "wait 0.5\nscreen\n" + Menu(1) + "wait 1.5\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(1, "MaxLevelCannon=1")));
+		// Level 0 cannon: upgrade 160, sell 120 * 0.7.
+		Assert.Contains("Text - Price: 160", screens[0]);
+		Assert.Contains("Text - Price: 84", screens[0]);
+		// Level 1: the shop's level 1 locks the next upgrade; sell (120 + 160) * 0.7.
+		Assert.Contains("Text - BuildBox: 220", screens[1]);
+		Assert.Contains("Text - Price: 196", screens[1]);
+		Assert.DoesNotContain("Text - Price: 220", screens[1]);
+		Assert.Contains("Text - BuildBox: 416", screens[2]);
+		Assert.Empty(Object.FindObjectsOfType<TowerCannon>());
+	}
+
+	[Fact]
+	public void Job12_TheLevelsMaxTowerLevelLeavesOnlySell()
+	{
+		// Level 1 on Extreme allows level 0 only.
+		string script = "wait 1\n" + Build(1) + Tap("CannonTower0(Clone)", 2) + "wait 0.5\nscreen\nquit\n";
+		string screen = Screens(Play.Run("GameLevel", script, Prefs(1, "MaxLevelCannon=5", "CurrentDifficulty=Extreme")))[0];
+		Assert.Equal(1, GameHandler.instance.MaxTowerLevel);
+		Assert.Contains("Text - Price: 84", screen);
+		Assert.DoesNotContain("Text - Price: 160", screen);
+	}
+
+	[Fact]
+	public void Job16_AFreezingEnemyBlocksATowerAndTapsFreeIt()
+	{
+		// Level 11 opens with MechEnemyOrange on both paths; the one cannon by the paths' start gets frozen.
+		string script = "wait 1\n" + Build(1) + "press WavesHandler.OnClick\nwait 12\nscreen\n" + Tap("CannonTower0(Clone)", 6) + "wait 1\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11)));
+		Assert.Contains("Text - Hint: Tap the frozen tower to free it", screens[0]);
+		Assert.DoesNotContain("Text - Hint: Tap the frozen tower", screens[1]);
+		Assert.Equal("1", Play.LastPrefs["FreezeTip"]);
+		Assert.False(Object.FindObjectOfType<TowerCannon>().IsBlocked);
+	}
+
+	[Fact]
+	public void Job17_ClearingTheLastWaveWinsAndSavesTheStars()
+	{
+		string script = "wait 1\n" + Build(1) + Build(2) + Build(3) + Build(4) + "press WavesHandler.OnClick\nwait 300\nscreen\nquit\n";
+		string screen = Screens(Play.Run("GameLevel", script, Prefs(1)))[0];
+		Assert.Contains("Text - Waves: 5/5", screen);
+		Assert.Contains("Text - Won: Victory", screen);
+		Assert.Equal("3", Play.LastPrefs["LevelCompletedStars1"]);
+		Assert.Equal("Easy", Play.LastPrefs["LevelCompletedDifficulty1"]);
+		Assert.Equal("1", Play.LastPrefs["MaxLevelCompleted"]);
+		// The rewards count up in wall-clock time: some gold is paid by the end of the run.
+		Assert.True(int.Parse(Play.LastPrefs["CoinsPrefs"]) > 0);
+	}
+
+	[Fact]
+	public void Job17_OutOfLivesGivesUpToTheLostPanelAndRetries()
+	{
+		string script = "wait 1\npress WavesHandler.OnClick\nwait 60\nscreen\npress NoLives.GiveUp\nwait 1\nscreen\npress GameFinish.Restart\nwait 1\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11)));
+		Assert.Contains("Text - Lives: 0", screens[0]);
+		Assert.Contains("Text - NoLives: Out of lives", screens[0]);
+		Assert.Contains("Text - Lost: Defeat", screens[1]);
+		// The level starts again, and runs: the loss had stopped time.
+		Assert.Contains("Text - Lives: 20", screens[2]);
+		Assert.Contains("Text - Waves: 7/0", screens[2]);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void Job17_BuyingLivesGoesOnAndTheMenuButtonLeaves()
+	{
+		string script = "wait 1\npress WavesHandler.OnClick\nwait 60\npress NoLives.BuyLives\nwait 0.5\nscreen\n"
+			+ "wait 30\npress NoLives.GiveUp\nwait 1\npress GameFinish.MainMenu\nwait 1\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11, "DiamondsPrefs=100")));
+		// 5 lives for 50 diamonds, and the level goes on.
+		Assert.DoesNotContain("Out of lives", screens[0]);
+		Assert.DoesNotContain("Text - Lives: 0", screens[0]);
+		Assert.StartsWith(" MainMenu", screens[1]);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
+	public void Job18_TheSpeedButtonTogglesAndEndlessSavesTheTopWave()
+	{
+		string script = "wait 1\nclick \"Button - Speed\"\nwait 1\nscreen\nclick \"Button - Speed\"\nwait 1\nscreen\n"
+			+ "press WavesHandler.OnClick\nwait 200\nscreen\npress NoLives.GiveUp\nwait 1\nquit\n";
+		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(0)));
+		Assert.Contains("Text - Speed: Slow", screens[0]);
+		Assert.Contains("Text - Speed: Fast", screens[1]);
+		Assert.Contains("Text - NoLives: Out of lives", screens[2]);
+		int top = int.Parse(Play.LastPrefs["MaxWaveEndlessMode"]);
+		Assert.True(top >= 2);
+		Assert.Contains("Text - Waves: " + top, screens[2]);
+	}
+
+	[Theory]
+	[InlineData(TowerValues.TowerType.Cannon, 120, 160)]
+	[InlineData(TowerValues.TowerType.Railgun, 100, 150)]
+	[InlineData(TowerValues.TowerType.Tesla, 90, 130)]
+	[InlineData(TowerValues.TowerType.Soliders, 100, 150)]
+	public void TowerPricesAndSellValue(TowerValues.TowerType type, int build, int upgrade)
+	{
+		int[] prices = type == TowerValues.TowerType.Cannon ? TowerValues.CannonPrice : type == TowerValues.TowerType.Railgun
+			? TowerValues.RailgunPrice : type == TowerValues.TowerType.Tesla ? TowerValues.TeslaPrice : TowerValues.SolidersPrice;
+		Assert.Equal(new[] { build, upgrade }, prices.Take(2));
+		// Sold at level 1: 70 % of both payments, truncated.
+		Assert.Equal((int)((build + upgrade) * 0.7f), SellAt(prices, 1));
+	}
+
+	static int SellAt(int[] prices, int level)
+	{
+		var tower = new GameObject("Tower", typeof(TowerBase)).GetComponent<TowerBase>();
+		tower.TowerUpgradeLevel = level;
+		SceneKit.Set(tower, "_UpgradesCosts", prices);
+		return tower.SellPrice();
+	}
+
+	[Theory]
+	[InlineData(20, 3)]
+	[InlineData(18, 3)]
+	[InlineData(17, 2)]
+	[InlineData(9, 2)]
+	[InlineData(8, 1)]
+	public void StarsByLivesLeft(int lives, int stars)
+	{
+		Play.FreshPrefs();
+		var game = new GameObject("GameHandler", typeof(GameHandler)).GetComponent<GameHandler>();
+		GameHandler.instance = game;
+		SceneKit.Set(game, "_Lives", lives);
+		var finish = new GameObject("GameFinish", typeof(GameFinish)).GetComponent<GameFinish>();
+		var count = typeof(GameFinish).GetMethod("GetStarsCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+		Assert.Equal(stars, (int)count.Invoke(finish, null));
+	}
+}
