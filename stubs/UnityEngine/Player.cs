@@ -69,11 +69,12 @@ namespace UnityEngine
                 case "wait":
                     Frames(Math.Max(1, (int)Math.Round(Number(w[1]) / Time.FrameLength)));
                     break;
-                case "press": Press(w.Skip(1).ToList()); break;
+                case "press": Press(w.Skip(1).ToList()); Release(); break;
                 case "click":
                     Button button = Active(w[1]).GetComponent<Button>();
                     if (button == null) throw new ArgumentException("no Button on " + w[1]);
                     if (!button.Press()) Console.WriteLine("(" + w[1] + " is not interactable)");
+                    Release();
                     break;
                 case "tap":
                     Vector3 at = w.Count >= 3 ? new Vector3(Number(w[1]), Number(w[2]), 0f) : OnScreen(w[1]);
@@ -99,6 +100,16 @@ namespace UnityEngine
                 case "quit": Application.Quit(); break;
                 default: throw new ArgumentException("unknown command " + w[0]);
             }
+        }
+
+        // The touch that pressed a button ends over the UI, not the world: one frame whose mouse up points
+        // above the view, where the game's own ray finds nothing.
+        static void Release()
+        {
+            Vector3 overUi = new Vector3(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height * 100f, 0f);
+            Input.SetMouse(overUi, true);
+            Input.SetMouse(overUi, false);
+            Frame();
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -11,11 +11,9 @@ public class GameLevelTests
 		.Concat(new[] { "WikiHintCannon=1" }).ToArray();
 
 	// Opens a spot's menu and taps a button twice (select, then confirm): 0 railgun, 1 tesla, 2 cannon, 3 soldiers.
-	// The spot is tapped twice: a pressed menu button sets InputHandler.RayCastClickSkip for its own touch, which
-	// `press` does not make, so the next tap is taken by the flag.
 	static string Build(int spot, int button = 2)
 	{
-		return "tap \"Tower Place " + spot + "\"\ntap \"Tower Place " + spot + "\"\nwait 0.3\n" + Menu(button) + "wait 1.5\n";
+		return "tap \"Tower Place " + spot + "\"\nwait 0.3\n" + Menu(button) + "wait 1.5\n";
 	}
 
 	static string Menu(int button)

@@ -8,9 +8,6 @@ public class HeroesBoostsTests
 {
 	// The path on screen: at (0, 0, -4), beside tower spot 9, and at (-16, 0, 5).
 	const string Path = "tap 640 331\n", PathFar = "tap 501 400\n";
-	// The buttons and the tower menu set InputHandler.RayCastClickSkip for their tap's own release, which the
-	// device's click and press do not make: the next tap is the one skipped.
-	const string Skipped = "tap 640 331\n";
 	const string NoNewEnemies = "NewEnemysTipSmallEnemyOne=1";
 	const string BuildSoldiers = "wait 1.5\ntap \"Tower Place 9\"\nwait 0.5\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[3]\"\n"
 		+ "wait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[3]\"\nwait 1\npress WikiItem.Exit\n";
@@ -18,7 +15,7 @@ public class HeroesBoostsTests
 
 	static string Boost(string button)
 	{
-		return "click \"BuildBox - Parent\"\nwait 0.5\nclick \"Button - " + button + "\"\n" + Skipped + Path + "wait 0.5\n";
+		return "click \"BuildBox - Parent\"\nwait 0.5\nclick \"Button - " + button + "\"\n" + Path + "wait 0.5\n";
 	}
 
 	static string Wait(int seconds)
@@ -33,7 +30,7 @@ public class HeroesBoostsTests
 		UnitValues.SoliderLevel = null;
 		string screen = Play.Run("GameLevel", BuildSoldiers + "tap \"SoliderTower0(Clone)\"\ntap \"SoliderTower0(Clone)\"\nwait 0.5\n"
 			+ "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[0]\"\nwait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[0]\"\n"
-			+ Skipped + Path + Wave + Wait(45) + "screen\n", "CurrentLevel=1", "CurrentDifficulty=Extreme", "HeroInUseOne=-1", "HeroInUseTwo=-1", NoNewEnemies);
+			+ Path + Wave + Wait(45) + "screen\n", "CurrentLevel=1", "CurrentDifficulty=Extreme", "HeroInUseOne=-1", "HeroInUseTwo=-1", NoNewEnemies);
 		Assert.Contains("Text - BuildBox: 424", screen);
 		UnitFriendly[] soldiers = Object.FindObjectsOfType<UnitFriendly>();
 		Assert.Equal(3, soldiers.Length);
@@ -47,7 +44,7 @@ public class HeroesBoostsTests
 	[Fact]
 	public void Job14_HeroesAppearWalkWhereSentFightAndSaveExperience()
 	{
-		string screen = Play.Run("GameLevel", "wait 1.5\nscreen\nclick \"Button - Hero2\"\nscreen\n" + Skipped + PathFar + "wait 4\nscreen\n"
+		string screen = Play.Run("GameLevel", "wait 1.5\nscreen\nclick \"Button - Hero2\"\nscreen\n" + PathFar + "wait 4\nscreen\n"
 			+ Wave + Wait(40), "CurrentLevel=1", "HeroInUseOne=1", "HeroInUseTwo=0", "HeroExp1=70", NoNewEnemies);
 		string[] screens = screen.Split("[screen]");
 		Assert.Contains("Text - Hero: Hero 2", screens[1]);
@@ -67,7 +64,7 @@ public class HeroesBoostsTests
 	[Fact]
 	public void Job15_BoostsSpendTheirCountsAndOpenTheBuyPanelAtZero()
 	{
-		string screen = Play.Run("GameLevel", "wait 1.5\nclick \"BuildBox - Parent\"\nwait 0.5\nscreen\nclick \"Button - Buildbox\"\n" + Skipped + Path
+		string screen = Play.Run("GameLevel", "wait 1.5\nclick \"BuildBox - Parent\"\nwait 0.5\nscreen\nclick \"Button - Buildbox\"\n" + Path
 			+ "wait 1\nscreen\n" + Boost("Soliders") + "wait 3\n" + Boost("Heal") + Wave + "wait 16\n" + Boost("Airstrike") + "wait 2\nscreen\n"
 			+ Boost("Buildbox") + "screen\n", "CurrentLevel=1", "HeroInUseOne=-1", "HeroInUseTwo=-1", NoNewEnemies,
 			"BuildBoxPrefs=1", "AirStrikePrefs=1", "SolidersCallPrefs=1", "HealUnitsPrefs=1");
