@@ -275,7 +275,7 @@ public class TowerBase : MonoBehaviour
     }
     public void SetInfoPanelValues()
     {
-        if (TowerType == TowerValues.TowerType.MissleLauncher)
+        if (TowerType == TowerValues.TowerType.Flag)
         {
             return;
         }
