@@ -396,6 +396,17 @@ public class LevelEditorPathCreation : MonoBehaviour
                         var value = PathsDatas[j];
                         PathsDatas.Remove(j);
                         PathsDatas.Add(i, value);
+                        // The path's entries and its arrow builder move to the new id too.
+                        foreach (PathData pathData in value)
+                        {
+                            pathData.PathType = i;
+                        }
+                        if (BuildPathsArrows.ContainsKey(j))
+                        {
+                            BuildPathsArrows.Add(i, BuildPathsArrows[j]);
+                            BuildPathsArrows.Remove(j);
+                            BuildPathsArrows[i].SetData(value[value.Count - 1]);
+                        }
                         foreach (EditorMonsterItem monsItm in removedItems[j])
                         {
                             monsItm.CurrentPath = i;

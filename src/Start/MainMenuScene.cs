@@ -29,6 +29,7 @@ public static partial class Scenes
 			.Set("_DiamondText", Label("Text - sum Diamond", currencies.transform));
 		Obj("PanelsController", canvas, typeof(PanelsController)).GetComponent<PanelsController>().Set("_Currencies", currencies);
 		Transform main = Obj("Main Menu", canvas).transform;
+		LevelBuilderButton(main);
 		Transform parent = Obj("Panels - Parent", canvas).transform;
 		var general = Obj("MainMenuGeneral", canvas).AddComponent<MainMenuGeneral>();
 
@@ -57,6 +58,7 @@ public static partial class Scenes
 			Wire("Button - " + towers[i], shop.transform.Find("Panel - Towers"), () => shop.OpenMenu(panel));
 		}
 		ExitPanel(parent);
+		var customLevels = CustomLevelPanels(parent, canvas, assets);
 		parent.gameObject.AddComponent<PanelMovingHelper>();
 
 		// The menu's buttons, with the marks, the hint and the block MainMenuGeneral shows and hides.
@@ -80,7 +82,7 @@ public static partial class Scenes
 		// The online and custom-level buttons the DRM data may switch off, and the store links it may show.
 		var drm = Obj("DRM_Controller", main).AddComponent<DRM_Controller>();
 		drm.PVP = Button("Button - Online", main);
-		drm.UGC = new[] { Button("Button - CustomLevels", main) };
+		drm.UGC = new[] { Wire("Button - CustomLevels", main, customLevels.Show) };
 		drm.GoogleButton = Inactive("Button - GooglePlay", main);
 		drm.AppleButton = Inactive("Button - AppStore", main);
 		drm.SteamButton = Inactive("Button - Steam", main);
@@ -337,6 +339,57 @@ public static partial class Scenes
 		Button right = Wire("Button - ShopRight", panel.transform, () => shop.Switch(false));
 		shop.Set("_Panels", tiles).Set("_Buttons", new[] { left, right }).Set("_Exit", Wire("Button - ShopBack", panel.transform, shop.Exit));
 		return shop;
+	}
+
+	// The server's custom levels: categories (TopRated, New, Random), pages, five rows copied from the row template
+	// (row buttons are reached with press, as a copy has no listeners), and the preview of a level with its map.
+	static CustomLevelMenu CustomLevelPanels(Transform parent, Transform canvas, Transform assets)
+	{
+		GameObject panel = Panel("CustomLevelMenu", parent, PanelMovingData.PanelType.CustomLevelMenu, false);
+		GameObject previewPanel = Inactive("CustomLevelPlayMenu", parent);
+		Transform stats = Obj("Stats", previewPanel.transform).transform;
+		var preview = previewPanel.AddComponent<CustomLevelPlayMenu>();
+		foreach (string field in new[] { "Waves", "Paths", "Currency", "MaxTower", "TowerCount" }) preview.Set(field, Label(field, stats));
+		GameObject mapError = Inactive("MapError", previewPanel.transform);
+		Label("Text - MapError", mapError.transform, "This level could not be read");
+		preview.World = PreviewWorld(canvas, assets);
+		preview.Set("ShowItems", new[] { stats.gameObject }).Set("ErrorMessage", mapError).Fill();
+		Wire("Button - PlayCustomLevel", previewPanel.transform, preview.Play);
+		Wire("Button - PreviewBack", previewPanel.transform, preview.Close);
+
+		Transform list = Obj("LevelList", panel.transform).transform;
+		GameObject row = Inactive("LevelRow", list);
+		row.AddComponent<CustomLevelItem>().Set("Colors", new[] { Color.white, Color.green, Color.red })
+			.Set("PlayedStrings", new[] { "Not played", "Won", "Failed" }).Set("_PlayeMenu", preview).Fill();
+		GameObject error = Inactive("LevelsError", panel.transform);
+		Label("Text - LevelsError", error.transform, "The level server cannot be reached");
+		var menu = panel.AddComponent<CustomLevelMenu>();
+		string[] categories = { "TopRated", "New", "Random" };
+		var categoryButtons = new Button[3];
+		for (int i = 0; i < 3; i++)
+		{
+			int category = i;
+			categoryButtons[i] = Wire("Button - " + categories[i], panel.transform, () => menu.ShowCategory(category));
+		}
+		menu.Set("_ErrorMessage", error).Set("_LevelItemPrefab", row).Set("CategoryButtons", categoryButtons)
+			.Set("ButtonsSprite", new[] { new Sprite { name = "Category" }, new Sprite { name = "CategorySelected" } })
+			.Set("Page", Label("Text - Page", panel.transform));
+		foreach (var step in new[] { ("Next", 1), ("NextNext", 3), ("Back", -1), ("BackBack", -3) })
+			menu.Set(step.Item1, Wire("Button - " + step.Item1, panel.transform, () => menu.ChangePage(step.Item2)));
+		Wire("Button - CustomLevelsBack", panel.transform, menu.Exit);
+		return menu;
+	}
+
+	// The editor's map parts (EditorScenes), which EditorReader.ReadJsonAsEditor builds the previewed level with: their
+	// menus out of sight (texts hidden), no monster models (IsEditorScene off, as outside the editor). Returns the world.
+	static Transform PreviewWorld(Transform canvas, Transform assets)
+	{
+		Transform editor = Obj("Editor", canvas, typeof(RectTransform)).transform;
+		EditorParts(editor, assets, false);
+		foreach (Text text in editor.GetComponentsInChildren<Text>(true))
+			text.gameObject.SetActive(false);
+		editor.GetComponentInChildren<EditorWaveHandler>().IsEditorScene = false;
+		return GameObject.Find("World").transform;
 	}
 
 	// MainMenuGeneral.ExitGame's confirmation: Yes quits, No closes it.

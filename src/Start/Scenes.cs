@@ -8,5 +8,7 @@ public static partial class Scenes
 	{
 		SceneManager.RegisterScene("MainMenu", MainMenu);
 		SceneManager.RegisterScene("GameLevel", GameLevel);
+		SceneManager.RegisterScene("LevelBuilder", LevelBuilder);
+		SceneManager.RegisterScene("LevelBuilderPlay", LevelBuilderPlay);
 	}
 }

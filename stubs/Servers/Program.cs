@@ -1,0 +1,30 @@
+// Stand-in for the game's servers: starts the game's web server on 127.0.0.1 and runs until stopped (Ctrl+C).
+// Usage: dotnet run --project stubs/Servers -- [--web-port 5080] [--data FILE]
+using System;
+using System.Threading;
+
+public static class ServersProgram
+{
+	public static int Main(string[] args)
+	{
+		int webPort = 5080;
+		string data = "gameserver.json";
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			switch (args[i])
+			{
+				case "--web-port": webPort = int.Parse(args[i + 1]); break;
+				case "--data": data = args[i + 1]; break;
+				default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
+			}
+		}
+		var stop = new ManualResetEventSlim();
+		Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
+		using (GameWebServer web = GameWebServer.Start(webPort, data))
+		{
+			Console.WriteLine("game web server on " + web.Url + ", data in " + data);
+			stop.Wait();
+		}
+		return 0;
+	}
+}
