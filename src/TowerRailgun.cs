@@ -8,21 +8,28 @@ public class TowerRailgun : TowerBase
 {
     private const int _RailgunHit = 7;
 
-    private void Awake()
+    protected virtual void Awake()
     {
-        // As in TowerCannon, these must be set before SetValues.
-        _UpgradesCosts = TowerValues.RailgunPrice;
-        _UpgradeTowerModelLevels = new[] { 1, 3, 5, 8 };
-        _MaxUpgradedLevel = UserData.GetInt("MaxLevelPlasma");
+        Create(TowerValues.RailgunPrice, "MaxLevelPlasma", ReferanceHandler.instance.RailgunTower);
+    }
 
-        _TowerUpgradeForms = ReferanceHandler.instance.RailgunTower;
+    /// <summary>
+    /// Shared with the tesla tower. As in TowerCannon, the tables must be set before SetValues.
+    /// </summary>
+    protected void Create(int[] prices, string shopKey, GameObject[] upgradeForms)
+    {
+        _UpgradesCosts = prices;
+        _UpgradeTowerModelLevels = new[] { 1, 3, 5, 8 };
+        _MaxUpgradedLevel = UserData.GetInt(shopKey);
+
+        _TowerUpgradeForms = upgradeForms;
 
         SetValues(TowerType);
 
         Attack += HandleAttack;
     }
 
-    private void HandleAttack(UnitBase target)
+    protected virtual void HandleAttack(UnitBase target)
     {
         if (SyncTowers.instance != null)
         {
@@ -73,7 +80,7 @@ public class TowerRailgun : TowerBase
     }
 
     /// <summary>
-    /// The plasma steps of UpgradeTowerShop: range +10% from saved level 2, damage +10% from 4 and
+    /// The plasma and tesla steps of UpgradeTowerShop: range +10% from saved level 2, damage +10% from 4 and
     /// again from 7, critical chance +0.2 from 6.
     /// </summary>
     protected override void ChangeValuesByUpgrades()
