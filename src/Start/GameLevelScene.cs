@@ -20,7 +20,7 @@ public static partial class Scenes
 		Obj("PathsHandler", null, typeof(PathsHandler));
 		Obj("Grid", null, typeof(A_pathfinding.Grid));
 		Obj("DistanceObserver", null, typeof(DistanceObserver));
-		Obj("MultiplayerHandler", null, typeof(MultiplayerHandler));
+		GameObject multiplayer = Obj("MultiplayerHandler", null, MultiplayerParts);
 
 		// GameHandler starts before the camera controller: it builds the level the camera measures.
 		var game = Obj("GameHandler", null).AddComponent<GameHandler>();
@@ -52,6 +52,7 @@ public static partial class Scenes
 		Obj("GameFinish", null, typeof(GameFinish));
 		GamePanels(canvas);
 		HeroesAndBoosts(canvas);
+		Multiplayer(multiplayer, canvas, speed.gameObject);
 		Camera.main.gameObject.AddComponent<CameraController>().HitMask = 1 << GroundLayer;
 	}
 

@@ -59,6 +59,7 @@ public static partial class Scenes
 		}
 		ExitPanel(parent);
 		var customLevels = CustomLevelPanels(parent, canvas, assets);
+		var online = OnlinePanel(parent);
 		parent.gameObject.AddComponent<PanelMovingHelper>();
 
 		// The menu's buttons, with the marks, the hint and the block MainMenuGeneral shows and hides.
@@ -81,7 +82,7 @@ public static partial class Scenes
 		RateUsWindow(main);
 		// The online and custom-level buttons the DRM data may switch off, and the store links it may show.
 		var drm = Obj("DRM_Controller", main).AddComponent<DRM_Controller>();
-		drm.PVP = Button("Button - Online", main);
+		drm.PVP = Wire("Button - Online", main, online.ShowOnClick);
 		drm.UGC = new[] { Wire("Button - CustomLevels", main, customLevels.Show) };
 		drm.GoogleButton = Inactive("Button - GooglePlay", main);
 		drm.AppleButton = Inactive("Button - AppStore", main);

@@ -36,6 +36,7 @@ public static class Program
 	public static void Run(string scene, string prefsFile, TextReader script, int? seed = null)
 	{
 		PlayerPrefs.Open(prefsFile);
+		PhotonNetwork.ServerAddress = PhotonServer;
 		if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
 		Scenes.Register();
 		Player.Run(scene, script);
