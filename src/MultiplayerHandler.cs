@@ -88,6 +88,9 @@ public class MultiplayerHandler : MonoBehaviour
     {
         _DidLost = true;
         Time.timeScale = 0;
+        // The sender below is parked at timeScale 0 and the room is left now, so the loss goes out once here.
+        if (_PhotonHelper != null && PhotonNetwork.inRoom)
+            _PhotonHelper.SendDataViaPhoton(GetAllData());
         DiconnectFromGame();
         _GameEnded = true;
         GameFinish.instance.GameOver(true);
@@ -210,14 +213,18 @@ public class MultiplayerHandler : MonoBehaviour
                 UserDisconnected();
                 yield break;
             }
-            string data = SyncTowers.instance.GetTowersData();
-            data += "^" + SyncUnits.instance.GetUnitsData();
-            data += "^" + MultiplayerSendEnemys.instance.GetMonsterDatasToSend();
-            data += "^" + MultiplayerUnitsController.instance.GetAllRecivedSummonedIndexs();
-            data += "^" + GetCostumData();
-            _PhotonHelper.SendDataViaPhoton(data);
+            _PhotonHelper.SendDataViaPhoton(GetAllData());
             yield return new WaitForSeconds(0.5f); //0.5 second send
         }
+    }
+    string GetAllData()
+    {
+        string data = SyncTowers.instance.GetTowersData();
+        data += "^" + SyncUnits.instance.GetUnitsData();
+        data += "^" + MultiplayerSendEnemys.instance.GetMonsterDatasToSend();
+        data += "^" + MultiplayerUnitsController.instance.GetAllRecivedSummonedIndexs();
+        data += "^" + GetCostumData();
+        return data;
     }
     void ReciveAllData(string rawData)
     {

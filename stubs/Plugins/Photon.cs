@@ -3,7 +3,8 @@
 // The client's state is kept in PhotonNetwork; it talks to the room server (stubs/Servers/RoomServer.cs) at
 // PhotonNetwork.ServerAddress over TCP, one message a line, fields split by tabs (the protocol is described there).
 // A hidden object reads the server's messages each frame and runs the callbacks on the main thread; a frame waits
-// for the answer to an outstanding operation, since the stand-in engine's frames don't run in real time.
+// for the answer to an outstanding operation, since the stand-in engine's frames don't run in real time; in a room,
+// frames are held back to real time.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -88,12 +89,30 @@ public class PhotonView : MonoBehaviour
 	}
 }
 
-// Reads the room server's messages every frame, as PUN's hidden PhotonHandler does.
+// Reads the room server's messages every frame, as PUN's hidden PhotonHandler does. While in a room it also holds
+// each frame back to real time (the stand-in player otherwise runs frames as fast as it can), so that two games on
+// one room meet, wait for each other and play their match at the same pace.
 class PhotonHandler : MonoBehaviour
 {
+	readonly System.Diagnostics.Stopwatch _Real = new System.Diagnostics.Stopwatch();
+	float _GameAtStart;
+
 	void Update()
 	{
 		PhotonNetwork.Service();
+		if (!PhotonNetwork.inRoom)
+		{
+			_Real.Reset();
+			return;
+		}
+		if (!_Real.IsRunning)
+		{
+			_Real.Start();
+			_GameAtStart = Time.unscaledTime;
+		}
+		double ahead = (Time.unscaledTime - _GameAtStart) - _Real.Elapsed.TotalSeconds;
+		if (ahead > 0)
+			System.Threading.Thread.Sleep(TimeSpan.FromSeconds(ahead));
 	}
 }
 
