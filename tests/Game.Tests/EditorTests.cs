@@ -6,8 +6,7 @@ using Xunit;
 public class EditorTests
 {
 	// The hints a first game shows (they pause it) are taken as seen.
-	static readonly string[] Seen = System.Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")
-		.Concat(new[] { "WikiHintCannon=1" }).ToArray();
+	static readonly string[] Seen = Play.TipsSeen;
 
 	static string Taps(string name, int times)
 	{

@@ -7,8 +7,7 @@ using Xunit;
 public class GameLevelTests
 {
 	// Every enemy's encyclopedia page already seen, so no new-enemy page pauses the level.
-	static readonly string[] Seen = System.Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")
-		.Concat(new[] { "WikiHintCannon=1" }).ToArray();
+	static readonly string[] Seen = Play.TipsSeen;
 
 	// Opens a spot's menu and taps a button twice (select, then confirm): 0 railgun, 1 tesla, 2 cannon, 3 soldiers.
 	static string Build(int spot, int button = 2)

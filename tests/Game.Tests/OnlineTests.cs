@@ -8,8 +8,7 @@ using Xunit;
 // room server (stubs/Servers) started in-process and nobody else on it.
 public class OnlineTests : IDisposable
 {
-	static readonly string[] Prefs = new[] { "WikiHintCannon=1" }
-		.Concat(Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")).ToArray();
+	static readonly string[] Prefs = Play.TipsSeen;
 	// Online, a random match, the 10-s wait with no opponent, then the bot match's level; Ready.
 	const string ToBotMatch = "wait 1\nclick \"Button - Online\"\nwait 1\nclick \"Button - PlayRandom\"\nwait 1\nscreen\nwait 11\nscreen\n"
 		+ "click \"Button - Ready\"\n";

@@ -25,6 +25,10 @@ public static class Play
 
 	public static System.Collections.Generic.Dictionary<string, string> LastPrefs;
 
+	// Prefs that mark the encyclopedia pop-ups (first cannon, each new enemy) as seen, so they do not pause a level.
+	public static readonly string[] TipsSeen = Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")
+		.Concat(new[] { "WikiHintCannon=1" }).ToArray();
+
 	// Points PlayerPrefs at a fresh file, for the rules read through UserData.
 	public static void FreshPrefs(params string[] prefs)
 	{

@@ -9,8 +9,7 @@ using Xunit;
 // room server started in-process. In a room both games run their frames in real time.
 public class TwoPlayerTests : IDisposable
 {
-	static readonly string[] Prefs = new[] { "WikiHintCannon=1" }
-		.Concat(Enum.GetNames(typeof(UnitValues.UnitType)).Select(t => "NewEnemysTip" + t + "=1")).ToArray();
+	static readonly string[] Prefs = Play.TipsSeen;
 	const string Cannon = "tap \"Tower Place 1\"\nwait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[2]\"\n"
 		+ "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[2]\"\n";
 	// Online, the private room "duel", then Ready once the level of the room's map is there.
@@ -51,7 +50,7 @@ public class TwoPlayerTests : IDisposable
 	{
 		foreach (string file in new[] { _PrefsA, _PrefsB }) File.WriteAllLines(file, Prefs.Select(p => p.Replace('=', '\t')));
 		// B: joins "Duel" (the same room: names are lower-cased), ready, a cannon after the countdown, then reads the end.
-		File.WriteAllText(_ScriptB, Join("Duel", 2) + "wait 7\n" + Cannon + "wait 30\nscreen\nquit\n");
+		File.WriteAllText(_ScriptB, Join("Duel", 2) + "wait 17\n" + Cannon + "wait 30\nscreen\nquit\n");
 		var startInfo = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, UseShellExecute = false };
 		foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Game.dll"), "--prefs", _PrefsB, "--script", _ScriptB,
 			"--photon-server", Program.PhotonServer })
@@ -63,8 +62,9 @@ public class TwoPlayerTests : IDisposable
 
 		bool received = false, acknowledged = false, units = false;
 		TowerBase[] clones = null;
+		// A gives B's process 12 s in the room to start and join before it is ready; B builds once the match is on.
 		// A: waits in the room for B, ready, a cannon and a monster sent with coins given, then its lives run out.
-		string script = Join("duel", 6) + "wait 7\n" + Cannon + "wait 4\n# hook\nclick \"Button - MedEnemyOne\"\nwait 0.1\n# hook\n"
+		string script = Join("duel", 12) + "wait 7\n" + Cannon + "wait 4\n# hook\nclick \"Button - MedEnemyOne\"\nwait 0.1\n# hook\n"
 			+ "wait 3\n# hook\nwait 1\nscreen\nquit\n";
 		int step = 0;
 		Action hook = () =>
@@ -85,7 +85,7 @@ public class TwoPlayerTests : IDisposable
 		Console.SetOut(output);
 		try { Program.Run("MainMenu", _PrefsA, new Hooked(script, hook), 1); }
 		finally { Console.SetOut(console); }
-		Assert.True(b.WaitForExit(20000));
+		Assert.True(b.WaitForExit(40000));
 		b.WaitForExit();
 		string a = output.ToString(), last = outputB.ToString().Split("[screen]").Last();
 
