@@ -127,8 +127,7 @@ public class EditorPropHandler : MonoBehaviour {
 			if(EditorMessageScript.instance.IsActive()) {
 				return;
 			}
-			// The shared item count applies to a type's first prop too.
-			if(CreatedProps.ContainsKey(type) || type != 0) {
+			if(CreatedProps.ContainsKey(type)) {
 				// Type 0 counts towers alone and is refused once more than 20 exist. All other
 				// types share one count refused past 30.
 				if(type == 0) {

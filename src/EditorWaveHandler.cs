@@ -106,10 +106,10 @@ public class EditorWaveHandler : MonoBehaviour
 
     /// <summary>
     /// Returns true after showing a message when the add must be refused. The limit is 25 entries
-    /// per wave, gaps included. MechEnemyBig is only counted while it is the selected type and a
-    /// monster (not a gap) is added, and at most 3 are allowed.
+    /// per wave, gaps included. MechEnemyBig is only counted while it is the selected type, and at
+    /// most 3 are allowed.
     /// </summary>
-    private bool UnitCapacityRestriction(bool gap = false)
+    private bool UnitCapacityRestriction()
     {
         if (MonstersData[CurrentWave].Count >= 25)
         {
@@ -120,7 +120,7 @@ public class EditorWaveHandler : MonoBehaviour
         int bigCount = 0;
         foreach (int itemIndex in MonstersData[CurrentWave].Keys)
         {
-            if (MonstersData[CurrentWave][itemIndex].MonsterType == UnitValues.UnitType.MechEnemyBig && MonsterType == UnitValues.UnitType.MechEnemyBig && !gap)
+            if (MonstersData[CurrentWave][itemIndex].MonsterType == UnitValues.UnitType.MechEnemyBig && MonsterType == UnitValues.UnitType.MechEnemyBig)
             {
                 bigCount++;
             }
@@ -148,7 +148,7 @@ public class EditorWaveHandler : MonoBehaviour
             AddWave();
         }   
 
-        if (UnitCapacityRestriction(true))
+        if (UnitCapacityRestriction())
             return;
 
         GameObject go = Instantiate(GapItemObj);

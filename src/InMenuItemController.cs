@@ -60,21 +60,20 @@ public class InMenuItemController : MonoBehaviour
         _MaxCurrentValue        = GetMaxValue();
         // Opens on the group holding the item after the saved maximum: a max of 5 gives ceil(6/3)
         // = 2, and a max of 0 gives group 1.
-        int groupIndex          = Mathf.CeilToInt((_MaxCurrentValue + 1) / 3f);
+        _GroupIndex             = Mathf.CeilToInt((_MaxCurrentValue + 1) / 3f);
 
         if (_Type == PanelType.Level)
         {
             // Level panels never start beyond group 4, which is Item10 to Item12.
-            groupIndex          = groupIndex > 4 ? 4 : groupIndex;
+            _GroupIndex         = _GroupIndex > 4 ? 4 : _GroupIndex;
         }
 
         // _LastGroupIndex starts at 0, so the first enable always lays out a group. Later enables
-        // only animate when the group changed. _GroupIndex still holds the shown group here, so
-        // ShowItems can pick the direction the old cards leave.
-        if (_LastGroupIndex != groupIndex)
+        // only animate when the group changed.
+        if (_LastGroupIndex != _GroupIndex)
         {
-            _LastGroupIndex     = groupIndex;
-            StartCoroutine(ShowItems(groupIndex, false));
+            _LastGroupIndex     = _GroupIndex;
+            StartCoroutine(ShowItems(_GroupIndex, false));
         }
     }
 

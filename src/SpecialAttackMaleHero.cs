@@ -69,7 +69,7 @@ public class SpecialAttackMaleHero : SpecialAttackBase
             if (!_SkipOnce)
             {
                 Vector3 subPosition = position - _LastProjectilePosition[i];
-                _Projectiles[i].LookAt(position + subPosition);
+                _Projectiles[i].LookAt(position - subPosition);
             }
             _LastProjectilePosition[i] = position;
         }
