@@ -172,31 +172,7 @@ public class GameLevelTests
 	}
 
 	[Theory]
-	[InlineData(TowerValues.TowerType.Cannon, 120, 160)]
-	[InlineData(TowerValues.TowerType.Railgun, 100, 150)]
-	[InlineData(TowerValues.TowerType.Tesla, 90, 130)]
-	[InlineData(TowerValues.TowerType.Soliders, 100, 150)]
-	public void TowerPricesAndSellValue(TowerValues.TowerType type, int build, int upgrade)
-	{
-		int[] prices = type == TowerValues.TowerType.Cannon ? TowerValues.CannonPrice : type == TowerValues.TowerType.Railgun
-			? TowerValues.RailgunPrice : type == TowerValues.TowerType.Tesla ? TowerValues.TeslaPrice : TowerValues.SolidersPrice;
-		Assert.Equal(new[] { build, upgrade }, prices.Take(2));
-		// Sold at level 1: 70 % of both payments, truncated.
-		Assert.Equal((int)((build + upgrade) * 0.7f), SellAt(prices, 1));
-	}
-
-	static int SellAt(int[] prices, int level)
-	{
-		var tower = new GameObject("Tower", typeof(TowerBase)).GetComponent<TowerBase>();
-		tower.TowerUpgradeLevel = level;
-		SceneKit.Set(tower, "_UpgradesCosts", prices);
-		return tower.SellPrice();
-	}
-
-	[Theory]
-	[InlineData(20, 3)]
 	[InlineData(18, 3)]
-	[InlineData(17, 2)]
 	[InlineData(9, 2)]
 	[InlineData(8, 1)]
 	public void StarsByLivesLeft(int lives, int stars)

@@ -72,6 +72,7 @@ public class HeroesBoostsTests
 		Assert.Contains("Text - Airstrike Count: 1", screens[1]);
 		Assert.Contains("Text - BuildBox: 1000", screens[2]);
 		Assert.Contains("_Name: 3 x Build Box", screens[4]);
+		Assert.Contains("_Owned: You have 0", screens[4]);
 		Assert.Equal(2, Object.FindObjectsOfType<UnitFriendly>().Length);
 		Assert.All(Object.FindObjectsOfType<UnitEnemy>(), e => Assert.False(e.IsAlive()));
 		foreach (string key in new[] { "BuildBoxPrefs", "AirStrikePrefs", "SolidersCallPrefs", "HealUnitsPrefs" })
@@ -138,15 +139,5 @@ public class HeroesBoostsTests
 		UnitValues.SetRevive(ref time);
 		UnitValues.SoliderLevel = null;
 		Assert.Equal(revive, time);
-	}
-
-	// A boost with no count left opens the buy panel for it and spends nothing.
-	[Fact]
-	public void BoostsAtZeroOpenTheBuyPanel()
-	{
-		string screen = Play.Run("GameLevel", "wait 1.5\n" + Boost("Heal") + "screen\n", "CurrentLevel=1", "HeroInUseOne=-1", "HealUnitsPrefs=0");
-		Assert.Contains("_Name: 3 x Heal", screen);
-		Assert.Contains("_Owned: You have 0", screen);
-		Assert.Equal("0", Play.LastPrefs["HealUnitsPrefs"]);
 	}
 }

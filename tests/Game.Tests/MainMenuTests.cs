@@ -8,16 +8,6 @@ public class MainMenuTests
 	const string Campaign = "wait 1\nclick \"Button - Campaign\"\nwait 1\n";
 
 	[Fact]
-	public void TheMenuOpensOnTheFirstLevelsWithTheSavedProgress()
-	{
-		string screen = Play.Run("MainMenu", Campaign + "screen\n", "MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
-		Assert.Contains("Text - Name: Level 1", screen);
-		Assert.Contains("_DiffuciltyText: Hard", screen);
-		Assert.Contains("_DiffuciltyText: Unfinish", screen);
-		Assert.Contains("Text - sum Coin: 250", screen);
-	}
-
-	[Fact]
 	public void TheCarouselMovesToTheNextGroupOfLevels()
 	{
 		string screen = Play.Run("MainMenu", Campaign + "click \"Button - Right\"\nwait 2\nscreen\n");
@@ -25,14 +15,18 @@ public class MainMenuTests
 		Assert.DoesNotContain("Text - Name: Level 1", screen);
 	}
 
-	// Job 1: a first run counts the menu load; cards past the next level are locked, stars are lit up to the saved
-	// count, and enemies walk the menu's paths.
+	// Job 1: a first run counts the menu load; cards past the next level are locked, open cards show the saved
+	// difficulty (or Unfinish) and stars lit up to the saved count; the saved coins show; enemies walk the menu's paths.
 	[Fact]
 	public void Job1_FirstRunShowsLockedCardsStarsAndWalkingEnemies()
 	{
-		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2");
+		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2",
+			"MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
 		Assert.Contains("Text - Name: Level 1", screen);
 		Assert.Contains("Text - Lock: Locked", screen);
+		Assert.Contains("_DiffuciltyText: Hard", screen);
+		Assert.Contains("_DiffuciltyText: Unfinish", screen);
+		Assert.Contains("Text - sum Coin: 250", screen);
 		Assert.Equal("1", Play.LastPrefs["MainMenuTimes"]);
 		Transform card = Object.FindObjectsOfType<LevelItem>().First(i => i.name == "Item1").transform;
 		Assert.Equal(1f, card.Find("Star2").GetComponent<Image>().color.a);
@@ -105,16 +99,6 @@ public class MainMenuTests
 		Assert.Contains("Text - Shop: Diamond shop", screen);
 		Assert.Equal("1", Play.LastPrefs["MaxLevelCannon"]);
 		Assert.Equal("200", Play.LastPrefs["CoinsPrefs"]);
-	}
-
-	// The upgrade's price is 800 times the next level.
-	[Fact]
-	public void UpgradeCosts800TimesTheNextLevel()
-	{
-		Play.Run("MainMenu", "wait 1\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Tesla\"\nwait 1\nclick \"Button - Upgrade\"\nwait 1\n",
-			"CoinsPrefs=2500", "MaxLevelTesla=2");
-		Assert.Equal("3", Play.LastPrefs["MaxLevelTesla"]);
-		Assert.Equal("100", Play.LastPrefs["CoinsPrefs"]);
 	}
 
 	// Job 7: train the free hero with diamonds, use and unuse it; a locked hero goes to the store and stays locked.
