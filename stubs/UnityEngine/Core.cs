@@ -16,7 +16,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public class RequireComponent : Attribute { public Type m_Type0; public RequireComponent(Type type) { m_Type0 = type; } }
+    public class RequireComponent : Attribute { internal Type _Type0; public RequireComponent(Type type) { _Type0 = type; } }
 
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
     public enum HideFlags { None }
@@ -24,8 +24,8 @@ namespace UnityEngine
     public class Object
     {
         [NonSerialized] internal bool destroyed;
-        [NonSerialized] string m_Name = "";
-        public string name { get { return m_Name; } set { m_Name = value ?? ""; } }
+        [NonSerialized] string _Name = "";
+        public string name { get { return _Name; } set { _Name = value ?? ""; } }
         public HideFlags hideFlags { get; set; }
         public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
@@ -91,8 +91,8 @@ namespace UnityEngine
     {
         [NonSerialized] internal readonly List<Component> components = new List<Component>();
         [NonSerialized] internal bool keepOnLoad;
-        [NonSerialized] internal bool m_Active = true;
-        [NonSerialized] Transform m_Transform;
+        [NonSerialized] internal bool _Active = true;
+        [NonSerialized] Transform _Transform;
         public int layer;
         public string tag = "Untagged";
 
@@ -100,33 +100,33 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            bool rect = components.Any(t => t == typeof(RectTransform) || t.GetCustomAttributes<RequireComponent>(true).Any(r => r.m_Type0 == typeof(RectTransform)));
-            m_Transform = rect ? new RectTransform() : new Transform();
-            m_Transform.Attach(this);
+            bool rect = components.Any(t => t == typeof(RectTransform) || t.GetCustomAttributes<RequireComponent>(true).Any(r => r._Type0 == typeof(RectTransform)));
+            _Transform = rect ? new RectTransform() : new Transform();
+            _Transform.Attach(this);
             World.Objects.Add(this);
             World.Version++;
             foreach (Type t in components) if (t != typeof(Transform) && t != typeof(RectTransform)) AddComponent(t);
         }
         internal GameObject(bool forClone, Transform transform)
         {
-            m_Transform = transform;
+            _Transform = transform;
             transform.Attach(this);
         }
 
         public GameObject gameObject { get { return this; } }
-        public Transform transform { get { return m_Transform; } }
-        public bool activeSelf { get { return m_Active; } }
+        public Transform transform { get { return _Transform; } }
+        public bool activeSelf { get { return _Active; } }
         public bool activeInHierarchy
         {
-            get { return !destroyed && m_Active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
+            get { return !destroyed && _Active && (_Transform.parent == null || _Transform.parent.gameObject.activeInHierarchy); }
         }
         public bool CompareTag(string t) { return tag == t; }
 
         public void SetActive(bool value)
         {
-            if (m_Active == value) return;
+            if (_Active == value) return;
             bool was = activeInHierarchy;
-            m_Active = value;
+            _Active = value;
             World.Version++;
             if (!was && activeInHierarchy) World.Activate(this);
             else if (was && !activeInHierarchy) World.Deactivate(this);
@@ -137,10 +137,10 @@ namespace UnityEngine
         {
             foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
             {
-                if (r.m_Type0 == typeof(RectTransform)) { if (!(m_Transform is RectTransform)) UseRectTransform(); }
-                else if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
+                if (r._Type0 == typeof(RectTransform)) { if (!(_Transform is RectTransform)) UseRectTransform(); }
+                else if (GetComponent(r._Type0) == null) AddComponent(r._Type0);
             }
-            if (type == typeof(RectTransform)) { UseRectTransform(); return m_Transform; }
+            if (type == typeof(RectTransform)) { UseRectTransform(); return _Transform; }
             var c = (Component)Activator.CreateInstance(type, true);
             c.Attach(this);
             if (activeInHierarchy) World.Wake(c);
@@ -149,12 +149,12 @@ namespace UnityEngine
 
         void UseRectTransform()
         {
-            var old = m_Transform;
+            var old = _Transform;
             var rt = new RectTransform();
             rt.CopyFrom(old);
             components.Remove(rt);
             components[components.IndexOf(old)] = rt;
-            m_Transform = rt;
+            _Transform = rt;
             rt.gameObject = this;
             old.destroyed = true;
             World.Components.Remove(old);
@@ -203,7 +203,7 @@ namespace UnityEngine
                 Messages.Call(c, m, m.GetParameters().Length == 1 ? new[] { value } : null);
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
+                Debug.LogError("SendMessage: nothing on " + name + " has a method " + methodName + ".");
         }
 
         public static GameObject Find(string name)
@@ -232,52 +232,52 @@ namespace UnityEngine
 
     public class Component : Object
     {
-        [NonSerialized] GameObject m_GameObject;
+        [NonSerialized] GameObject _GameObject;
         [NonSerialized] internal bool awoken, started, enabledCalled;
 
         internal void Attach(GameObject go)
         {
-            m_GameObject = go;
+            _GameObject = go;
             if (!(this is Transform)) go.AttachComponent(this);
             else if (!go.components.Contains(this)) go.components.Insert(0, this);
             World.Components.Add(this);
         }
-        public GameObject gameObject { get { return m_GameObject; } internal set { m_GameObject = value; } }
-        public Transform transform { get { return m_GameObject.transform; } }
-        public new string name { get { return m_GameObject.name; } set { m_GameObject.name = value; } }
-        public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
-        public bool CompareTag(string t) { return m_GameObject.tag == t; }
+        public GameObject gameObject { get { return _GameObject; } internal set { _GameObject = value; } }
+        public Transform transform { get { return _GameObject.transform; } }
+        public new string name { get { return _GameObject.name; } set { _GameObject.name = value; } }
+        public string tag { get { return _GameObject.tag; } set { _GameObject.tag = value; } }
+        public bool CompareTag(string t) { return _GameObject.tag == t; }
 
-        public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
-        public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
+        public T GetComponent<T>() { return _GameObject.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return _GameObject.GetComponent(type); }
+        public T[] GetComponents<T>() { return _GameObject.GetComponents<T>(); }
+        public T GetComponentInChildren<T>(bool includeInactive = false) { return _GameObject.GetComponentInChildren<T>(includeInactive); }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return _GameObject.GetComponentsInChildren<T>(includeInactive); }
+        public T GetComponentInParent<T>() { return _GameObject.GetComponentInParent<T>(); }
+        public void SendMessage(string methodName) { _GameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            m_GameObject.SendMessage(methodName, value, options);
+            _GameObject.SendMessage(methodName, value, options);
         }
     }
 
     public class Behaviour : Component
     {
-        [NonSerialized] internal bool m_Enabled = true;
+        [NonSerialized] internal bool _Enabled = true;
         public bool enabled
         {
-            get { return m_Enabled; }
+            get { return _Enabled; }
             set
             {
-                if (m_Enabled == value) return;
-                m_Enabled = value;
+                if (_Enabled == value) return;
+                _Enabled = value;
                 if (gameObject != null && gameObject.activeInHierarchy && awoken)
                 {
                     if (value) World.Enable(this); else World.Disable(this);
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return m_Enabled && gameObject.activeInHierarchy; } }
+        public bool isActiveAndEnabled { get { return _Enabled && gameObject.activeInHierarchy; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -286,7 +286,7 @@ namespace UnityEngine
         {
             if (!gameObject.activeInHierarchy)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
+                Debug.LogError("StartCoroutine: " + gameObject.name + " is not active, so the coroutine does not run.");
                 return null;
             }
             return Coroutines.Start(this, routine);
@@ -320,25 +320,25 @@ namespace UnityEngine
 
     public class Transform : Component, IEnumerable
     {
-        internal Vector3 m_LocalPosition = Vector3.zero;
-        internal Quaternion m_LocalRotation = Quaternion.identity;
-        internal Vector3 m_LocalScale = Vector3.one;
-        [NonSerialized] Transform m_Parent;
+        internal Vector3 _LocalPosition = Vector3.zero;
+        internal Quaternion _LocalRotation = Quaternion.identity;
+        internal Vector3 _LocalScale = Vector3.one;
+        [NonSerialized] Transform _Parent;
         [NonSerialized] internal readonly List<Transform> children = new List<Transform>();
 
         internal void CopyFrom(Transform other)
         {
-            m_LocalPosition = other.m_LocalPosition; m_LocalRotation = other.m_LocalRotation; m_LocalScale = other.m_LocalScale;
-            m_Parent = other.m_Parent;
-            if (m_Parent != null) m_Parent.children[m_Parent.children.IndexOf(other)] = this;
+            _LocalPosition = other._LocalPosition; _LocalRotation = other._LocalRotation; _LocalScale = other._LocalScale;
+            _Parent = other._Parent;
+            if (_Parent != null) _Parent.children[_Parent.children.IndexOf(other)] = this;
             children.AddRange(other.children);
-            foreach (Transform c in children) c.m_Parent = this;
+            foreach (Transform c in children) c._Parent = this;
             other.children.Clear();
             World.Components.Add(this);
         }
 
-        public Transform parent { get { return m_Parent; } set { SetParent(value); } }
-        public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
+        public Transform parent { get { return _Parent; } set { SetParent(value); } }
+        public Transform root { get { return _Parent == null ? this : _Parent.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
@@ -357,37 +357,37 @@ namespace UnityEngine
             if (p == this) return;
             World.Version++;
             Vector3 pos = position; Quaternion rot = rotation; Vector3 scale = lossyScale;
-            if (m_Parent != null) m_Parent.children.Remove(this);
-            m_Parent = ReferenceEquals(p, null) || p.destroyed ? null : p;
-            if (m_Parent != null) m_Parent.children.Add(this);
+            if (_Parent != null) _Parent.children.Remove(this);
+            _Parent = ReferenceEquals(p, null) || p.destroyed ? null : p;
+            if (_Parent != null) _Parent.children.Add(this);
             if (worldPositionStays)
             {
                 position = pos; rotation = rot;
-                Vector3 ps = m_Parent == null ? Vector3.one : m_Parent.lossyScale;
-                m_LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+                Vector3 ps = _Parent == null ? Vector3.one : _Parent.lossyScale;
+                _LocalScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
         }
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-        public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
-        public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
-        public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
+        public Vector3 localPosition { get { return _LocalPosition; } set { _LocalPosition = value; } }
+        public Quaternion localRotation { get { return _LocalRotation; } set { _LocalRotation = value; } }
+        public Vector3 localScale { get { return _LocalScale; } set { _LocalScale = value; } }
         public Vector3 lossyScale
         {
-            get { return m_Parent == null ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
+            get { return _Parent == null ? _LocalScale : Vector3.Scale(_Parent.lossyScale, _LocalScale); }
         }
         public Vector3 position
         {
-            get { return m_Parent == null ? m_LocalPosition : m_Parent.TransformPoint(m_LocalPosition); }
-            set { m_LocalPosition = m_Parent == null ? value : m_Parent.InverseTransformPoint(value); }
+            get { return _Parent == null ? _LocalPosition : _Parent.TransformPoint(_LocalPosition); }
+            set { _LocalPosition = _Parent == null ? value : _Parent.InverseTransformPoint(value); }
         }
         public Quaternion rotation
         {
-            get { return m_Parent == null ? m_LocalRotation : m_Parent.rotation * m_LocalRotation; }
-            set { m_LocalRotation = m_Parent == null ? value : Quaternion.Inverse(m_Parent.rotation) * value; }
+            get { return _Parent == null ? _LocalRotation : _Parent.rotation * _LocalRotation; }
+            set { _LocalRotation = _Parent == null ? value : Quaternion.Inverse(_Parent.rotation) * value; }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { m_LocalRotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return _LocalRotation.eulerAngles; } set { _LocalRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
@@ -422,12 +422,12 @@ namespace UnityEngine
         public Transform FindChild(string n) { return Find(n); }
         public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parent) if (t == p) return true; return false; }
 
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.children.IndexOf(this); }
+        public int GetSiblingIndex() { return _Parent == null ? 0 : _Parent.children.IndexOf(this); }
         public void SetSiblingIndex(int index)
         {
-            if (m_Parent == null) return;
-            m_Parent.children.Remove(this);
-            m_Parent.children.Insert(Math.Max(0, Math.Min(index, m_Parent.children.Count)), this);
+            if (_Parent == null) return;
+            _Parent.children.Remove(this);
+            _Parent.children.Insert(Math.Max(0, Math.Min(index, _Parent.children.Count)), this);
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
@@ -638,7 +638,7 @@ namespace UnityEngine
                 c.awoken = true;
                 if (c is Behaviour || c is MonoBehaviour) Messages.Send(c, "Awake");
             }
-            if (c is Behaviour b && b.m_Enabled && !b.enabledCalled && b.gameObject.activeInHierarchy) Enable(b);
+            if (c is Behaviour b && b._Enabled && !b.enabledCalled && b.gameObject.activeInHierarchy) Enable(b);
         }
 
         internal static void Enable(Behaviour b)
@@ -721,7 +721,7 @@ namespace UnityEngine
         {
             foreach (Component c in Components.ToArray())
             {
-                if (c.started || c.destroyed || !(c is Behaviour b) || !b.m_Enabled || !c.gameObject.activeInHierarchy || !c.awoken) continue;
+                if (c.started || c.destroyed || !(c is Behaviour b) || !b._Enabled || !c.gameObject.activeInHierarchy || !c.awoken) continue;
                 c.started = true;
                 Messages.Send(c, "Start");
             }
@@ -731,7 +731,7 @@ namespace UnityEngine
         {
             foreach (Component c in Components.ToArray())
             {
-                if (c.destroyed || !c.started || !(c is Behaviour b) || !b.m_Enabled || !c.gameObject.activeInHierarchy) continue;
+                if (c.destroyed || !c.started || !(c is Behaviour b) || !b._Enabled || !c.gameObject.activeInHierarchy) continue;
                 Messages.Send(c, message);
             }
         }
@@ -743,7 +743,7 @@ namespace UnityEngine
                 if (i.owner.destroyed) { Invokes.Remove(i); continue; }
                 if (i.repeat > 0f) i.due += i.repeat; else Invokes.Remove(i);
                 MethodInfo m = Messages.Find(i.owner.GetType(), i.method);
-                if (m == null) Debug.LogError("Trying to Invoke method: " + i.owner.GetType().Name + "." + i.method + " couldn't be called.");
+                if (m == null) Debug.LogError("Invoke: " + i.owner.GetType().Name + " has no method " + i.method + " to run.");
                 else Messages.Call(i.owner, m, null);
             }
         }
@@ -772,7 +772,7 @@ namespace UnityEngine
         internal static Object Clone(Object original, Transform parent, Vector3? position, Quaternion? rotation, bool worldPositionStays)
         {
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null) throw new ArgumentException("The Object you want to instantiate is null.");
+            if (source == null) throw new ArgumentException("Instantiate: nothing to copy.");
             var map = new Dictionary<Object, Object>();
             GameObject copy = Copy(source, map);
             foreach (var pair in map.ToList())
@@ -781,8 +781,8 @@ namespace UnityEngine
             Transform t = copy.transform;
             if (parent == null || worldPositionStays || position.HasValue)
             {
-                t.m_LocalPosition = source.transform.position;
-                t.m_LocalRotation = source.transform.rotation;
+                t._LocalPosition = source.transform.position;
+                t._LocalRotation = source.transform.rotation;
             }
             if (parent != null) t.SetParentSilently(parent, worldPositionStays || position.HasValue);
             if (position.HasValue) t.position = position.Value;
@@ -796,7 +796,7 @@ namespace UnityEngine
             Transform st = source.transform;
             Transform t = st is RectTransform ? new RectTransform() : new Transform();
             var go = new GameObject(true, t) { name = source.name, layer = source.layer, tag = source.tag };
-            go.m_Active = source.m_Active;
+            go._Active = source._Active;
             CopyFields(st, t, map);
             map[source] = go;
             map[st] = t;
@@ -805,7 +805,7 @@ namespace UnityEngine
                 if (c is Transform) continue;
                 var nc = (Component)Activator.CreateInstance(c.GetType(), true);
                 nc.Attach(go);
-                if (c is Behaviour b) ((Behaviour)nc).m_Enabled = b.m_Enabled;
+                if (c is Behaviour b) ((Behaviour)nc)._Enabled = b._Enabled;
                 map[c] = nc;
             }
             World.Objects.Add(go);
@@ -874,23 +874,23 @@ namespace UnityEngine
     public static class Time
     {
         public const float FrameLength = 1f / 30f;
-        static float m_TimeScale = 1f;
+        static float _TimeScale = 1f;
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
-        public static float deltaTime { get { return FrameLength * m_TimeScale; } }
+        public static float deltaTime { get { return FrameLength * _TimeScale; } }
         public static float unscaledDeltaTime { get { return FrameLength; } }
         public static float fixedDeltaTime { get { return FrameLength; } set { } }
         public static float timeScale
         {
-            get { return m_TimeScale; }
-            set { if (value < 0f) throw new ArgumentException("Time.timeScale is out of range."); m_TimeScale = value; }
+            get { return _TimeScale; }
+            set { if (value < 0f) throw new ArgumentException("Time.timeScale can't be below 0."); _TimeScale = value; }
         }
         public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
         public static int frameCount { get; internal set; }
         public static float realtimeSinceStartup { get { return unscaledTime; } }
         internal static float levelLoadTime;
 
-        internal static void Reset() { time = unscaledTime = levelLoadTime = 0f; frameCount = 0; m_TimeScale = 1f; }
+        internal static void Reset() { time = unscaledTime = levelLoadTime = 0f; frameCount = 0; _TimeScale = 1f; }
         internal static void Advance()
         {
             time += deltaTime;
@@ -1008,7 +1008,7 @@ namespace UnityEngine.SceneManagement
         internal static void Load(string sceneName)
         {
             int index = scenes.FindIndex(s => s.Key == sceneName);
-            if (index < 0) { Debug.LogError("Scene '" + sceneName + "' couldn't be loaded: it is not registered."); return; }
+            if (index < 0) { Debug.LogError("LoadScene: no scene " + sceneName + " is registered."); return; }
             foreach (GameObject go in World.Objects.Where(g => g.transform.parent == null && !g.keepOnLoad).ToList()) World.DestroyNow(go);
             active = new Scene { name = sceneName, buildIndex = index };
             World.Loading = true;

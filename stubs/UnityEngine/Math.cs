@@ -438,13 +438,15 @@ namespace UnityEngine
             string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
     }
 
+    // The layers a physics query looks at, one bit per layer. The game writes it from an int and
+    // Physics reads it back as one.
     public struct LayerMask
     {
-        private int m_Mask;
+        private int _Bits;
 
-        public int value { get => m_Mask; set => m_Mask = value; }
+        private LayerMask(int bits) { _Bits = bits; }
 
-        public static implicit operator int(LayerMask mask) => mask.m_Mask;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { m_Mask = intVal };
+        public static implicit operator LayerMask(int bits) => new LayerMask(bits);
+        public static implicit operator int(LayerMask layers) => layers._Bits;
     }
 }

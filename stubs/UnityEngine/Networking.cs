@@ -165,7 +165,7 @@ namespace UnityEngine.Networking
             }
             catch (Exception e)
             {
-                error = "Cannot connect to destination host: " + e.Message;
+                error = "Could not reach the server: " + e.Message;
                 result = Result.ConnectionError;
             }
         }
