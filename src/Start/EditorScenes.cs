@@ -246,7 +246,8 @@ public static partial class Scenes
 		var wave = waveItem.AddComponent<EditorWaveItem>();
 		wave.WaveText = Label("Text - Wave", waveItem.transform);
 		wave.BackImage = Obj("Image - WaveBack", waveItem.transform, typeof(Image)).GetComponent<Image>();
-		wave.DeleteButton = Button("Button - DeleteWave", waveItem.transform).gameObject;
+		Button("Button - SelectWave", waveItem.transform).Calls(wave, nameof(EditorWaveItem.Select));
+		wave.DeleteButton = Button("Button - DeleteWave", waveItem.transform).Calls(wave, nameof(EditorWaveItem.Delete)).gameObject;
 		wave.ScrollView = waveList;
 		waves.WaveItemObj = waveItem;
 		waves.ChangeIndexArrowsWaves = Inactive("WaveArrows", panel.transform);
@@ -263,7 +264,8 @@ public static partial class Scenes
 		Wire("Button - EntryDown", waves.ChangeIndexArrowsMonsters.transform, () => waves.MoveUpDownMonsters(false));
 	}
 
-	// A wave entry: count, name, start second and (monsters only) path, a place for the monster's model.
+	// A wave entry: count, name, start second and (monsters only) path, a place for the monster's model; its buttons
+	// select it, change its count and path, and delete it.
 	static GameObject WaveEntry(string name, RectTransform list, bool gap)
 	{
 		GameObject go = Obj(name, list, typeof(RectTransform));
@@ -279,6 +281,12 @@ public static partial class Scenes
 		entry.IndicationImage = Obj("Image - Indication", go.transform, typeof(Image)).GetComponent<Image>();
 		entry.NotSelectedMonsterItemColor = Color.white;
 		entry.Set("_Hint", Inactive("Hint", go.transform));
+		Button("Button - SelectEntry", go.transform).Calls(entry, nameof(EditorMonsterItem.OnClickItem));
+		Button("Button - CountUp", go.transform).Calls(entry, nameof(EditorMonsterItem.AddReduceUnit), true);
+		Button("Button - CountDown", go.transform).Calls(entry, nameof(EditorMonsterItem.AddReduceUnit), false);
+		if (!gap)
+			Button("Button - ChangePath", go.transform).Calls(entry, nameof(EditorMonsterItem.ChangePath), true);
+		Button("Button - DeleteEntry", go.transform).Calls(entry, nameof(EditorMonsterItem.Delete));
 		return go;
 	}
 

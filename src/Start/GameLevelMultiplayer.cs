@@ -28,11 +28,13 @@ public static partial class Scenes
 			.Set("_StartText", Label("Text - Start", counter.transform, "Waiting for the opponent"))
 			.Set("_LivesParent", lives).Set("_EnemyLives", Label("Text - OpponentLives", lives.transform, "20"));
 
-		// The match's end: its texts sit in the won panel GameWon shows; a lost connection shows its own panel.
+		// The match's end: its texts sit in the won panel GameWon shows; a lost connection shows its own panel, with the
+		// way back to the menu.
 		Transform panels = canvas.Find("Panels - Parent");
 		Transform won = panels.Find("GameWon");
 		GameObject over = Panel("MultiplayerGameOver", panels, PanelMovingData.PanelType.MultiplayerGameOver, false);
 		Label("Text - MultiplayerGameOver", over.transform, "Disconnected: Game Over");
+		Button("Button - Menu", over.transform).Calls(GameFinish.instance, nameof(GameFinish.MainMenu));
 		handler.GetComponent<MultiplayerHandler>().Set("_SpeedButton", speedButton).Set("_StartPanel", start)
 			.Set("_GameOverTitle", Label("Text - GameOverTitle", won)).Set("_GameOverMiddle", Label("Text - GameOverMiddle", won))
 			.Set("_GameOverHint", Label("Text - GameOverHint", won));

@@ -49,18 +49,20 @@ public static partial class Scenes
 
 		TowerMenu(canvas);
 		Obj("AnimCircle", Obj("RangeCircle", null, typeof(RangeCircle)).transform);
-		Obj("GameFinish", null, typeof(GameFinish));
-		GamePanels(canvas);
+		GamePanels(canvas, Obj("GameFinish", null, typeof(GameFinish)).GetComponent<GameFinish>());
 		HeroesAndBoosts(canvas);
 		Multiplayer(multiplayer, canvas, speed.gameObject);
 		Camera.main.gameObject.AddComponent<CameraController>().HitMask = 1 << GroundLayer;
 	}
 
-	// What every scene of the game has: the scene changer and the sound handler.
+	// What every scene of the game has: the scene changer, the sound handler and the sounds it plays, an AudioSource
+	// a SoundId that its SoundRegister hands over.
 	static void Common()
 	{
 		Obj("SceneChanger", null, typeof(SceneChanger));
-		Obj("SoundHandler", null, typeof(SoundHandler));
+		Transform sounds = Obj("SoundHandler", null, typeof(SoundHandler)).transform;
+		foreach (SoundHandler.SoundId id in System.Enum.GetValues(typeof(SoundHandler.SoundId)))
+			Obj("Sound - " + id, sounds, typeof(AudioSource)).AddComponent<SoundRegister>().Set("soundId", id);
 	}
 
 	// The main camera looking down on the map, with its canvas (a collider the game casts onto) and the corner markers.
@@ -91,12 +93,13 @@ public static partial class Scenes
 		var waves = Obj("WavesHandler", null, typeof(WavesHandler)).GetComponent<WavesHandler>();
 		waves.ParentToMove.Add(group);
 		waves.Pointer.Add(Obj("Pointer", group, typeof(RectTransform)).GetComponent<RectTransform>());
-		waves.WaveButton.Add(Button("Button - Wave", group));
+		waves.WaveButton.Add(Button("Button - Wave", group).Calls(waves, nameof(WavesHandler.OnClick)));
 		waves.FillBar.Add(Obj("FillBar", group, typeof(Image)).GetComponent<Image>());
 		waves.HitMask = 1 << Levels.PathStartLayer;
 	}
 
-	// The tower menu template: "Image - Back" sets its scale; ButtonPrefab has an icon and a price text.
+	// The tower menu template: "Image - Back" sets its scale; ButtonPrefab has an icon and a price text, and hands
+	// its own transform to ButtonClick.
 	static void TowerMenu(Transform canvas)
 	{
 		GameObject menu = Obj("TowerUiMenu", canvas);
@@ -105,12 +108,13 @@ public static partial class Scenes
 		Obj("Icon", button.transform, typeof(Image));
 		Label("Text - Price", button.transform);
 		button.gameObject.SetActive(false);
-		menu.AddComponent<TowerUiMenu>().Set("ButtonPrefab", button.transform)
+		var ui = menu.AddComponent<TowerUiMenu>().Set("ButtonPrefab", button.transform)
 			.Set("canvasColliderLayer", (LayerMask)(1 << CanvasLayer)).Fill();
+		button.Calls(ui, nameof(TowerUiMenu.ButtonClick), button.transform);
 	}
 
 	// The currencies and the panels of a level: won, lost, out of lives, buying boosts, the upgrade help.
-	static void GamePanels(Transform canvas)
+	static void GamePanels(Transform canvas, GameFinish finish)
 	{
 		GameObject currencies = Obj("Currencies", canvas);
 		Obj("Image - Icon Coin Top", currencies.transform, typeof(Image));
@@ -126,24 +130,32 @@ public static partial class Scenes
 		Obj("Image - icon Coin", won.transform, typeof(Image));
 		Obj("Image - icon Diamond", won.transform, typeof(Image));
 		Label("Text - Won", won.transform, "Victory");
+		Button("Button - Menu", won.transform).Calls(finish, nameof(GameFinish.MainMenu));
 
 		GameObject lost = Panel("GameLost", parent, PanelMovingData.PanelType.InGameGameLost, false);
 		Obj("Image - icon Coin", lost.transform, typeof(Image));
 		Obj("Image - icon Diamond", lost.transform, typeof(Image));
-		Button("Button - Menu", lost.transform);
-		Button("Button - Retry", lost.transform);
+		Button("Button - Menu", lost.transform).Calls(finish, nameof(GameFinish.MainMenu));
+		Button("Button - Retry", lost.transform).Calls(finish, nameof(GameFinish.Restart));
 		Label("Text - Lost", lost.transform, "Defeat");
 
 		GameObject noLife = Panel("NoLifes - Parent", parent, PanelMovingData.PanelType.InGameNoLife, false);
-		noLife.AddComponent<NoLives>().Fill();
+		var noLives = noLife.AddComponent<NoLives>().Fill();
 		Label("Text - NoLives", noLife.transform, "Out of lives");
+		Button("Button - BuyLives", noLife.transform).Calls(noLives, nameof(NoLives.BuyLives));
+		Button("Button - GiveUp", noLife.transform).Calls(noLives, nameof(NoLives.GiveUp));
 
-		GameObject buy = Panel("BuyItem - Parent", parent, PanelMovingData.PanelType.InGameBuyItem, false);
-		buy.AddComponent<BuyBoost>().Fill();
-		Label("Text - Shop", Panel("DiamondShop", parent, PanelMovingData.PanelType.DiamondShop, false).transform, "Diamond shop");
+		var buy = Panel("BuyItem - Parent", parent, PanelMovingData.PanelType.InGameBuyItem, false).AddComponent<BuyBoost>().Fill();
+		Button("Button - Buy", buy.transform).Calls(buy, nameof(BuyBoost.Buy));
+		Button("Button - BuyBack", buy.transform).Calls(buy, nameof(BuyBoost.Exit));
+		GameObject diamonds = Panel("DiamondShop", parent, PanelMovingData.PanelType.DiamondShop, false);
+		Label("Text - Shop", diamonds.transform, "Diamond shop");
+		Wire("Button - DiamondBack", diamonds.transform, () => PanelsController.instance.ShowHidePanel(diamonds, false));
 		GameObject help = Panel("TowerUpgradeHelp", parent, PanelMovingData.PanelType.TowerUpgradeHelp, false);
-		help.AddComponent<UpgradeTowerHelp>();
+		var upgradeHelp = help.AddComponent<UpgradeTowerHelp>();
 		Label("Text - Help", help.transform, "Upgrade locked: buy it in the main menu's tower shop");
+		Button("Button - Ok", help.transform).Calls(upgradeHelp, nameof(UpgradeTowerHelp.Ok));
+		Button("Button - NeverShow", help.transform).Calls(upgradeHelp, nameof(UpgradeTowerHelp.NeverShow));
 		WikiItemPanel(parent);
 		parent.gameObject.AddComponent<PanelMovingHelper>();
 	}
@@ -157,8 +169,11 @@ public static partial class Scenes
 		GameObject panel = Panel("WikiItem", parent, PanelMovingData.PanelType.WikiItem, false);
 		var wiki = panel.AddComponent<WikiItem>();
 		wiki._Enemies = Many("Enemy", UnitValues.GetEnemyDescription.Length, panel.transform);
+		var arrows = new[] { Button("Button - WikiLeft", panel.transform).Calls(wiki, nameof(WikiItem.LeftRight), -1).gameObject,
+			Button("Button - WikiRight", panel.transform).Calls(wiki, nameof(WikiItem.LeftRight), 1).gameObject };
 		wiki.Set("_Towers", Many("Tower", 4, panel.transform)).Set("_Heores", Many("Hero", 4, panel.transform))
-			.Set("_LeftRight", Many("Arrow", 2, panel.transform)).Fill();
+			.Set("_LeftRight", arrows).Fill();
+		Button("Button - WikiItemBack", panel.transform).Calls(wiki, nameof(WikiItem.Exit));
 		// SetUp (as the menu's MainMenuGeneral calls it) needs SceneChanger.instance, set as the scene wakes.
 		UnityEngine.Events.UnityAction<UnityEngine.SceneManagement.Scene, UnityEngine.SceneManagement.LoadSceneMode> setUp = null;
 		setUp = (scene, mode) => { UnityEngine.SceneManagement.SceneManager.sceneLoaded -= setUp; wiki.SetUp(); };

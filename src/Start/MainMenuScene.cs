@@ -68,7 +68,8 @@ public static partial class Scenes
 		Button shopButton = Wire("Button - Shop", main, shop.Show);
 		GameObject shopMark = Inactive("ShopMark", shopButton.transform, typeof(Animator));
 		Label("Text - ShopMark", shopMark.transform, "!");
-		GameObject block = Obj("MenuLevelBlock", shopButton.transform);
+		// The block lies over the shop button and takes its click.
+		GameObject block = Obj("MenuLevelBlock", shopButton.transform, typeof(Image), typeof(Button));
 		Button heroButton = Wire("Button - Heroes", main, heroShop.Show);
 		GameObject heroMark = Inactive("HeroShopMark", heroButton.transform, typeof(Animator));
 		Label("Text - HeroShopMark", heroMark.transform, "!");
@@ -84,9 +85,10 @@ public static partial class Scenes
 		var drm = Obj("DRM_Controller", main).AddComponent<DRM_Controller>();
 		drm.PVP = Wire("Button - Online", main, online.ShowOnClick);
 		drm.UGC = new[] { Wire("Button - CustomLevels", main, customLevels.Show) };
-		drm.GoogleButton = Inactive("Button - GooglePlay", main);
-		drm.AppleButton = Inactive("Button - AppStore", main);
-		drm.SteamButton = Inactive("Button - Steam", main);
+		drm.GoogleButton = Button("Button - GooglePlay", main).Calls(drm, nameof(DRM_Controller.ShowGooglePlayAdress)).gameObject;
+		drm.AppleButton = Button("Button - AppStore", main).Calls(drm, nameof(DRM_Controller.ShowAppleAdress)).gameObject;
+		drm.SteamButton = Button("Button - Steam", main).Calls(drm, nameof(DRM_Controller.ShowSteamAdress)).gameObject;
+		foreach (GameObject store in new[] { drm.GoogleButton, drm.AppleButton, drm.SteamButton }) store.SetActive(false);
 
 		Animator campaign = Obj("CampaignHolder", main, typeof(Animator)).GetComponent<Animator>();
 		Animator level1 = levels.transform.Find("Image - BackMask").Find("Item1").gameObject.AddComponent<Animator>();
@@ -297,10 +299,10 @@ public static partial class Scenes
 		Wire("Button - HeroesBack", panel.transform, shop.Exit);
 
 		GameObject train = Panel("TrainHero", parent, PanelMovingData.PanelType.MenuTrainHeroes, false);
-		Button use = Button("Button - Use", train.transform);
-		Button levelUp = Button("Button - LevelUp", train.transform);
-		// A locked hero hides the level, experience and stats with the progress.
+		// A locked hero hides the level, experience, stats and the Use button with the progress.
 		Transform progress = Obj("Progress", train.transform).transform;
+		Button use = Button("Button - Use", progress);
+		Button levelUp = Button("Button - LevelUp", train.transform);
 		foreach (string field in new[] { "_Level", "_Attack", "_Health", "_Armor" }) Label(field, progress);
 		var trainHero = train.AddComponent<TrainHero>().Set("_UseUnuseButtonImage", use.image).Set("_UseUnuseText", Label("Text - Use", use.transform))
 			.Set("_LevelUpOrBuyButton", levelUp).Set("_LevelUpOrBuyText", Label("Text - LevelUp", levelUp.transform))
@@ -318,7 +320,8 @@ public static partial class Scenes
 		return shop;
 	}
 
-	// The general shop: two pairs of tiles (boosts and towers, heroes and diamonds) and the arrows between them.
+	// The general shop: two pairs of tiles (boosts and towers, heroes and diamonds) and the arrows between them. The
+	// heroes and diamonds show first: the first Switch slides the boosts and towers in.
 	static GeneralShopMenu GeneralShop(Transform parent, BuyBoost buy, GameObject heroShop, GameObject diamonds)
 	{
 		GameObject panel = Panel("GeneralShop", parent, PanelMovingData.PanelType.MenuShop, false);
@@ -328,8 +331,8 @@ public static partial class Scenes
 		for (int i = 0; i < 4; i++)
 		{
 			tiles[i] = Obj("Panel - " + names[i], panel.transform).transform;
-			tiles[i].localPosition = new Vector3((i % 2 == 0 ? -32 : 222) + (i < 2 ? 0 : 900), 0, 0);
-			tiles[i].gameObject.SetActive(i < 2);
+			tiles[i].localPosition = new Vector3((i % 2 == 0 ? -32 : 222) + (i < 2 ? 900 : 0), 0, 0);
+			tiles[i].gameObject.SetActive(i >= 2);
 			Label("Text - Tile", tiles[i], names[i]);
 		}
 		foreach (BoostBase.BoostType type in System.Enum.GetValues(typeof(BoostBase.BoostType)))
@@ -343,7 +346,7 @@ public static partial class Scenes
 	}
 
 	// The server's custom levels: categories (TopRated, New, Random), pages, five rows copied from the row template
-	// (row buttons are reached with press, as a copy has no listeners), and the preview of a level with its map.
+	// (a row's click opens it), and the preview of a level with its map.
 	static CustomLevelMenu CustomLevelPanels(Transform parent, Transform canvas, Transform assets)
 	{
 		GameObject panel = Panel("CustomLevelMenu", parent, PanelMovingData.PanelType.CustomLevelMenu, false);
@@ -359,8 +362,10 @@ public static partial class Scenes
 		Wire("Button - PreviewBack", previewPanel.transform, preview.Close);
 
 		Transform list = Obj("LevelList", panel.transform).transform;
-		GameObject row = Inactive("LevelRow", list);
-		row.AddComponent<CustomLevelItem>().Set("Colors", new[] { Color.white, Color.green, Color.red })
+		GameObject row = Inactive("LevelRow", list, typeof(Image), typeof(Button));
+		var rowItem = row.AddComponent<CustomLevelItem>();
+		row.GetComponent<Button>().Calls(rowItem, nameof(CustomLevelItem.Play));
+		rowItem.Set("Colors", new[] { Color.white, Color.green, Color.red })
 			.Set("PlayedStrings", new[] { "Not played", "Won", "Failed" }).Set("_PlayeMenu", preview).Fill();
 		GameObject error = Inactive("LevelsError", panel.transform);
 		Label("Text - LevelsError", error.transform, "The level server cannot be reached");

@@ -35,6 +35,14 @@ public static class SceneKit
 		return Obj(name, parent, typeof(Image), typeof(Button)).GetComponent<Button>();
 	}
 
+	// Wires the button's click to target.method(argument) in the scene, as the inspector does: a copy of the button
+	// made by Instantiate keeps the call, pointed at the copy's own objects.
+	public static Button Calls(this Button button, Component target, string method, object argument = null)
+	{
+		button.onClick.AddSceneCall(target, method, argument);
+		return button;
+	}
+
 	// Sets a field (serialized private ones too) the way the scene would.
 	public static T Set<T>(this T target, string field, object value) where T : Component
 	{

@@ -73,6 +73,9 @@ namespace UnityEngine
                 case "click":
                     Button button = Active(w[1]).GetComponent<Button>();
                     if (button == null) throw new ArgumentException("no Button on " + w[1]);
+                    // An active child with a Button of its own lies over this one and takes the click.
+                    Button over = button.GetComponentsInChildren<Button>().Last();
+                    if (over != button) { Console.WriteLine("(" + w[1] + " is covered by " + over.name + ")"); button = over; }
                     if (!button.Press()) Console.WriteLine("(" + w[1] + " is not interactable)");
                     Release();
                     break;
@@ -124,9 +127,24 @@ namespace UnityEngine
             return go;
         }
 
+        // Where the object shows: the first point of its colliders' boxes, from the middle outwards, that no other
+        // collider of the world (the UI layer aside) hides from the camera; its position when it has no collider.
         static Vector3 OnScreen(string name)
         {
-            Vector3 p = Camera.main.WorldToScreenPoint(Active(name).transform.position);
+            GameObject go = Active(name);
+            float[] steps = { 0.5f, 0.25f, 0.75f, 0.05f, 0.95f };
+            foreach (Collider c in go.GetComponentsInChildren<Collider>())
+                foreach (float fy in steps) foreach (float fx in steps) foreach (float fz in steps)
+                {
+                    Bounds b = c.bounds;
+                    Vector3 point = b.min + Vector3.Scale(b.size, new Vector3(fx, fy, fz));
+                    Vector3 screen = Camera.main.WorldToScreenPoint(point);
+                    screen.z = 0f;
+                    if (Physics.Raycast(Camera.main.ScreenPointToRay(screen), out RaycastHit hit, Mathf.Infinity, ~(1 << 5))
+                        && hit.collider.transform.IsChildOf(go.transform))
+                        return screen;
+                }
+            Vector3 p = Camera.main.WorldToScreenPoint(go.transform.position);
             return new Vector3(p.x, p.y, 0f);
         }
 

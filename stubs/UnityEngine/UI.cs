@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (UnityEngine): UI components (UnityEngine.UI) and events (UnityEngine.Events), not drawn. Written for this project; not Unity's code.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
@@ -8,11 +10,28 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    // Listeners added at run time only; a copy made by Instantiate starts with none.
+    // Two kinds of listeners: calls wired in the scene (a target, a method and an argument, kept on the event as the
+    // editor keeps them), which Instantiate copies with the object, pointing them at the copy's own objects; and
+    // listeners added at run time, which a copy starts without.
     [Serializable]
     public class UnityEvent
     {
+        [Serializable]
+        private class SceneCall
+        {
+            public Object Target;
+            public string Method;
+            public object Argument;
+        }
+
+        [SerializeField] private List<SceneCall> _SceneCalls = new List<SceneCall>();
         [NonSerialized] private List<UnityAction> _Listeners = new List<UnityAction>();
+
+        // The scene's wiring: on each Invoke, target.method(argument), or target.method() when there is no argument.
+        public void AddSceneCall(Object target, string method, object argument = null)
+        {
+            _SceneCalls.Add(new SceneCall { Target = target, Method = method, Argument = argument });
+        }
 
         private List<UnityAction> Listeners => _Listeners ?? (_Listeners = new List<UnityAction>());
 
@@ -22,7 +41,15 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            // A listener may add or remove listeners; this call runs the ones present when it began.
+            // The scene's calls first; a listener may add or remove listeners, so this runs the ones present when it began.
+            foreach (SceneCall scene in _SceneCalls.ToArray())
+            {
+                if (scene.Target == null) continue;
+                int count = scene.Argument == null ? 0 : 1;
+                MethodInfo m = scene.Target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                    .First(x => x.Name == scene.Method && x.GetParameters().Length == count);
+                Messages.Call(scene.Target, m, count == 0 ? null : new[] { scene.Argument });
+            }
             foreach (UnityAction call in Listeners.ToArray())
                 call();
         }

@@ -21,7 +21,7 @@ public class EditorTests
 		// The first tap after picking a prop counts as the pick's own touch (EditorPropHandler._PropClicked).
 		+ "tap 640 420\ntap 640 420\nclick \"Button - Props\"\n"
 		+ "click \"Button - Waves\"\nwait 0.5\nclick \"Button - AddMonster\"\nclick \"Button - AddGap\"\n"
-		+ "press MonsterItem(Clone) EditorMonsterItem.AddReduceUnit true\nclick \"Button - Waves\"\n"
+		+ "click \"Button - CountUp\"\nclick \"Button - Waves\"\n"
 		+ "click \"Button - CurrencyUp\"\nclick \"Button - TowerLevelDown\"\ntype \"Input - LevelName\" \"My Map\"\n";
 
 	const string Saved = "{\"ids\":{\"n\":\"My Map\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[0,10,0,0,0]]},\"waves\":[[[3,2,1],[0,1,1]]],"
@@ -64,12 +64,24 @@ public class EditorTests
 		Assert.Contains("Text - Count: 2\n  Text - Name: Slacker\n  Text - Time: 0\n  Text - Path: 1", screen);
 		Assert.Contains("Text - Count: 1\n  Text - Name: Gap\n  Text - Time: 1", screen);
 		Assert.Equal(Saved, Play.LastPrefs["editorLevel"]);
+
+		// Two paths; wave 1's first entry gets one more monster and the second path, its third entry goes; wave 2
+		// gets an entry, wave 1 is selected again and wave 2 goes.
+		script = "wait 0.5\n" + Path + Taps("ArrowLeft", 9) + "click \"Button - EndPath1\"\nclick \"Button - CreatePath\"\ntap 640 600\n"
+			+ Taps("ArrowDown", 7) + "click \"Button - EndPath2\"\nclick \"Button - Waves\"\nwait 0.5\n"
+			+ "click \"Button - AddMonster\"\nclick \"Button - AddGap\"\nclick \"Button - AddMonster\"\nclick \"Button - CountUp\"\n"
+			+ "click \"Button - ChangePath\"\nclick \"Button - DeleteEntry[2]\"\nclick \"Button - AddWave\"\nclick \"Button - AddMonster\"\n"
+			+ "click \"Button - SelectWave\"\nscreen\nclick \"Button - DeleteWave\"\nclick \"Button - Save\"\nquit\n";
+		output = Play.Run("LevelBuilder", script);
+		Assert.DoesNotContain("Error", output);
+		Assert.Contains("Text - Count: 2\n  Text - Name: Slacker\n  Text - Time: 0\n  Text - Path: 2", output);
+		Assert.Contains("\"waves\":[[[3,2,2],[0,1,1]]]", Play.LastPrefs["editorLevel"]);
 	}
 
 	[Fact]
 	public void Job21_TestPlayEndsInTestModeRetriesAndGoesBackToTheEditor()
 	{
-		string script = Map + "click \"Button - TestPlay\"\nwait 1\nscreen\npress WavesHandler.OnClick\nwait 60\nscreen\n"
+		string script = Map + "click \"Button - TestPlay\"\nwait 1\nscreen\nclick \"Button - Wave\"\nwait 60\nscreen\n"
 			+ "click \"Button - Retry\"\nwait 1\nscreen\nclick \"Button - BackToEditor\"\nwait 1\nscreen\nquit\n";
 		string output = Play.Run("LevelBuilder", script, Seen);
 		string[] screens = Screens(output);

@@ -17,8 +17,8 @@ public class GameLevelTests
 
 	static string Menu(int button)
 	{
-		string press = "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[" + button + "]\"\n";
-		return press + press;
+		string click = "click \"ButtonPrefab(Clone)[" + button + "]\"\n";
+		return click + click;
 	}
 
 	static string Tap(string name, int times)
@@ -40,7 +40,7 @@ public class GameLevelTests
 	[Fact]
 	public void Job11_WavesComeByTheCountdownAndLeaksCostLives()
 	{
-		string[] screens = Screens(Play.Run("GameLevel", "wait 1\nscreen\npress WavesHandler.OnClick\nwait 60\nscreen\nquit\n", Prefs(1)));
+		string[] screens = Screens(Play.Run("GameLevel", "wait 1\nscreen\nclick \"Button - Wave\"\nwait 60\nscreen\nquit\n", Prefs(1)));
 		Assert.Contains("Text - Waves: 5/0", screens[0]);
 		Assert.Contains("Text - Lives: 20", screens[0]);
 		// The first wave was called; the countdown called the second; the first three enemies walked the path out.
@@ -53,9 +53,9 @@ public class GameLevelTests
 	public void Job11_AnEarlyCallPaysItsBonusOnce()
 	{
 		// Wave 1 is called at once (no bonus); its last enemy comes at 2 s, then the button shows again, and two
-		// quick presses call one wave and pay one bonus.
-		string[] screens = Screens(Play.Run("GameLevel", "wait 1\npress WavesHandler.OnClick\nwait 4\nscreen\n"
-			+ "press WavesHandler.OnClick\npress WavesHandler.OnClick\nwait 0.1\nscreen\nquit\n", Prefs(1)));
+		// quick clicks call one wave and pay one bonus.
+		string[] screens = Screens(Play.Run("GameLevel", "wait 1\nclick \"Button - Wave\"\nwait 4\nscreen\n"
+			+ "click \"Button - Wave\"\nclick \"Button - Wave\"\nwait 0.1\nscreen\nquit\n", Prefs(1)));
 		Assert.Contains("Text - BuildBox: 500", screens[0]);
 		Assert.Contains("Text - Waves: 5/2", screens[1]);
 		int buildBox = int.Parse(screens[1].Split('\n').First(l => l.Contains("Text - BuildBox")).Split(':')[1]);
@@ -65,7 +65,7 @@ public class GameLevelTests
 	[Fact]
 	public void Job12_TheFourTowersAreBuiltOnSpotsAndShootTheWave()
 	{
-		string script = "wait 1\n" + Build(1, 0) + Build(2, 1) + Build(3, 2) + Build(4, 3) + "screen\npress WavesHandler.OnClick\nwait 40\nscreen\nquit\n";
+		string script = "wait 1\n" + Build(1, 0) + Build(2, 1) + Build(3, 2) + Build(4, 3) + "screen\nclick \"Button - Wave\"\nwait 40\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(1, "WikiHintRailgun=1", "WikiHintTesla=1", "WikiHintSoliders=1")));
 		// 500 - (railgun 100 + tesla 90 + cannon 120 + soldiers 100).
 		Assert.Contains("Text - BuildBox: 90", screens[0]);
@@ -80,7 +80,8 @@ public class GameLevelTests
 	public void Job12_ATowerIsUpgradedUpToTheShopLevelAndSoldForSeventyPercent()
 	{
 		string script = "wait 1\n" + Build(1) + Tap("CannonTower0(Clone)", 2) + "wait 0.5\nscreen\n" + Menu(0) + "wait 1.5\n"
-			+ Tap("CannonTower1(Clone)", 2) + "wait 0.5\nscreen\n" + Menu(1) + "wait 1.5\nscreen\nquit\n";
+			+ Tap("CannonTower1(Clone)", 2) + "wait 0.5\nscreen\nclick \"ButtonPrefab(Clone)[0]\"\nscreen\nclick \"Button - NeverShow\"\n"
+			+ Menu(1) + "wait 1.5\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(1, "MaxLevelCannon=1")));
 		// Level 0 cannon: upgrade 160, sell 120 * 0.7.
 		Assert.Contains("Text - Price: 160", screens[0]);
@@ -89,7 +90,10 @@ public class GameLevelTests
 		Assert.Contains("Text - BuildBox: 220", screens[1]);
 		Assert.Contains("Text - Price: 196", screens[1]);
 		Assert.DoesNotContain("Text - Price: 220", screens[1]);
-		Assert.Contains("Text - BuildBox: 416", screens[2]);
+		// The locked upgrade's help stops the level until it is closed for good.
+		Assert.Contains("Text - Help: Upgrade locked", screens[2]);
+		Assert.Equal("1", Play.LastPrefs["ShowTowerUpgradeHelp"]);
+		Assert.Contains("Text - BuildBox: 416", screens[3]);
 		Assert.Empty(Object.FindObjectsOfType<TowerCannon>());
 	}
 
@@ -108,7 +112,7 @@ public class GameLevelTests
 	public void Job16_AFreezingEnemyBlocksATowerAndTapsFreeIt()
 	{
 		// Level 11 opens with MechEnemyOrange on both paths; the one cannon by the paths' start gets frozen.
-		string script = "wait 1\n" + Build(1) + "press WavesHandler.OnClick\nwait 12\nscreen\n" + Tap("CannonTower0(Clone)", 6) + "wait 1\nscreen\nquit\n";
+		string script = "wait 1\n" + Build(1) + "click \"Button - Wave\"\nwait 12\nscreen\n" + Tap("CannonTower0(Clone)", 6) + "wait 1\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11)));
 		Assert.Contains("Text - Hint: Tap the frozen tower to free it", screens[0]);
 		Assert.DoesNotContain("Text - Hint: Tap the frozen tower", screens[1]);
@@ -119,8 +123,12 @@ public class GameLevelTests
 	[Fact]
 	public void Job17_ClearingTheLastWaveWinsAndSavesTheStars()
 	{
-		string script = "wait 1\n" + Build(1) + Build(2) + Build(3) + Build(4) + "press WavesHandler.OnClick\nwait 300\nscreen\nquit\n";
-		string screen = Screens(Play.Run("GameLevel", script, Prefs(1)))[0];
+		// From the menu's level 1 card, and back to the menu by the won panel's button.
+		string script = "wait 1\nclick \"Button - Campaign\"\nwait 1\nclick Item1\nwait 1\nclick \"Button - Easy\"\nclick \"Button - Play\"\n"
+			+ "wait 1\n" + Build(1) + Build(2) + Build(3) + Build(4) + "click \"Button - Wave\"\nwait 300\nscreen\nclick \"Button - Menu\"\nwait 1\nscreen\nquit\n";
+		string[] screens = Screens(Play.Run("MainMenu", script, Seen));
+		string screen = screens[0];
+		Assert.StartsWith(" MainMenu", screens[1]);
 		Assert.Contains("Text - Waves: 5/5", screen);
 		Assert.Contains("Text - Won: Victory", screen);
 		Assert.Equal("3", Play.LastPrefs["LevelCompletedStars1"]);
@@ -133,7 +141,7 @@ public class GameLevelTests
 	[Fact]
 	public void Job17_OutOfLivesGivesUpToTheLostPanelAndRetries()
 	{
-		string script = "wait 1\npress WavesHandler.OnClick\nwait 60\nscreen\npress NoLives.GiveUp\nwait 1\nscreen\npress GameFinish.Restart\nwait 1\nscreen\nquit\n";
+		string script = "wait 1\nclick \"Button - Wave\"\nwait 60\nscreen\nclick \"Button - GiveUp\"\nwait 1\nscreen\nclick \"Button - Retry\"\nwait 1\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11)));
 		Assert.Contains("Text - Lives: 0", screens[0]);
 		Assert.Contains("Text - NoLives: Out of lives", screens[0]);
@@ -147,8 +155,8 @@ public class GameLevelTests
 	[Fact]
 	public void Job17_BuyingLivesGoesOnAndTheMenuButtonLeaves()
 	{
-		string script = "wait 1\npress WavesHandler.OnClick\nwait 60\npress NoLives.BuyLives\nwait 0.5\nscreen\n"
-			+ "wait 30\npress NoLives.GiveUp\nwait 1\npress GameFinish.MainMenu\nwait 1\nscreen\nquit\n";
+		string script = "wait 1\nclick \"Button - Wave\"\nwait 60\nclick \"Button - BuyLives\"\nwait 0.5\nscreen\n"
+			+ "wait 30\nclick \"Button - GiveUp\"\nwait 1\nclick \"Button - Menu\"\nwait 1\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(11, "DiamondsPrefs=100")));
 		// 5 lives for 50 diamonds, and the level goes on.
 		Assert.DoesNotContain("Out of lives", screens[0]);
@@ -161,7 +169,7 @@ public class GameLevelTests
 	public void Job18_TheSpeedButtonTogglesAndEndlessSavesTheTopWave()
 	{
 		string script = "wait 1\nclick \"Button - Speed\"\nwait 1\nscreen\nclick \"Button - Speed\"\nwait 1\nscreen\n"
-			+ "press WavesHandler.OnClick\nwait 200\nscreen\npress NoLives.GiveUp\nwait 1\nquit\n";
+			+ "click \"Button - Wave\"\nwait 200\nscreen\nclick \"Button - GiveUp\"\nwait 1\nquit\n";
 		string[] screens = Screens(Play.Run("GameLevel", script, Prefs(0)));
 		Assert.Contains("Text - Speed: Slow", screens[0]);
 		Assert.Contains("Text - Speed: Fast", screens[1]);

@@ -9,9 +9,9 @@ public class HeroesBoostsTests
 	// The path on screen: at (0, 0, -4), beside tower spot 9, and at (-16, 0, 5).
 	const string Path = "tap 640 331\n", PathFar = "tap 501 400\n";
 	const string NoNewEnemies = "NewEnemysTipSmallEnemyOne=1";
-	const string BuildSoldiers = "wait 1.5\ntap \"Tower Place 9\"\nwait 0.5\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[3]\"\n"
-		+ "wait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[3]\"\nwait 1\npress WikiItem.Exit\n";
-	const string Wave = "press WavesHandler.OnClick\n";
+	const string BuildSoldiers = "wait 1.5\ntap \"Tower Place 9\"\nwait 0.5\nclick \"ButtonPrefab(Clone)[3]\"\n"
+		+ "wait 0.3\nclick \"ButtonPrefab(Clone)[3]\"\nwait 1\nclick \"Button - WikiItemBack\"\n";
+	const string Wave = "click \"Button - Wave\"\n";
 
 	static string Boost(string button)
 	{
@@ -29,7 +29,7 @@ public class HeroesBoostsTests
 	{
 		UnitValues.SoliderLevel = null;
 		string screen = Play.Run("GameLevel", BuildSoldiers + "tap \"SoliderTower0(Clone)\"\ntap \"SoliderTower0(Clone)\"\nwait 0.5\n"
-			+ "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[0]\"\nwait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[0]\"\n"
+			+ "click \"ButtonPrefab(Clone)[0]\"\nwait 0.3\nclick \"ButtonPrefab(Clone)[0]\"\n"
 			+ Path + Wave + Wait(45) + "screen\n", "CurrentLevel=1", "CurrentDifficulty=Extreme", "HeroInUseOne=-1", "HeroInUseTwo=-1", NoNewEnemies);
 		Assert.Contains("Text - BuildBox: 424", screen);
 		UnitFriendly[] soldiers = Object.FindObjectsOfType<UnitFriendly>();

@@ -17,16 +17,19 @@ public class MainMenuTests
 
 	// Job 1: a first run counts the menu load; cards past the next level are locked, open cards show the saved
 	// difficulty (or Unfinish) and stars lit up to the saved count; the saved coins show; enemies walk the menu's paths.
+	// Below level 2 the block over the shop button takes its click.
 	[Fact]
 	public void Job1_FirstRunShowsLockedCardsStarsAndWalkingEnemies()
 	{
-		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2",
+		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2",
 			"MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
 		Assert.Contains("Text - Name: Level 1", screen);
 		Assert.Contains("Text - Lock: Locked", screen);
 		Assert.Contains("_DiffuciltyText: Hard", screen);
 		Assert.Contains("_DiffuciltyText: Unfinish", screen);
 		Assert.Contains("Text - sum Coin: 250", screen);
+		Assert.Contains("(Button - Shop is covered by MenuLevelBlock)", screen);
+		Assert.DoesNotContain("Text - Tile", screen);
 		Assert.Equal("1", Play.LastPrefs["MainMenuTimes"]);
 		Transform card = Object.FindObjectsOfType<LevelItem>().First(i => i.name == "Item1").transform;
 		Assert.Equal(1f, card.Find("Star2").GetComponent<Image>().color.a);
@@ -70,6 +73,10 @@ public class MainMenuTests
 		Assert.Equal("70", Play.LastPrefs["MusicVolume"]);
 		Assert.Equal("1", Play.LastPrefs["MusicMute"]);
 		Assert.False(Play.LastPrefs.ContainsKey("HeroAvailableGirl"));
+		// The scene's click sound played at the effects' volume.
+		AudioSource click = GameObject.Find("Sound - Click").GetComponent<AudioSource>();
+		Assert.True(click.isPlaying);
+		Assert.Equal(0.4f, click.volume, 3);
 	}
 
 	// Job 5: the encyclopedia's categories, stepping through them with the arrows.
@@ -91,7 +98,7 @@ public class MainMenuTests
 	[Fact]
 	public void Job6_UpgradeShopBuysWithGoldThenOpensTheDiamondShop()
 	{
-		string screen = Play.Run("MainMenu", "wait 1\nscreen\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Cannon\"\nwait 1\n"
+		string screen = Play.Run("MainMenu", "wait 1\nscreen\nclick \"Button - Shop\"\nwait 1\nclick \"Button - ShopRight\"\nwait 2\nclick \"Button - Cannon\"\nwait 1\n"
 			+ "click \"Button - Upgrade\"\nwait 1\nscreen\nclick \"Button - Upgrade\"\nwait 1\nscreen\n", "CoinsPrefs=1000", "MaxLevelCompleted=2");
 		Assert.Contains("Text - ShopMark: !", screen);
 		Assert.Contains("_TowerLevel: LVL 2", screen);
@@ -101,12 +108,14 @@ public class MainMenuTests
 		Assert.Equal("200", Play.LastPrefs["CoinsPrefs"]);
 	}
 
-	// Job 7: train the free hero with diamonds, use and unuse it; a locked hero goes to the store and stays locked.
+	// Job 7: train the free hero with diamonds, use and unuse it; a locked hero goes to the store and stays locked, with
+	// no Use button.
 	[Fact]
 	public void Job7_HeroesTrainUseAndStayLockedWhenUnpaid()
 	{
 		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Heroes\"\nwait 1\nclick Item1\nwait 1\nclick \"Button - LevelUp\"\nwait 1\n"
-			+ "click \"Button - Use\"\nscreen\nclick \"Button - TrainBack\"\nwait 1\nclick Item4\nwait 1\nclick \"Button - LevelUp\"\nwait 1\nscreen\n",
+			+ "click \"Button - Use\"\nscreen\nclick \"Button - TrainBack\"\nwait 1\nclick Item4\nwait 1\nclick \"Button - LevelUp\"\nwait 1\nscreen\n"
+			+ "click \"Button - Use\"\n",
 			"DiamondsPrefs=150", "HeroInUseOne=-1", "HeroInUseTwo=-1");
 		Assert.Contains("_Level: Level 2", screen);
 		Assert.Contains("Text - Use: UnUse", screen);
@@ -115,6 +124,8 @@ public class MainMenuTests
 		Assert.Equal("30", Play.LastPrefs["DiamondsPrefs"]);
 		Assert.Equal("2", Play.LastPrefs["HeroLevel0"]);
 		Assert.Equal("0", Play.LastPrefs["HeroInUseOne"]);
+		Assert.Equal("-1", Play.LastPrefs["HeroInUseTwo"]);
+		Assert.Contains("no active object Button - Use", screen);
 		Assert.False(Play.LastPrefs.ContainsKey("HeroAvailableMale"));
 	}
 
@@ -140,14 +151,17 @@ public class MainMenuTests
 		Assert.Equal("1", Play.LastPrefs["HeroInUseTwo"]);
 	}
 
-	// Job 8: the shop's second pair of tiles; a boost pack bought with diamonds, then too few diamonds.
+	// Job 8: the shop opens on heroes and diamonds, the first arrow brings the boosts and towers; a boost pack bought
+	// with diamonds, then too few diamonds.
 	[Fact]
 	public void Job8_GeneralShopSwitchesPanelsAndBuysBoosts()
 	{
-		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Shop\"\nwait 1\nclick \"Button - ShopRight\"\nwait 2\nscreen\n"
-			+ "click \"Button - ShopLeft\"\nwait 2\nclick \"Button - Buildbox\"\nwait 1\nscreen\nclick \"Button - Buy\"\nwait 1\n"
-			+ "click \"Button - Shop\"\nwait 1\nclick \"Button - AirStrike\"\nwait 1\nclick \"Button - Buy\"\nwait 1\nscreen\n", "DiamondsPrefs=100");
-		Assert.Contains("Text - Tile: Diamonds", screen);
+		string screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Shop\"\nwait 1\nscreen\nclick \"Button - ShopRight\"\nwait 2\n"
+			+ "click \"Button - Buildbox\"\nwait 1\nscreen\nclick \"Button - Buy\"\nwait 1\n"
+			+ "click \"Button - Shop\"\nwait 1\nclick \"Button - AirStrike\"\nwait 1\nclick \"Button - Buy\"\nwait 1\nscreen\n", "DiamondsPrefs=100", "MaxLevelCompleted=2");
+		string opened = screen.Split("[screen]")[1];
+		Assert.Contains("Text - Tile: Diamonds", opened);
+		Assert.DoesNotContain("Text - Tile: Boosts", opened);
 		Assert.Contains("_Name: 3 x Build Box", screen);
 		Assert.Contains("Text - Shop: Diamond shop", screen);
 		Assert.Equal("3", Play.LastPrefs["BuildBoxPrefs"]);

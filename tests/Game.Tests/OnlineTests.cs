@@ -58,8 +58,8 @@ public class OnlineTests : IDisposable
 	// A cannon on the spot (the tower menu's third button, tapped to select and to confirm).
 	static string Build(int spot)
 	{
-		string press = "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[2]\"\n";
-		return "tap \"Tower Place " + spot + "\"\nwait 0.3\n" + press + press + "wait 1.5\n";
+		string click = "click \"ButtonPrefab(Clone)[2]\"\n";
+		return "tap \"Tower Place " + spot + "\"\nwait 0.3\n" + click + click + "wait 1.5\n";
 	}
 
 	static UnitEnemy[] Sent(bool toBot)

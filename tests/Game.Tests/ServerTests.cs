@@ -81,8 +81,8 @@ public class ServerTests : IDisposable
 	public void Job23_PreviewsPlaysRatesAndReportsALevel()
 	{
 		Send("levels/upload", "name", "Straight", "creator", "Ann", "data", LevelJson);
-		string screen = Play.Run("MainMenu", OpenLevels + "press CustomLevelItem.Play\nwait 1\nscreen\nclick \"Button - PlayCustomLevel\"\nwait 2\n"
-			+ "press WavesHandler.OnClick\nwait 90\nscreen\nclick \"Button - Star4\"\nclick \"Button - Trash\"\nclick \"Button - Menu\"\nwait 2\n"
+		string screen = Play.Run("MainMenu", OpenLevels + "click \"LevelRow(Clone)\"\nwait 1\nscreen\nclick \"Button - PlayCustomLevel\"\nwait 2\n"
+			+ "click \"Button - Wave\"\nwait 90\nscreen\nclick \"Button - Star4\"\nclick \"Button - Trash\"\nclick \"Button - Menu\"\nwait 2\n"
 			+ OpenLevels + "screen\n", "NewEnemysTipSmallEnemyOne=1");
 		string[] screens = screen.Split("[screen]");
 		Assert.Contains("Creator: Created by : Ann", screens[1]);

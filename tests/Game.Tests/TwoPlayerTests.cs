@@ -10,8 +10,8 @@ using Xunit;
 public class TwoPlayerTests : IDisposable
 {
 	static readonly string[] Prefs = Play.TipsSeen;
-	const string Cannon = "tap \"Tower Place 1\"\nwait 0.3\npress TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[2]\"\n"
-		+ "press TowerUiMenu.ButtonClick \"ButtonPrefab(Clone)[2]\"\n";
+	const string Cannon = "tap \"Tower Place 1\"\nwait 0.3\nclick \"ButtonPrefab(Clone)[2]\"\n"
+		+ "click \"ButtonPrefab(Clone)[2]\"\n";
 	// Online, the private room "duel", then Ready once the level of the room's map is there.
 	static string Join(string name, float wait)
 	{
