@@ -36,9 +36,23 @@ public static class Program
 	public static void Run(string scene, string prefsFile, TextReader script, int? seed = null)
 	{
 		PlayerPrefs.Open(prefsFile);
+		FirstStart();
 		PhotonNetwork.ServerAddress = PhotonServer;
 		if (seed.HasValue) UnityEngine.Random.InitState(seed.Value);
 		Scenes.Register();
 		Player.Run(scene, script);
+	}
+
+	// The first start saves the starting values that the game reads: full volumes, the free hero (FatMale) in the
+	// first slot and the second slot empty.
+	static void FirstStart()
+	{
+		if (PlayerPrefs.HasKey(Keys.GameFirstStart))
+			return;
+		UserData.SetInt(Keys.FXVolume, 100);
+		UserData.SetInt(Keys.MusicVolume, 100);
+		UserData.SetInt(Keys.HeroInUseOne, 0);
+		UserData.SetInt(Keys.HeroInUseTwo, -1);
+		UserData.SetInt(Keys.GameFirstStart, 1);
 	}
 }

@@ -15,26 +15,37 @@ public class MainMenuTests
 		Assert.DoesNotContain("Text - Name: Level 1", screen);
 	}
 
-	// Job 1: a first run counts the menu load; cards past the next level are locked, open cards show the saved
-	// difficulty (or Unfinish) and stars lit up to the saved count; the saved coins show; enemies walk the menu's paths.
-	// Below level 2 the block over the shop button takes its click.
+	// Job 1: a first start saves the defaults (full volumes, the free hero alone in use) and counts the menu load;
+	// enemies walk the menu's paths; below level 2 the block over the shop button takes its click. A later start keeps
+	// what the player changed; cards past the next level are locked, open ones show the saved difficulty (or Unfinish)
+	// and stars up to the saved count; the saved coins show.
 	[Fact]
-	public void Job1_FirstRunShowsLockedCardsStarsAndWalkingEnemies()
+	public void Job1_FirstStartGivesDefaultsAndCardsShowTheSavedProgress()
 	{
-		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2",
-			"MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250");
+		string screen = Play.Run("MainMenu", "wait 5\nclick \"Button - Shop\"\nwait 1\nclick \"Button - Settings\"\nwait 1\n"
+			+ "click \"Button - SettingsBack\"\nwait 1\nclick \"Button - Heroes\"\nwait 1\n");
+		Assert.Contains("(Button - Shop is covered by MenuLevelBlock)", screen);
+		Assert.DoesNotContain("Text - Tile", screen);
+		Transform sound = GameObject.Find("Panels - Parent").transform.Find("SoundMenu");
+		Assert.Equal(1f, sound.Find("Slider - FX").GetComponent<Slider>().value);
+		Assert.Equal(1f, sound.Find("Slider - Music").GetComponent<Slider>().value);
+		Transform heroes = Object.FindObjectOfType<HeroShop>().transform;
+		Assert.Equal(new[] { Color.green, Color.white, Color.white, Color.white },
+			Enumerable.Range(1, 4).Select(i => heroes.Find("Item" + i).Find("Image - BackGlow").GetComponent<Image>().color));
+		Assert.NotEmpty(Object.FindObjectsOfType<UnitEnemy>());
+		Assert.Equal("1", Play.LastPrefs["MainMenuTimes"]);
+
+		screen = Play.Run("MainMenu", "wait 1\nclick \"Button - Campaign\"\nwait 1\nscreen\n", "LevelCompletedStars1=2",
+			"MaxLevelCompleted=1", "LevelCompletedDifficulty1=Hard", "CoinsPrefs=250", "FXVolume=40");
+		Assert.Equal("40", Play.LastPrefs["FXVolume"]);
 		Assert.Contains("Text - Name: Level 1", screen);
 		Assert.Contains("Text - Lock: Locked", screen);
 		Assert.Contains("_DiffuciltyText: Hard", screen);
 		Assert.Contains("_DiffuciltyText: Unfinish", screen);
 		Assert.Contains("Text - sum Coin: 250", screen);
-		Assert.Contains("(Button - Shop is covered by MenuLevelBlock)", screen);
-		Assert.DoesNotContain("Text - Tile", screen);
-		Assert.Equal("1", Play.LastPrefs["MainMenuTimes"]);
 		Transform card = Object.FindObjectsOfType<LevelItem>().First(i => i.name == "Item1").transform;
 		Assert.Equal(1f, card.Find("Star2").GetComponent<Image>().color.a);
 		Assert.Equal(0.3f, card.Find("Star3").GetComponent<Image>().color.a, 3);
-		Assert.NotEmpty(Object.FindObjectsOfType<UnitEnemy>());
 	}
 
 	// Job 2: a card opens the level's details; the difficulty changes heroes and tower level; Back, then Play.

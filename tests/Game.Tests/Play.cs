@@ -9,10 +9,11 @@ using Xunit;
 // Runs a scene through the player with a script, as a player would, and returns what it printed.
 public static class Play
 {
+	// Given prefs are a returning player's (the first start is behind them); none, a first start.
 	public static string Run(string scene, string script, params string[] prefs)
 	{
 		string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
-		File.WriteAllLines(file, prefs.Select(p => p.Replace('=', '\t')));
+		File.WriteAllLines(file, prefs.Concat(prefs.Length > 0 ? new[] { "GameFirstStart=1" } : new string[0]).Select(p => p.Replace('=', '\t')));
 		var output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
