@@ -133,10 +133,9 @@ namespace UnityEngine
         {
             GameObject go = Active(name);
             float[] steps = { 0.5f, 0.25f, 0.75f, 0.05f, 0.95f };
-            foreach (Collider c in go.GetComponentsInChildren<Collider>())
+            foreach (Bounds b in go.GetComponentsInChildren<Collider>().Select(c => c.bounds))
                 foreach (float fy in steps) foreach (float fx in steps) foreach (float fz in steps)
                 {
-                    Bounds b = c.bounds;
                     Vector3 point = b.min + Vector3.Scale(b.size, new Vector3(fx, fy, fz));
                     Vector3 screen = Camera.main.WorldToScreenPoint(point);
                     screen.z = 0f;
