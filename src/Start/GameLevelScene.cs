@@ -138,6 +138,8 @@ public static partial class Scenes
 		Button("Button - Menu", lost.transform).Calls(finish, nameof(GameFinish.MainMenu));
 		Button("Button - Retry", lost.transform).Calls(finish, nameof(GameFinish.Restart));
 		Label("Text - Lost", lost.transform, "Defeat");
+		// GameFinish counts the reward on the wall clock; while it counts, frames come in real time, as in Unity.
+		Player.KeepRealTime(finish);
 
 		GameObject noLife = Panel("NoLifes - Parent", parent, PanelMovingData.PanelType.InGameNoLife, false);
 		var noLives = noLife.AddComponent<NoLives>().Fill();

@@ -89,30 +89,16 @@ public class PhotonView : MonoBehaviour
 	}
 }
 
-// Reads the room server's messages every frame, as PUN's hidden PhotonHandler does. While in a room it also holds
-// each frame back to real time (the stand-in player otherwise runs frames as fast as it can), so that two games on
-// one room meet, wait for each other and play their match at the same pace.
+// Reads the room server's messages every frame, as PUN's hidden PhotonHandler does. While in a room it also keeps the
+// frames to real time (the stand-in player otherwise runs them as fast as it can), so that two games on one room meet,
+// wait for each other and play their match at the same pace.
 class PhotonHandler : MonoBehaviour
 {
-	readonly System.Diagnostics.Stopwatch _Real = new System.Diagnostics.Stopwatch();
-	float _GameAtStart;
-
 	void Update()
 	{
 		PhotonNetwork.Service();
-		if (!PhotonNetwork.inRoom)
-		{
-			_Real.Reset();
-			return;
-		}
-		if (!_Real.IsRunning)
-		{
-			_Real.Start();
-			_GameAtStart = Time.unscaledTime;
-		}
-		double ahead = (Time.unscaledTime - _GameAtStart) - _Real.Elapsed.TotalSeconds;
-		if (ahead > 0)
-			System.Threading.Thread.Sleep(TimeSpan.FromSeconds(ahead));
+		if (PhotonNetwork.inRoom)
+			Player.KeepRealTime();
 	}
 }
 

@@ -282,6 +282,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
+        internal bool countsOnTheClock;
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             if (!gameObject.activeInHierarchy)

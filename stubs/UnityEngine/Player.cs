@@ -49,12 +49,32 @@ namespace UnityEngine
             Coroutines.Resume(true);
             World.RunDestroys();
             Input.EndFrame();
+            HoldToRealTime();
             if (SceneManager.pending != null)
             {
                 string next = SceneManager.pending;
                 SceneManager.pending = null;
                 SceneManager.Load(next);
             }
+        }
+
+        // Unity shows its frames in real time; this player runs them as fast as it can, except where the game needs the
+        // clock: a frame in which KeepRealTime() was called, or in which a coroutine runs of a component that counts on
+        // the wall clock (given to KeepRealTime(component)), waits until real time has caught up with it.
+        static readonly System.Diagnostics.Stopwatch _Real = new System.Diagnostics.Stopwatch();
+        static float _RealFrom;
+        static bool _KeepRealTime;
+        public static void KeepRealTime() { _KeepRealTime = true; }
+        public static void KeepRealTime(MonoBehaviour countsOnTheClock) { countsOnTheClock.countsOnTheClock = true; }
+
+        static void HoldToRealTime()
+        {
+            bool keep = _KeepRealTime || Coroutines.Running.Any(c => c.owner.countsOnTheClock);
+            _KeepRealTime = false;
+            if (!keep) { _Real.Reset(); return; }
+            if (!_Real.IsRunning) { _Real.Start(); _RealFrom = Time.unscaledTime; }
+            double ahead = (Time.unscaledTime - _RealFrom) - _Real.Elapsed.TotalSeconds;
+            if (ahead > 0) System.Threading.Thread.Sleep(TimeSpan.FromSeconds(ahead));
         }
 
         static void Frames(int count)

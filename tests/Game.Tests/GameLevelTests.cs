@@ -125,7 +125,8 @@ public class GameLevelTests
 	{
 		// From the menu's level 1 card, and back to the menu by the won panel's button.
 		string script = "wait 1\nclick \"Button - Campaign\"\nwait 1\nclick Item1\nwait 1\nclick \"Button - Easy\"\nclick \"Button - Play\"\n"
-			+ "wait 1\n" + Build(1) + Build(2) + Build(3) + Build(4) + "click \"Button - Wave\"\nwait 300\nscreen\nclick \"Button - Menu\"\nwait 1\nscreen\nquit\n";
+			+ "wait 1\n" + Build(1) + Build(2) + Build(3) + Build(4) + string.Concat(Enumerable.Repeat("click \"Button - Wave\"\nwait 20\n", 5))
+			+ "wait 5\nscreen\nclick \"Button - Menu\"\nwait 1\nscreen\nquit\n";
 		string[] screens = Screens(Play.Run("MainMenu", script, Seen));
 		string screen = screens[0];
 		Assert.StartsWith(" MainMenu", screens[1]);
@@ -134,8 +135,8 @@ public class GameLevelTests
 		Assert.Equal("3", Play.LastPrefs["LevelCompletedStars1"]);
 		Assert.Equal("Easy", Play.LastPrefs["LevelCompletedDifficulty1"]);
 		Assert.Equal("1", Play.LastPrefs["MaxLevelCompleted"]);
-		// The rewards count up in wall-clock time: some gold is paid by the end of the run.
-		Assert.True(int.Parse(Play.LastPrefs["CoinsPrefs"]) > 0);
+		// Level 1 pays 1000 coins, ±10%, counted up in the seconds after the panel shows.
+		Assert.InRange(int.Parse(Play.LastPrefs["CoinsPrefs"]), 900, 1100);
 	}
 
 	[Fact]
