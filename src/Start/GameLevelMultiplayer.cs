@@ -34,7 +34,7 @@ public static partial class Scenes
 		Transform won = panels.Find("GameWon");
 		GameObject over = Panel("MultiplayerGameOver", panels, PanelMovingData.PanelType.MultiplayerGameOver, false);
 		Label("Text - MultiplayerGameOver", over.transform, "Disconnected: Game Over");
-		Button("Button - Menu", over.transform).Calls(GameFinish.instance, nameof(GameFinish.MainMenu));
+		Button("Button - Menu", over.transform).Calls(Object.FindObjectOfType<GameFinish>(), nameof(GameFinish.MainMenu));
 		handler.GetComponent<MultiplayerHandler>().Set("_SpeedButton", speedButton).Set("_StartPanel", start)
 			.Set("_GameOverTitle", Label("Text - GameOverTitle", won)).Set("_GameOverMiddle", Label("Text - GameOverMiddle", won))
 			.Set("_GameOverHint", Label("Text - GameOverHint", won));

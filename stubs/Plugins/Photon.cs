@@ -244,12 +244,13 @@ public static class PhotonNetwork
 		}
 	}
 
-	// Reads what the server has sent and handles each whole line; while an operation is unanswered, waits for it.
+	// Reads what the server has sent and handles each whole line; while an operation is unanswered, waits for it. A
+	// closed connection reads as readable with nothing to read: the read ends and the connection is lost.
 	internal static void Service()
 	{
 		while (_Client != null)
 		{
-			if (_Client.Available == 0 && !(_Waiting && _Client.Client.Poll(5000000, SelectMode.SelectRead)))
+			if (_Client.Available == 0 && !_Client.Client.Poll(_Waiting ? 5000000 : 0, SelectMode.SelectRead))
 			{
 				_Waiting = false;
 				return;

@@ -110,6 +110,14 @@ public class OnlineTests : IDisposable
 	}
 
 	[Fact]
+	public void Job26_TheRoomServerGoingAwayShowsTheDisconnectPanelAndItsMenuLeaves()
+	{
+		string[] screens = BotMatch("wait 8\n# hook\nwait 2\nscreen\nclick \"Button - Menu\"\nwait 1\nscreen\n", () => _Server.Dispose());
+		Assert.Contains("Text - MultiplayerGameOver: Disconnected: Game Over", screens[2]);
+		Assert.StartsWith(" MainMenu", screens[3]);
+	}
+
+	[Fact]
 	public void Job27_SendingAMonsterSpendsCoinsAndItWalksTheBotsHalf()
 	{
 		UnitEnemy monster = null;
