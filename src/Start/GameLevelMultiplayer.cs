@@ -13,7 +13,7 @@ public static partial class Scenes
 		typeof(PhotonView), typeof(PhotonHelper), typeof(MultiplayerBot), typeof(DistanceObserverBot), typeof(MultiplayerSendEnemys),
 	};
 
-	static void Multiplayer(GameObject handler, Transform canvas, GameObject speedButton)
+	static void Multiplayer(GameObject handler, Transform canvas, GameObject speedButton, GameFinish finish)
 	{
 		// Ready, the start countdown ("Starting in 5".."Game Started", in the start part, gone at the start), then
 		// the opponent's lives.
@@ -34,7 +34,7 @@ public static partial class Scenes
 		Transform won = panels.Find("GameWon");
 		GameObject over = Panel("MultiplayerGameOver", panels, PanelMovingData.PanelType.MultiplayerGameOver, false);
 		Label("Text - MultiplayerGameOver", over.transform, "Disconnected: Game Over");
-		Button("Button - Menu", over.transform).Calls(Object.FindObjectOfType<GameFinish>(), nameof(GameFinish.MainMenu));
+		Button("Button - Menu", over.transform).Calls(finish, nameof(GameFinish.MainMenu));
 		handler.GetComponent<MultiplayerHandler>().Set("_SpeedButton", speedButton).Set("_StartPanel", start)
 			.Set("_GameOverTitle", Label("Text - GameOverTitle", won)).Set("_GameOverMiddle", Label("Text - GameOverMiddle", won))
 			.Set("_GameOverHint", Label("Text - GameOverHint", won));

@@ -49,9 +49,10 @@ public static partial class Scenes
 
 		TowerMenu(canvas);
 		Obj("AnimCircle", Obj("RangeCircle", null, typeof(RangeCircle)).transform);
-		GamePanels(canvas, Obj("GameFinish", null, typeof(GameFinish)).GetComponent<GameFinish>());
+		var finish = Obj("GameFinish", null, typeof(GameFinish)).GetComponent<GameFinish>();
+		GamePanels(canvas, finish);
 		HeroesAndBoosts(canvas);
-		Multiplayer(multiplayer, canvas, speed.gameObject);
+		Multiplayer(multiplayer, canvas, speed.gameObject, finish);
 		Camera.main.gameObject.AddComponent<CameraController>().HitMask = 1 << GroundLayer;
 	}
 
