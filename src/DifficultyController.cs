@@ -55,6 +55,9 @@ public class DifficultyController : MonoBehaviour
             UserData.SetString(_PrefKey, Easy);
         }
 
+        // Listeners from an earlier enable are dropped first, so one tap changes the difficulty once.
+        foreach (Button button in new[] { _Easy, _Normal, _Hard, _Challange, _Extreme }) if (button != null) button.onClick.RemoveAllListeners();
+
         _Easy.onClick.AddListener(() => ChangeDifficulty(Easy));
 
         _Normal.onClick.AddListener(() => ChangeDifficulty(Normal));

@@ -51,6 +51,18 @@ public class InMenuItemController : MonoBehaviour
         GetVariables();
     }
 
+    void OnDisable()
+    {
+        // Both arrows are off while a slide runs (or when one group holds every card). Closing the
+        // panel stops the slide part-way, so the cards are put away and the next enable lays the
+        // group out again.
+        if (_Left.interactable || _Right.interactable) return;
+        for (int i = 1; _BackMask.Find("Item" + i) != null; i++)
+            _BackMask.Find("Item" + i).gameObject.SetActive(false);
+        _ItemsIn.Clear();
+        _LastGroupIndex         = 0;
+    }
+
     void GetVariables()
     {
         _BackMask               = transform.Find("Image - BackMask");
@@ -68,8 +80,12 @@ public class InMenuItemController : MonoBehaviour
             _GroupIndex         = _GroupIndex > 4 ? 4 : _GroupIndex;
         }
 
-        // _LastGroupIndex starts at 0, so the first enable always lays out a group. Later enables
-        // only animate when the group changed.
+        // A maximum at the last card opens on the last group that has a card.
+        while (_GroupIndex > 1 && _BackMask.Find("Item" + (_GroupIndex * 3 - (_ShowableItems - 1))) == null)
+            _GroupIndex--;
+
+        // _LastGroupIndex starts at 0 (and OnDisable resets it after a stopped slide), so the first
+        // enable always lays out a group. Later enables only animate when the group changed.
         if (_LastGroupIndex != _GroupIndex)
         {
             _LastGroupIndex     = _GroupIndex;

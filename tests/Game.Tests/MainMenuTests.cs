@@ -1,5 +1,8 @@
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -204,5 +207,53 @@ public class MainMenuTests
 		Assert.Equal(3, screens.Length);
 		Assert.Contains("Exit the game?", screens[1]);
 		Assert.DoesNotContain("Exit the game?", screens[2]);
+	}
+	// The level's details opened three times: one click on a difficulty raises one change.
+	[Fact]
+	public void OneDifficultyClickChangesOnceAfterThePanelOpensAgain()
+	{
+		string again = "click Item1\nwait 1\nclick \"Button - LevelBack\"\nwait 1\n";
+		Play.Run("MainMenu", Campaign + again + again + "click Item1\nwait 1\n");
+		int changes = 0;
+		Object.FindObjectOfType<DifficultyController>().OnDifficultyChange += () => changes++;
+		GameObject.Find("Button - Hard").GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(1, changes);
+	}
+
+	// The campaign closed while the carousel slides back: opened again, it shows Level 1 to 3 and Right works.
+	[Fact]
+	public void TheCarouselRecoversFromASlideStoppedByClosing()
+	{
+		string[] screens = Play.Run("MainMenu", Campaign + "click \"Button - Right\"\nwait 2\nclick \"Button - Left\"\nwait 0.2\n"
+			+ "click \"Button - LevelsBack\"\nwait 1\nclick \"Button - Campaign\"\nwait 2\nscreen\nclick \"Button - Right\"\nwait 2\nscreen\n").Split("[screen]");
+		Assert.Contains("Text - Name: Level 1", screens[1]);
+		Assert.DoesNotContain("Text - Name: Level 4", screens[1]);
+		Assert.Contains("Text - Name: Level 4", screens[2]);
+	}
+
+	class Card : MonoBehaviour, IMovableItem
+	{
+		public void OnEnterView() { }
+		public void OnExitView() { }
+		public void ShowHideData(bool show, int index) { }
+	}
+
+	// An upgrade carousel of six cards whose saved maximum is the last card opens on Item4 to Item6.
+	[Fact]
+	public void AnUpgradeCarouselAtItsLastCardOpensOnTheLastGroup()
+	{
+		SceneManager.RegisterScene("UpgradeCarousel", () =>
+		{
+			GameObject panel = SceneKit.Inactive("Upgrades");
+			Transform mask = SceneKit.Obj("Image - BackMask", panel.transform, typeof(RectTransform)).transform;
+			for (int i = 1; i <= 6; i++) SceneKit.Inactive("Item" + i, mask, typeof(RectTransform), typeof(Card));
+			panel.AddComponent<InMenuItemController>().Set("_Left", SceneKit.Button("Left", panel.transform)).Set("_Right", SceneKit.Button("Right", panel.transform))
+				.Set("_Type", System.Enum.ToObject(typeof(InMenuItemController).GetNestedType("PanelType", BindingFlags.NonPublic), 1));
+			panel.SetActive(true);
+		});
+		Play.FreshPrefs("MaxLevelPlasma=6");
+		Player.Run("UpgradeCarousel", new StringReader("wait 1"));
+		Transform cards = GameObject.Find("Upgrades").transform.Find("Image - BackMask");
+		Assert.Equal(new[] { false, false, false, true, true, true }, Enumerable.Range(1, 6).Select(i => cards.Find("Item" + i).gameObject.activeSelf));
 	}
 }
