@@ -358,6 +358,7 @@ public class CustomLevelMenu : MonoBehaviour
         }
 
         _ErrorMessage.SetActive(true);
+        EnableDataCallsOptions();
     }
 
     private void SetMinMax(string data)

@@ -1,6 +1,7 @@
 using ExitGames.Client.Photon;
 using SimpleJSON;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -200,17 +201,17 @@ public class LevelDate
                     Json = json[key].Value;
                     break;
 
-                // float.Parse uses the current culture.
+                // The server writes decimals with a dot, whatever the device's culture.
                 case "RATING":
-                    Rating = float.Parse(json[key].Value);
+                    Rating = float.Parse(json[key].Value, CultureInfo.InvariantCulture);
                     break;
 
                 case "TOTALRATING":
-                    AllRating = float.Parse(json[key].Value);
+                    AllRating = float.Parse(json[key].Value, CultureInfo.InvariantCulture);
                     break;
 
                 case "VOTES":
-                    AllVotes = float.Parse(json[key].Value);
+                    AllVotes = float.Parse(json[key].Value, CultureInfo.InvariantCulture);
                     break;
 
                 case "TRASH":

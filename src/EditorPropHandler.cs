@@ -127,7 +127,8 @@ public class EditorPropHandler : MonoBehaviour {
 			if(EditorMessageScript.instance.IsActive()) {
 				return;
 			}
-			if(CreatedProps.ContainsKey(type)) {
+			// The shared item count applies to a type's first prop too.
+			if(CreatedProps.ContainsKey(type) || type != 0) {
 				// Type 0 counts towers alone and is refused once more than 20 exist. All other
 				// types share one count refused past 30.
 				if(type == 0) {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -73,6 +74,32 @@ public class ServerTests : IDisposable
 		Assert.Contains("Text - Page: 2", pages[3]);
 		Assert.Contains("Name: Map 1\n", pages[3]);
 		Assert.DoesNotContain("Name: Map 3\n", pages[3]);
+	}
+
+	// Job 23 on a device whose culture writes a decimal comma: the server's "4.5" still reads as four and a half.
+	[Fact]
+	public void Job23_RatingsReadUnderADecimalCommaCulture()
+	{
+		Send("levels/upload", "name", "Map", "creator", "Ann", "data", LevelJson);
+		Send("levels/result", "id", "1", "rating", "5", "win", "1", "trash", "0");
+		Send("levels/result", "id", "1", "rating", "4", "win", "1", "trash", "0");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		string screen;
+		try { screen = Play.Run("MainMenu", OpenLevels + "screen\n"); }
+		finally { CultureInfo.CurrentCulture = culture; }
+		Assert.Contains("Rating : 4,5", screen);
+	}
+
+	// Job 23 with the level server out of reach: the page request fails, the menu says so, and the categories still
+	// take a click to try again.
+	[Fact]
+	public void Job23_AFailedPageRequestLeavesTheCategoriesUsable()
+	{
+		Program.GameServerUrl = "http://127.0.0.1:1/";
+		string screen = Play.Run("MainMenu", OpenLevels + "click \"Button - New\"\nwait 1\nscreen\n");
+		Assert.DoesNotContain("not interactable", screen);
+		Assert.Contains("Text - LevelsError: The level server cannot be reached", screen);
 	}
 
 	// Job 23: the preview shows the level's counts and builds its map; the level is played and won, rated 4 stars and
