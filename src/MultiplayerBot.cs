@@ -384,11 +384,12 @@ public class MultiplayerBot : MonoBehaviour
     }
     private IEnumerator SolidersTowerCreated(Vector3 Position)
     {
-        if (_Heroes.Count == 0)
-            yield break;
-        
         // Integer range, so a whole delay of 2 to 5 seconds.
         yield return new WaitForSeconds((float)Random.Range(2, 6));
+
+        // Checked after the wait, since an earlier soldier tower's wait may have taken the last hero.
+        if (_Heroes.Count == 0)
+            yield break;
 
         // With one soldier tower, both heroes go there. Otherwise each soldier tower takes the
         // first remaining hero, which is dropped from the list, so after two such towers no hero
@@ -617,7 +618,7 @@ public class MultiplayerBot : MonoBehaviour
 
     /// <summary>
     /// Keeps type counts level: a type may be built if it is below the highest count or the spread
-    /// is under 2. E.g. 3 Cannons and nothing else: max 3, min 1, so Railgun is allowed and Cannon
+    /// is under 2. E.g. 3 Cannons and nothing else: max 3, min 0, so Railgun is allowed and Cannon
     /// is not.
     /// </summary>
     public bool CanBuildByRate(TowerType type)
@@ -628,7 +629,7 @@ public class MultiplayerBot : MonoBehaviour
         towerCounts.Add(TowerType.Tesla, 0);
         towerCounts.Add(TowerType.Soliders, 0);
 
-        // With no towers, max - min wraps to 1 in unchecked arithmetic, so every type passes.
+        // With no towers, max stays int.MinValue, so max - min is negative and every type passes.
         int min = int.MaxValue;
         int max = int.MinValue;
         for (int i = 0; i < Towers.Count; i++)
@@ -638,20 +639,20 @@ public class MultiplayerBot : MonoBehaviour
 
             towerCounts[Towers[i].Type]++;
 
-            // min is the running count when a type is first seen, so types with no towers never
-            // lower it.
-            if(towerCounts[Towers[i].Type] < min)
-            {
-                // A soldier count at its cap does not set min.
-                if (Towers[i].Type == TowerType.Soliders && towerCounts[Towers[i].Type] >= _SolidersTowers)
-                    continue;
-                min = towerCounts[Towers[i].Type];
-            }
-
             if (towerCounts[Towers[i].Type] > max)
             {                
                 max = towerCounts[Towers[i].Type];
             }
+        }
+
+        // min is the lowest final count, types with no towers included.
+        foreach (KeyValuePair<TowerType, int> count in towerCounts)
+        {
+            // A soldier count at its cap does not set min.
+            if (count.Key == TowerType.Soliders && count.Value >= _SolidersTowers)
+                continue;
+            if (count.Value < min)
+                min = count.Value;
         }
 
         // Soldier towers are capped at the number of spots kept by SetSolidersTowersLocation.

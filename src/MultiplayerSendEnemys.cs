@@ -18,6 +18,8 @@ public class MultiplayerSendEnemys : MonoBehaviour
     [SerializeField]
     GameObject _GreenJem;
     int _MultiCoin;
+    // Coins of gems still flying to the counter, counted against the limits before they land.
+    int _MultiCoinInFlight;
     public int MultiCoin
     {
         get
@@ -117,13 +119,16 @@ public class MultiplayerSendEnemys : MonoBehaviour
         }
         if (Time.time - MultiplayerHandler.instance.GetGameStartTime() < 180)   // 03 Minutes
         {
-            if (MultiCoin + coinAmount >= MidCoinLimit && !unit.BelongToBot)
+            if (MultiCoin + _MultiCoinInFlight + coinAmount >= MidCoinLimit && !unit.BelongToBot)
                 return;
             if (MultiCoinBot + coinAmount >= MidCoinLimit && unit.BelongToBot)
                 return;
         }
-        if (createCoin && MultiCoin + coinAmount <= MaxMultiCoin)
+        if (createCoin && MultiCoin + _MultiCoinInFlight + coinAmount <= MaxMultiCoin)
+        {
+            _MultiCoinInFlight += coinAmount;
             StartCoroutine(MoveGreenJem(unit, coinAmount));
+        }
         if (createCoinBot && MultiCoinBot + coinAmount <= MaxMultiCoin)
             MultiCoinBot += coinAmount;
     }
@@ -161,6 +166,7 @@ public class MultiplayerSendEnemys : MonoBehaviour
             yield return null;
         }
         gem.SetActive(false);
+        _MultiCoinInFlight -= coinAmount;
         MultiCoin += coinAmount;
     }
     Vector3 GetUnitPosition(UnitBase unit, Vector3 defaultValue)

@@ -411,6 +411,9 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
         }
         yield return null;
         yield return null;
+        // A cancel (the flag, or the room left by the private panel's cancel) ends the wait with no
+        // game.
+        bool cancelled = _BreakWaiting || !PhotonNetwork.inRoom;
         // IsWaiting stays true through the two extra frames above and is cleared only now.
         IsWaiting = false;
         _BreakWaiting = false;
@@ -418,7 +421,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
         if (WebGLIsConnected)
         {
             if (isPrivateGame) AnimationHidePrivate(); else AnimationHideRandom();
-            if (isPrivateGame) OnFinishWaitingPrivateGame(mapIndex); else OnFinishWaitingRandomGame(mapIndex);
+            if (isPrivateGame) OnFinishWaitingPrivateGame(mapIndex, cancelled); else OnFinishWaitingRandomGame(mapIndex, cancelled);
         }
         else
         {
@@ -426,13 +429,16 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
         }
     }
 
-    void OnFinishWaitingPrivateGame(int mapIndex)
+    void OnFinishWaitingPrivateGame(int mapIndex, bool cancelled)
     {
         if (!WebGLIsConnected)
         {
             OnFinishWaitingPrivateNoPlayer(true);
             return;
         }
+        // The cancel has already left the room and closed the panel.
+        if (cancelled)
+            return;
         if (PhotonNetwork.room.playerCount < 2)
         {
             OnFinishWaitingPrivateNoPlayer(false);
@@ -444,11 +450,11 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
         }
     }
 
-    void OnFinishWaitingRandomGame(int mapIndex)
+    void OnFinishWaitingRandomGame(int mapIndex, bool cancelled)
     {
-        // No bot allowed and no opponent: reset the UI and leave quietly, without showing an
-        // error.
-        if (DontPlayVsBot && PhotonNetwork.room.playerCount < 2)
+        // Cancelled, or no bot allowed and no opponent: reset the UI and leave quietly, without
+        // showing an error.
+        if (cancelled || (DontPlayVsBot && PhotonNetwork.room.playerCount < 2))
         {
             _RandomGameLoadingParent.SetActive(false);
             _PrivateGamePanel.SetActive(false);

@@ -40,6 +40,8 @@ public class SyncTowers : MonoBehaviour
                 }
             }
             _LastTowerType = TowerType;
+            if (tower == null)
+                return;
 
             // 0 means no target. Ids missing from SyncUnits are ignored.
             if (TargetId != 0)
@@ -49,9 +51,6 @@ public class SyncTowers : MonoBehaviour
                     tower.ReciveInDistanceEnemy(SyncUnits.instance.EnemyUnits[TargetId].Unit);
                 }
             }
-            if (tower == null)
-                return;
-
 
             tower.IsBlocked = IsFrozen > 0;
             tower.MultiplayerFrozenBlock(IsFrozen == 2);

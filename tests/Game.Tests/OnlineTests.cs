@@ -110,6 +110,37 @@ public class OnlineTests : IDisposable
 	}
 
 	[Fact]
+	public void Job25_26_CancellingTheWaitForAnOpponentStaysInTheMenu()
+	{
+		// A private room left by its cancel, then a random wait cancelled (its button is never shown: the panel's handler).
+		string[] screens = Play.Run("MainMenu", "wait 1\nclick \"Button - Online\"\nwait 1\nclick \"Button - PlayPrivate\"\n"
+			+ "type \"InputField - RoomName\" duel\nclick \"Button - JoinOrCreate\"\nwait 2\nclick \"Button - PrivateCancel\"\nwait 1\nscreen\n"
+			+ "click \"Button - PlayRandom\"\nwait 2\npress PhotonOnlinePanel.CancleWaitingButton\nwait 1\nscreen\nquit\n", Prefs).Split("[screen]");
+		Assert.DoesNotContain("Exception", screens[0]);
+		Assert.DoesNotContain("Text - Error", screens[1]);
+		// No bot match: still the menu, the search gone.
+		Assert.StartsWith(" MainMenu", screens[2]);
+		Assert.DoesNotContain("Text - Loading", screens[2]);
+		Assert.False(MultiplayerHandler.SetIsBot);
+	}
+
+	// Three of each tower type on the bot's half, its soldier spot full, free spots left: every type keeps level.
+	[Fact]
+	public void Job25_TheBotKeepsBuildingWithThreeTowersOfEachType()
+	{
+		var bot = new GameObject("Bot", typeof(MultiplayerBot)).GetComponent<MultiplayerBot>();
+		var towers = (System.Collections.Generic.List<BotTower>)SceneKit.Get(bot, "Towers");
+		foreach (TowerValues.TowerType type in new[] { TowerValues.TowerType.Cannon, TowerValues.TowerType.Railgun, TowerValues.TowerType.Tesla })
+			for (int i = 0; i < 3; i++) towers.Add(new BotTower { Type = type });
+		towers.Add(new BotTower { Type = TowerValues.TowerType.Soliders, Soliders = true });
+		towers.Add(new BotTower());
+		bot.Set("_SolidersTowers", 1);
+		Assert.True(bot.CanBuildByRate(TowerValues.TowerType.Cannon));
+		Assert.True(bot.CanBuildByRate(TowerValues.TowerType.Tesla));
+		Assert.False(bot.CanBuildByRate(TowerValues.TowerType.Soliders));
+	}
+
+	[Fact]
 	public void Job26_TheRoomServerGoingAwayShowsTheDisconnectPanelAndItsMenuLeaves()
 	{
 		string[] screens = BotMatch("wait 8\n# hook\nwait 2\nscreen\nclick \"Button - Menu\"\nwait 1\nscreen\n", () => _Server.Dispose());
