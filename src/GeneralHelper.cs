@@ -353,6 +353,10 @@ public class GeneralHelper : MonoBehaviour {
 		}
 		_UnitIndication.transform.SetParent(unit.transform);
 		_UnitIndication.transform.position = new Vector3(unit.transform.position.x, _AnimSpeed, unit.transform.position.z);
+		// With the panel already in, no slide comes to scale the mark up.
+		if (_IsIn) {
+			_UnitIndication.transform.localScale = Vector3.one * 1.5f;
+		}
 		_UnitIndication.SetActive(true);
 	}
 

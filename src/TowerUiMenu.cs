@@ -130,8 +130,9 @@ public class TowerUiMenu : MonoBehaviour
 	// LateUpdate is called once per frame
 	void LateUpdate()
 	{
-		// Re-projects only when the camera has moved since the last frame.
-		if(Camera.main.transform.position != _LastCameraPosition)
+		// Re-projects only when the camera has moved since the last frame, and while the tower is
+		// there; a gone tower closes the menu below.
+		if(_TowerBase != null && Camera.main.transform.position != _LastCameraPosition)
 		{
 			_LastCameraPosition = Camera.main.transform.position;
 			UpdatePositionInCanvas();

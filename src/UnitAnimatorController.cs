@@ -30,12 +30,13 @@ public class UnitAnimatorController : MonoBehaviour
 
     private void OnEnable()
     {
-        // A pooled unit re-enabled after death starts alive.
+        // A pooled unit re-enabled after death starts alive. Flags set while the Animator was not
+        // initialized (the unit inactive) reach it now.
         if (_Dead)
         {
             _Dead = false;
-            SetValues();
         }
+        SetValues();
 
         // The first idle replay comes 12 to 14 s after enabling: a start of 5 to 7 s plus the 7 s
         // delay.

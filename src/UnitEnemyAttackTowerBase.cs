@@ -17,9 +17,6 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
     [SerializeField]
     protected bool _CircleMotion = true;
 
-    private Vector3 _LastProjectilePosition;
-    private bool _SkipLookOnce;
-
     protected TowerBase _CleareReferanceTower;
 
     public TowerBase MultiplayerTargetTower; //bot
@@ -43,9 +40,6 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
                 return;
 
             _LastAttackTime = Time.time;
-            // The first frame of the new flight must not aim along _LastProjectilePosition, which
-            // still holds the previous shot's last point.
-            _SkipLookOnce = true;
             for (int i = 0; i < BulletSourceTransforms.Length; i++)
                 StartCoroutine(AttackTarget(_LastTowerAttacked, BulletSourceTransforms[i], _GraphicRenderer.isVisible));
         }
@@ -163,6 +157,9 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
             Vector3 bending = Vector3.up * Vector3.Distance(startPosition, targetPosition);
             // Cleared so the next volley waits for its own animation event.
             AnimEventReady = false;
+            // Each flight keeps its own last point; its first frame has none and looks up.
+            Vector3 lastProjectilePosition = startPosition;
+            bool skipLookOnce = true;
 
             //Projectile Motion
             while (normalizeTime < 1)
@@ -189,19 +186,19 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
                 if (_CircleMotion)
                 {
                     //Bending Effect
-                    if (!_SkipLookOnce)
+                    if (!skipLookOnce)
                     {
                         // Points the projectile along its motion since the previous frame, so it
                         // tilts with the arc.
-                        Vector3 diff = currentPos - _LastProjectilePosition;
+                        Vector3 diff = currentPos - lastProjectilePosition;
                         projectile.LookAt(currentPos + diff);
                     }
                     else //Skip with Look Up Vector
                         projectile.LookAt(currentPos + Vector3.up);
                 }
 
-                _LastProjectilePosition = currentPos;
-                _SkipLookOnce = false;
+                lastProjectilePosition = currentPos;
+                skipLookOnce = false;
                 yield return null;
             }
             UsedProjectiles.Remove(projectile.gameObject);

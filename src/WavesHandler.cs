@@ -282,7 +282,8 @@ public class WavesHandler : MonoBehaviour {
 				yield return new WaitForEndOfFrame();	// Return infinity loop when dividing by 0 on spacing
 			}
 			// Since this coroutine is running before WaveHandler is chearing values from last level, it needs to end the loop at the correct time
-			if (LastEnemyInWaveCreated) {
+			// The last wave, called while the button showed, may have made its last enemy already: no button follows it.
+			if (LastEnemyInWaveCreated && _CurrentWave < _MaxWaves) {
 				for (int i = 0; i < ParentToMove.Count; i++) {
 					StartCoroutine(ShowHideButton(true, i));
 				}

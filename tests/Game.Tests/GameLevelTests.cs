@@ -194,4 +194,43 @@ public class GameLevelTests
 		var count = typeof(GameFinish).GetMethod("GetStarsCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
 		Assert.Equal(stars, (int)count.Invoke(finish, null));
 	}
+
+	[Fact]
+	public void Job14_AHeroPickedWhileATowersValuesShowIsMarked()
+	{
+		// The cannon's values are up, with no unit marked; the hero's button then shows the hero's values and marks it.
+		Play.Run("GameLevel", "wait 1\n" + Build(1) + Tap("CannonTower0(Clone)", 2) + "wait 0.5\nclick \"Button - Hero1\"\nwait 0.5\nquit\n", Prefs(1));
+		Transform mark = GameObject.Find("UnitSelectionIndication(Clone)").transform;
+		Assert.NotNull(mark.parent.GetComponentInParent<UnitHero>());
+		Assert.Equal(1.5f, mark.localScale.x);
+	}
+
+	[Fact]
+	public void Job11_ALastWaveWhoseMonsterComesAtOnceShowsNoButton()
+	{
+		// A made level of one wave of one Slacker, which comes at once when the wave is called; no next wave's button
+		// is looked for past the last wave.
+		string level = "{\"ids\":{\"n\":\"One\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[0,10,0,0,0]]},\"waves\":[[[3,1,1]]],"
+			+ "\"path\":[[[50,0],[40,0],[30,0],[20,0],[10,0],[0,0],[-10,0],[-20,0],[-30,0],[-40,0],[-50,0],[-60,0]]]}";
+		string output = Play.Run("LevelBuilder", "wait 0.5\nclick \"Button - Load\"\nwait 0.5\nclick \"Button - TestPlay\"\nwait 1\n"
+			+ "click \"Button - Wave\"\nwait 1\nscreen\nquit\n", Seen.Concat(new[] { "editorLevel=" + level }).ToArray());
+		Assert.Contains("Text - Waves: 1/1", output);
+		Assert.DoesNotContain("Exception", output);
+	}
+
+	[Fact]
+	public void Job16_ADestroyMarkLeftAloneSellsTheTowerWithTwoBlasts()
+	{
+		// A made level: a cannon by the path's start, and one MechGreyBlueBoss (type 15) that marks it; nobody taps it
+		// free. The countdown sells it with two blasts, and runs no second time while the tower sinks.
+		string level = "{\"ids\":{\"n\":\"Boss\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[40,10,0,0,0]]},\"waves\":[[[15,1,1]]],"
+			+ "\"path\":[[[50,0],[40,0],[30,0],[20,0],[10,0],[0,0],[-10,0],[-20,0],[-30,0],[-40,0],[-50,0],[-60,0]]]}";
+		Play.Run("LevelBuilder", "wait 0.5\nclick \"Button - Load\"\nwait 0.5\nclick \"Button - TestPlay\"\nwait 1\n"
+			+ "tap \"Tower Place(Clone)\"\nwait 0.3\n" + Menu(2) + "wait 1.5\nclick \"Button - Wave\"\nwait 25\nquit\n",
+			Seen.Concat(new[] { "editorLevel=" + level }).ToArray());
+		Assert.Empty(Object.FindObjectsOfType<TowerCannon>());
+		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)typeof(ReferanceHandler)
+			.GetField("_Pool", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ReferanceHandler.instance);
+		Assert.Equal(2, pool[ReferanceHandler.instance.MissleBoostEffect].Count);
+	}
 }

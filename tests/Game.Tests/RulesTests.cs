@@ -45,4 +45,17 @@ public class RulesTests
 		Assert.Equal(singlePlayer, DifficultyController.GetDiffuciltySinglePlayer());
 		Assert.Equal(1, DifficultyController.GetDiffucilty(true));
 	}
+
+	[Fact]
+	public void ACritComesOnlyWithACritChance()
+	{
+		// Soldiers roll with no chance and never crit; a chance under 0.1 rolls too.
+		bool crit;
+		for (int i = 0; i < 200; i++)
+		{
+			Calculations.GetDamageFromRange(new[] { 70f, 130f }, 0, out crit);
+			Assert.False(crit);
+			Assert.InRange(Calculations.GetDamageFromRange(new[] { 70f, 130f }, 0.05f, out crit), 70f, 130f);
+		}
+	}
 }
