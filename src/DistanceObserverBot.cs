@@ -33,8 +33,8 @@ public class DistanceObserverBot : MonoBehaviour
 
     void Start()
     {
-        // Each coroutine starts a fresh copy of itself after waiting, so each pass runs once per
-        // half second for the object's lifetime.
+        // Each coroutine starts a fresh copy of itself after waiting, so a new pass starts half a
+        // second after each one ends, for the object's lifetime.
         StartCoroutine(SetTargetsForTowers());
         StartCoroutine(SetTargetsForSoliders());
         StartCoroutine(SetTargetsForEnemys());
@@ -44,12 +44,12 @@ public class DistanceObserverBot : MonoBehaviour
     {
         if (UnitEnemys.Count > 0)
         {
-            int yieldATcount = LoopEachFrame(UnitEnemys.Count);
+            int yieldATcount = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             for (int ai = UnitEnemys.Count - 1; ai >= 0; ai--)
             {
                 if (ai == yieldATcount)
                 {
-                    yieldATcount += LoopEachFrame(UnitEnemys.Count);
+                    yieldATcount -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
                 // The lists can shrink while the coroutine is suspended, so the index is checked
@@ -93,12 +93,12 @@ public class DistanceObserverBot : MonoBehaviour
     {
         if (UnitEnemys.Count > 0)
         {
-            int yieldATcount = LoopEachFrame(UnitEnemys.Count);
+            int yieldATcount = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             for (int ai = UnitEnemys.Count - 1; ai >= 0; ai--)
             {
                 if (ai == yieldATcount)
                 {
-                    yieldATcount += LoopEachFrame(UnitEnemys.Count);
+                    yieldATcount -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
                 if (UnitEnemys.Count <= ai)
@@ -120,7 +120,7 @@ public class DistanceObserverBot : MonoBehaviour
                 for (int ti = UnitFriendly.Count - 1; ti >= 0; ti--)
                 {
                     // Soldiers use AttackRangeLarge here, not their normal range.
-                    if (Calculations.IsObjectNear(UnitEnemys[ai].transform.position, UnitFriendly[ti].transform.position, UnitFriendly[ti].AttackRangeLarge))
+                    if (UnitFriendly[ti] != null && Calculations.IsObjectNear(UnitEnemys[ai].transform.position, UnitFriendly[ti].transform.position, UnitFriendly[ti].AttackRangeLarge))
                     {
                         UnitFriendly[ti].ReciveTarget(UnitEnemys[ai]);
                     }
@@ -137,12 +137,12 @@ public class DistanceObserverBot : MonoBehaviour
 
         if (UnitFriendly.Count > 0)
         {
-            int yieldATcount = LoopEachFrame(UnitFriendly.Count);
+            int yieldATcount = UnitFriendly.Count - 1 - LoopEachFrame(UnitFriendly.Count);
             for (int ai = UnitFriendly.Count - 1; ai >= 0; ai--)
             {
                 if (ai == yieldATcount)
                 {
-                    yieldATcount += LoopEachFrame(UnitFriendly.Count);
+                    yieldATcount -= LoopEachFrame(UnitFriendly.Count);
                     yield return null;
                 }
                 if (UnitFriendly.Count <= ai)
@@ -165,7 +165,7 @@ public class DistanceObserverBot : MonoBehaviour
                 {
                     // The enemy's own range decides, and only friendlies that CanBeAttacked are
                     // offered.
-                    if (Calculations.IsObjectNear(UnitFriendly[ai].transform.position, UnitEnemys[ti].transform.position, UnitEnemys[ti].AttackRange))
+                    if (UnitEnemys[ti] != null && Calculations.IsObjectNear(UnitFriendly[ai].transform.position, UnitEnemys[ti].transform.position, UnitEnemys[ti].AttackRange))
                     {
                         UnitEnemys[ti].ReciveTarget(UnitFriendly[ai]);
                     }
@@ -204,7 +204,7 @@ public class DistanceObserverBot : MonoBehaviour
         {
             for (int ai = UnitEnemys.Count - 1; ai >= 0; ai--)
             {
-                if (Calculations.IsObjectNear(UnitEnemys[ai].transform.position, center, radius))
+                if (UnitEnemys[ai] != null && Calculations.IsObjectNear(UnitEnemys[ai].transform.position, center, radius))
                 {
                     // Dead enemies are skipped. The friendly branch has no such check.
                     if (!UnitEnemys[ai].IsAlive())
@@ -223,7 +223,7 @@ public class DistanceObserverBot : MonoBehaviour
         {
             for (int ai = UnitFriendly.Count - 1; ai >= 0; ai--)
             {
-                if (Calculations.IsObjectNear(UnitFriendly[ai].transform.position, center, radius))
+                if (UnitFriendly[ai] != null && Calculations.IsObjectNear(UnitFriendly[ai].transform.position, center, radius))
                 {
                     units.Add(UnitFriendly[ai]);
                     if (unitsCap <= units.Count)

@@ -34,7 +34,7 @@ public class SpecialAttackFatHero : MonoBehaviour {
         if (Time.time - _LastCreatedMineTime > _CreateMineDelay)
         {
             _LastCreatedMineTime = Time.time;
-            if (_Mines.Count < _MaxMines)
+            if (_Mines.Count < _MaxMines || _Mines.Contains(null))
             {
                 CreateMine();
             }
@@ -48,7 +48,12 @@ public class SpecialAttackFatHero : MonoBehaviour {
         Mine mine = obj.GetComponent<Mine>();
         mine.BelongToEnemy = _Unit.BelongToEnemy;
         mine.BelongToBot = _Unit.BelongToBot;
-        _Mines.Add(mine);
+        // A used mine's slot is taken first, so the new mine gets that mine's corner.
+        int slot = _Mines.IndexOf(null);
+        if (slot < 0)
+            _Mines.Add(mine);
+        else
+            _Mines[slot] = mine;
         obj.transform.position = GetPosition(mine);
         mine.SpecialAttackFatHero = this;
 
@@ -65,7 +70,10 @@ public class SpecialAttackFatHero : MonoBehaviour {
 
     public void MinesHit(Mine obj)
     {
-        _Mines.Remove(obj);
+        // The slot stays, emptied, so the other mines keep their indexes and corners.
+        int slot = _Mines.IndexOf(obj);
+        if (slot >= 0)
+            _Mines[slot] = null;
     }
 
     void OnDisable()
@@ -77,11 +85,11 @@ public class SpecialAttackFatHero : MonoBehaviour {
                 return;
         }
 
-        // Runs backwards because HitEnemy disables the mine, and its OnDisable removes it from
-        // _Mines during the loop.
+        // HitEnemy disables the mine, and its OnDisable empties its slot in _Mines during the loop.
         for (int i = _Mines.Count-1; i >= 0; i--)
         {
-            _Mines[i].HitEnemy(null);
+            if (_Mines[i] != null)
+                _Mines[i].HitEnemy(null);
         }
         _Mines.Clear();
     }

@@ -15,6 +15,7 @@ public class SpecialAttackGirlHero : SpecialAttackBase
     private Vector3 bending = Vector3.up; // Unity x y z
     private const float _BendingAmount = 10f;
     private List<Vector3> _LastProjectilePosition = new List<Vector3>();
+    private bool _TargetBelongToBot;
 
     #endregion
 
@@ -41,6 +42,9 @@ public class SpecialAttackGirlHero : SpecialAttackBase
         }
 
         base.BoostStart();
+        // The target's side is kept from the launch: a unit put away in flight is reset to the
+        // player's own (UnitEnemy.OnDisable).
+        _TargetBelongToBot = _Target.BelongToBot;
         for (int i = 0; i < _UnitAttackBase.BulletSourceTransforms.Length; ++i)
         {
             _Projectiles[i].LookAt(_TargetPosition);
@@ -71,7 +75,7 @@ public class SpecialAttackGirlHero : SpecialAttackBase
             if (!_SkipOnce)
             {
                 Vector3 subPosition = position - _LastProjectilePosition[i];
-                _Projectiles[i].LookAt(position - subPosition);
+                _Projectiles[i].LookAt(position + subPosition);
             }
             _LastProjectilePosition[i] = position;
         }
@@ -93,7 +97,7 @@ public class SpecialAttackGirlHero : SpecialAttackBase
         {
             units = DistanceObserver.instance.GetUnitsInAreaMultiplayer(true, 4f, _TargetPosition, 5);
         }
-        else if (!_Target.BelongToBot)
+        else if (!_TargetBelongToBot)
         {
             units = DistanceObserver.instance.GetUnitsInArea(true, 4f, _TargetPosition, 5);
         }

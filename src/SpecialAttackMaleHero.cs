@@ -14,6 +14,7 @@ public class SpecialAttackMaleHero : SpecialAttackBase
     private Vector3 bending = Vector3.up; // Unity x y z
     private const float _BendingAmount = 10f;
     private List<Vector3> _LastProjectilePosition = new List<Vector3>();
+    private bool _TargetBelongToBot;
 
     #endregion
 
@@ -40,6 +41,9 @@ public class SpecialAttackMaleHero : SpecialAttackBase
         }
 
         base.BoostStart();
+        // The target's side is kept from the launch: a unit put away in flight is reset to the
+        // player's own (UnitEnemy.OnDisable).
+        _TargetBelongToBot = _Target.BelongToBot;
         for (int i = 0; i < _UnitAttackBase.BulletSourceTransforms.Length; ++i)
         {
             _Projectiles[i].LookAt(_TargetPosition);
@@ -69,7 +73,7 @@ public class SpecialAttackMaleHero : SpecialAttackBase
             if (!_SkipOnce)
             {
                 Vector3 subPosition = position - _LastProjectilePosition[i];
-                _Projectiles[i].LookAt(position - subPosition);
+                _Projectiles[i].LookAt(position + subPosition);
             }
             _LastProjectilePosition[i] = position;
         }
@@ -87,8 +91,7 @@ public class SpecialAttackMaleHero : SpecialAttackBase
 
         List<UnitBase> units = null;
         // Only bot and non-bot targets are told apart, so enemy targets also use DistanceObserver.
-        // _Target must not be null.
-        if (!_Target.BelongToBot)
+        if (!_TargetBelongToBot)
         {
             units = DistanceObserver.instance.GetUnitsInArea(true, 5f, _TargetPosition, 5);
         }

@@ -140,4 +140,32 @@ public class HeroesBoostsTests
 		UnitValues.SoliderLevel = null;
 		Assert.Equal(revive, time);
 	}
+
+	// Job 14: the fat hero lays its mines, is sent away along the path, and each mine the wave sets off is laid
+	// again at that mine's corner around the hero, never on a corner another mine holds.
+	[Fact]
+	public void Job14_UsedMinesAreLaidAgainAtTheirOwnCorners()
+	{
+		Play.Run("GameLevel", "wait 6.5\nclick \"Button - Hero1\"\ntap 900 331\n" + Wave + Wait(30), "CurrentLevel=1",
+			"HeroInUseOne=-1", "HeroInUseTwo=0", NoNewEnemies);
+		Mine[] mines = Object.FindObjectsOfType<Mine>();
+		Assert.Equal(4, mines.Length);
+		Assert.Contains(mines, m => m.transform.position.x > 20);
+		Assert.All(mines, m => Assert.Single(mines, n => Vector3.Distance(m.transform.position, n.transform.position) < 1));
+	}
+
+	// Job 14: the girl's and the male hero's special shots fly nose first, so each lands pointing down.
+	[Fact]
+	public void Job14_SpecialShotsLandNoseFirst()
+	{
+		Play.Run("GameLevel", "wait 1.5\n" + Wave + Wait(35), "CurrentLevel=1", "HeroInUseOne=1", "HeroInUseTwo=3", NoNewEnemies);
+		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)typeof(ReferanceHandler)
+			.GetField("_Pool", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ReferanceHandler.instance);
+		foreach (GameObject shot in new[] { ReferanceHandler.instance.GirlHeroBulletBlue, ReferanceHandler.instance.MaleHeroGranade })
+		{
+			GameObject[] landed = pool[shot].Where(g => !g.activeSelf).ToArray();
+			Assert.NotEmpty(landed);
+			Assert.All(landed, g => Assert.True(g.transform.forward.y < 0));
+		}
+	}
 }
