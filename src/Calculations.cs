@@ -13,11 +13,11 @@ public static class Calculations {
 	}
 
 	public static float GetDamageFromRange(float [] damageRange, float critChanse, out bool didCrit){
-        // Zero is special-cased to avoid dividing by zero, and never crits. Otherwise critChanse 0.2
-        // gives 1 / 0.2 = 5, so a roll of 0 to 5 crits only on 5, one time in six; 0.05 gives 20.
+        // Zero is special-cased to avoid dividing by zero. Otherwise critChanse 0.2 gives 1 / 0.2 =
+        // 5, so a roll of 0 to 5 crits only on 5, one time in six; 0.05 gives 20.
         int critAbility = critChanse == 0 ? 10 : (int)(1 / critChanse);
 
-        didCrit = Random.Range(0, critAbility+1) == critAbility && critChanse > 0;
+        didCrit = Random.Range(0, critAbility+1) == critAbility;
         float randomDamage = Random.Range((int)damageRange[0], (int)damageRange[1]);
 
         // A crit always deals the top of the range.

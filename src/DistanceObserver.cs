@@ -43,14 +43,14 @@ public class DistanceObserver : MonoBehaviour {
 
         if (UnitEnemys.Count > 0)
         {
-            int yieldAt = LoopEachFrame(UnitEnemys.Count);
+            int yieldAt = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             int ei = UnitEnemys.Count - 1;
 
             for (; ei >= 0; ei--)
             {
                 if (ei == yieldAt)
                 {
-                    yieldAt += LoopEachFrame(UnitEnemys.Count);
+                    yieldAt -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
 
@@ -87,14 +87,14 @@ public class DistanceObserver : MonoBehaviour {
     {
         if (UnitEnemys.Count > 0)
         {
-            int yieldAt = LoopEachFrame(UnitEnemys.Count);
+            int yieldAt = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             int ei = UnitEnemys.Count - 1;
 
             for (; ei >= 0; ei--)
             {
                 if (ei == yieldAt)
                 {
-                    yieldAt += LoopEachFrame(UnitEnemys.Count);
+                    yieldAt -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
 
@@ -108,7 +108,7 @@ public class DistanceObserver : MonoBehaviour {
                 while (ti >= 0)
                 {
                     // distance calc
-                    if (Calculations.IsObjectNear(UnitEnemys[ei].transform.position, UnitFriendly[ti].transform.position, UnitFriendly[ti].AttackRangeLarge))
+                    if (UnitFriendly[ti] != null && Calculations.IsObjectNear(UnitEnemys[ei].transform.position, UnitFriendly[ti].transform.position, UnitFriendly[ti].AttackRangeLarge))
                         UnitFriendly[ti].ReciveTarget(UnitEnemys[ei]);
 
                     ti--;
@@ -128,13 +128,13 @@ public class DistanceObserver : MonoBehaviour {
     {
         if (UnitFriendly.Count > 0)
         {
-            int yieldAt = LoopEachFrame(UnitFriendly.Count);
+            int yieldAt = UnitFriendly.Count - 1 - LoopEachFrame(UnitFriendly.Count);
             int fi = UnitFriendly.Count - 1;
             for (; fi >= 0; fi--)
             {
                 if (fi == yieldAt)
                 {
-                    yieldAt += LoopEachFrame(UnitFriendly.Count);
+                    yieldAt -= LoopEachFrame(UnitFriendly.Count);
                     yield return null;
                 }
 
@@ -148,7 +148,7 @@ public class DistanceObserver : MonoBehaviour {
                 while (ti >= 0)
                 {
                     // distance calc
-                    if (Calculations.IsObjectNear(UnitFriendly[fi].transform.position, UnitEnemys[ti].transform.position, UnitEnemys[ti].AttackRange))
+                    if (UnitEnemys[ti] != null && Calculations.IsObjectNear(UnitFriendly[fi].transform.position, UnitEnemys[ti].transform.position, UnitEnemys[ti].AttackRange))
                         UnitEnemys[ti].ReciveTarget(UnitFriendly[fi]);
 
                     ti--;
@@ -190,7 +190,7 @@ public class DistanceObserver : MonoBehaviour {
             for (int ei = UnitEnemys.Count - 1; ei >= 0; ei--)
             {
                 // distance calc
-                if (Calculations.IsObjectNear(UnitEnemys[ei].transform.position, center, radius))
+                if (UnitEnemys[ei] != null && Calculations.IsObjectNear(UnitEnemys[ei].transform.position, center, radius))
                 {
                     // Dead enemies are skipped after the distance test, so they never count toward
                     // maxCount.
@@ -208,7 +208,7 @@ public class DistanceObserver : MonoBehaviour {
             for (int fi = UnitFriendly.Count - 1; fi >= 0; fi-- )
             {
                 // distance calc
-                if (Calculations.IsObjectNear(UnitFriendly[fi].transform.position, center, radius))
+                if (UnitFriendly[fi] != null && Calculations.IsObjectNear(UnitFriendly[fi].transform.position, center, radius))
                 {
                     units.Add(UnitFriendly[fi]);
                     if (maxCount <= units.Count)

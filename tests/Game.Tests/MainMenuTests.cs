@@ -208,6 +208,7 @@ public class MainMenuTests
 		Assert.Contains("Exit the game?", screens[1]);
 		Assert.DoesNotContain("Exit the game?", screens[2]);
 	}
+
 	// The level's details opened three times: one click on a difficulty raises one change.
 	[Fact]
 	public void OneDifficultyClickChangesOnceAfterThePanelOpensAgain()

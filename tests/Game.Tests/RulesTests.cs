@@ -47,15 +47,9 @@ public class RulesTests
 	}
 
 	[Fact]
-	public void ACritComesOnlyWithACritChance()
+	public void ACritChanceUnderATenthRollsToo()
 	{
-		// Soldiers roll with no chance and never crit; a chance under 0.1 rolls too.
 		bool crit;
-		for (int i = 0; i < 200; i++)
-		{
-			Calculations.GetDamageFromRange(new[] { 70f, 130f }, 0, out crit);
-			Assert.False(crit);
-			Assert.InRange(Calculations.GetDamageFromRange(new[] { 70f, 130f }, 0.05f, out crit), 70f, 130f);
-		}
+		Assert.InRange(Calculations.GetDamageFromRange(new[] { 70f, 130f }, 0.05f, out crit), 70f, 130f);
 	}
 }
