@@ -31,6 +31,15 @@ public class GameLevelTests
 		return new[] { "CurrentLevel=" + level, "CurrentDifficulty=Easy" }.Concat(Seen).Concat(more).ToArray();
 	}
 
+	// Loads a made level of one tower spot, one wave of one entry and one straight path in the editor, and test-plays it.
+	static string TestPlay(string spot, string entry, string script)
+	{
+		string level = "{\"ids\":{\"n\":\"Made\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[" + spot + "]]},\"waves\":[[[" + entry + "]]],"
+			+ "\"path\":[[[50,0],[40,0],[30,0],[20,0],[10,0],[0,0],[-10,0],[-20,0],[-30,0],[-40,0],[-50,0],[-60,0]]]}";
+		return Play.Run("LevelBuilder", "wait 0.5\nclick \"Button - Load\"\nwait 0.5\nclick \"Button - TestPlay\"\nwait 1\n" + script,
+			Seen.Concat(new[] { "editorLevel=" + level }).ToArray());
+	}
+
 	// The screens a script printed, in order.
 	static string[] Screens(string output)
 	{
@@ -210,10 +219,7 @@ public class GameLevelTests
 	{
 		// A made level of one wave of one Slacker, which comes at once when the wave is called; no next wave's button
 		// is looked for past the last wave.
-		string level = "{\"ids\":{\"n\":\"One\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[0,10,0,0,0]]},\"waves\":[[[3,1,1]]],"
-			+ "\"path\":[[[50,0],[40,0],[30,0],[20,0],[10,0],[0,0],[-10,0],[-20,0],[-30,0],[-40,0],[-50,0],[-60,0]]]}";
-		string output = Play.Run("LevelBuilder", "wait 0.5\nclick \"Button - Load\"\nwait 0.5\nclick \"Button - TestPlay\"\nwait 1\n"
-			+ "click \"Button - Wave\"\nwait 1\nscreen\nquit\n", Seen.Concat(new[] { "editorLevel=" + level }).ToArray());
+		string output = TestPlay("0,10,0,0,0", "3,1,1", "click \"Button - Wave\"\nwait 1\nscreen\nquit\n");
 		Assert.Contains("Text - Waves: 1/1", output);
 		Assert.DoesNotContain("Exception", output);
 	}
@@ -223,14 +229,9 @@ public class GameLevelTests
 	{
 		// A made level: a cannon by the path's start, and one MechGreyBlueBoss (type 15) that marks it; nobody taps it
 		// free. The countdown sells it with two blasts, and runs no second time while the tower sinks.
-		string level = "{\"ids\":{\"n\":\"Boss\",\"c\":800,\"m\":4},\"prop\":{\"0\":[[40,10,0,0,0]]},\"waves\":[[[15,1,1]]],"
-			+ "\"path\":[[[50,0],[40,0],[30,0],[20,0],[10,0],[0,0],[-10,0],[-20,0],[-30,0],[-40,0],[-50,0],[-60,0]]]}";
-		Play.Run("LevelBuilder", "wait 0.5\nclick \"Button - Load\"\nwait 0.5\nclick \"Button - TestPlay\"\nwait 1\n"
-			+ "tap \"Tower Place(Clone)\"\nwait 0.3\n" + Menu(2) + "wait 1.5\nclick \"Button - Wave\"\nwait 25\nquit\n",
-			Seen.Concat(new[] { "editorLevel=" + level }).ToArray());
+		TestPlay("40,10,0,0,0", "15,1,1", "tap \"Tower Place(Clone)\"\nwait 0.3\n" + Menu(2) + "wait 1.5\nclick \"Button - Wave\"\nwait 25\nquit\n");
 		Assert.Empty(Object.FindObjectsOfType<TowerCannon>());
-		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)typeof(ReferanceHandler)
-			.GetField("_Pool", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ReferanceHandler.instance);
+		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)SceneKit.Get(ReferanceHandler.instance, "_Pool");
 		Assert.Equal(2, pool[ReferanceHandler.instance.MissleBoostEffect].Count);
 	}
 }

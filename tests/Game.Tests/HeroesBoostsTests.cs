@@ -159,8 +159,7 @@ public class HeroesBoostsTests
 	public void Job14_SpecialShotsLandNoseFirst()
 	{
 		Play.Run("GameLevel", "wait 1.5\n" + Wave + Wait(35), "CurrentLevel=1", "HeroInUseOne=1", "HeroInUseTwo=3", NoNewEnemies);
-		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)typeof(ReferanceHandler)
-			.GetField("_Pool", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ReferanceHandler.instance);
+		var pool = (System.Collections.Generic.Dictionary<GameObject, System.Collections.Generic.List<GameObject>>)SceneKit.Get(ReferanceHandler.instance, "_Pool");
 		foreach (GameObject shot in new[] { ReferanceHandler.instance.GirlHeroBulletBlue, ReferanceHandler.instance.MaleHeroGranade })
 		{
 			GameObject[] landed = pool[shot].Where(g => !g.activeSelf).ToArray();
