@@ -128,8 +128,8 @@ public class BuildPathArrows : MonoBehaviour
     /// </summary>
     private Vector3 GetMousePosition()
     {
-        Vector3 tempCam = Input.mousePosition;
-        tempCam.z = Camera.main.transform.position.y;
-        return Camera.main.ScreenToWorldPoint(tempCam);
+        Vector3 screenPoint = Input.mousePosition;
+        screenPoint.z = Camera.main.transform.position.y;
+        return Camera.main.ScreenToWorldPoint(screenPoint);
     }
 }

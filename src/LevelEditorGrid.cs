@@ -117,7 +117,7 @@ public class LevelEditorGrid : MonoBehaviour
         {
             for (int colum = 0; colum < GridSize.y; colum++)
             {
-                GameObject newBlock = Instantiate(BlockPrefab) as GameObject; // creating world block
+                GameObject newBlock = Instantiate(BlockPrefab); // creating world block
                 newBlock.transform.SetParent(CubesParent);
                 // Centres the grid on the origin using integer division. GridSize.x = 5 gives x =
                 // -20 to 20; a size of 4 gives -20 to 10, one block more on the negative side.
@@ -235,7 +235,7 @@ public class LevelEditorGrid : MonoBehaviour
     /// </summary>
     public void RefreshPathStartEnd()
     {
-        List<LevelEditorCube> List = new List<LevelEditorCube>();
+        List<LevelEditorCube> nonEdges = new List<LevelEditorCube>();
         foreach (LevelEditorCube cube in PathStartEndEdges) // refreshing all path start and ends 
         {
             cube.gameObject.SetActive(true); // enable game object
@@ -252,10 +252,10 @@ public class LevelEditorGrid : MonoBehaviour
                         continue;
                     if (Vector3.Distance(cube.transform.position, otherCube.transform.position) < 11) // if path start and end are within 11 cunits add to the list 
                     {
-                        if (!List.Contains(cube)) // adds path1
-                            List.Add(cube);
-                        if (!List.Contains(otherCube)) // adds path2
-                            List.Add(otherCube);
+                        if (!nonEdges.Contains(cube)) // adds path1
+                            nonEdges.Add(cube);
+                        if (!nonEdges.Contains(otherCube)) // adds path2
+                            nonEdges.Add(otherCube);
                     }
                 }
             }
@@ -275,15 +275,15 @@ public class LevelEditorGrid : MonoBehaviour
 
                 if (Vector3.Distance(cube.transform.position, otherCube.transform.position) < 11) // if the distance is less 11 add to list 
                 {
-                    if (!List.Contains(cube))
-                        List.Add(cube);
+                    if (!nonEdges.Contains(cube))
+                        nonEdges.Add(cube);
                 }
             }
         }
 
         // Cubes here can no longer be clicked as edges. Those not used by a path become gates,
         // which LoopListToBuild uses to leave the wall open beside the path.
-        foreach (LevelEditorCube cube in List) // in list remove unnecesarry walls 
+        foreach (LevelEditorCube cube in nonEdges) // in list remove unnecesarry walls 
         {
             cube.IsEdge = false; //!
             cube.SetMaterial(BlockUnselected); // set materails 
@@ -304,19 +304,19 @@ public class LevelEditorGrid : MonoBehaviour
     public Transform GetClosestCube(Vector3 position)
     {
         float minDistance = float.MaxValue;
-        GameObject gameObject = null;
+        GameObject closest = null;
 
         foreach (LevelEditorCube cube in Blocks) // check all war cubes
         {
             if (Vector3.Distance(position, cube.transform.position) < minDistance) // gets the closedt war cube ogf give position
             {
-                gameObject = cube.gameObject;
+                closest = cube.gameObject;
                 minDistance = Vector3.Distance(position, cube.transform.position);
             }
         }
 
-        // Blocks must hold at least one cube, otherwise gameObject is still null here.
-        return gameObject.transform;
+        // Blocks must hold at least one cube, otherwise closest is still null here.
+        return closest.transform;
     }
 
     /// <summary>
@@ -332,41 +332,41 @@ public class LevelEditorGrid : MonoBehaviour
         }
         Walls.Clear(); // Clear in data 
 
-        List<LevelEditorCube> list1 = new List<LevelEditorCube>();
-        List<LevelEditorCube> list2 = new List<LevelEditorCube>();
-        List<LevelEditorCube> list3 = new List<LevelEditorCube>();
-        List<LevelEditorCube> list4 = new List<LevelEditorCube>();
-        List<LevelEditorCube> list5 = new List<LevelEditorCube>();
+        List<LevelEditorCube> corners = new List<LevelEditorCube>();
+        List<LevelEditorCube> maxXSide = new List<LevelEditorCube>();
+        List<LevelEditorCube> maxZSide = new List<LevelEditorCube>();
+        List<LevelEditorCube> minXSide = new List<LevelEditorCube>();
+        List<LevelEditorCube> minZSide = new List<LevelEditorCube>();
 
         // At least one edge must be a corner, otherwise these stay null when read below.
-        LevelEditorCube biggestX = null;
-        LevelEditorCube smallestZ = null;
+        LevelEditorCube maxCorner = null;
+        LevelEditorCube minCorner = null;
 
         foreach (LevelEditorCube cube in Edges) // In all edges 
         {
             if (cube.IsCorner) // if is corner -> add to different lists 
             {
-                if (biggestX == null)
+                if (maxCorner == null)
                 {
-                    biggestX = cube;
-                    smallestZ = cube;
+                    maxCorner = cube;
+                    minCorner = cube;
                 }
-                list1.Add(cube);
-                // A corner replaces smallestZ only if both its x and z are smaller, and replaces
-                // biggestX only if both are larger. On a rectangular ring this ends on the (min x,
+                corners.Add(cube);
+                // A corner replaces minCorner only if both its x and z are smaller, and replaces
+                // maxCorner only if both are larger. On a rectangular ring this ends on the (min x,
                 // min z) and (max x, max z) corners.
-                if (cube.transform.position.x < smallestZ.transform.position.x)
+                if (cube.transform.position.x < minCorner.transform.position.x)
                 {
-                    if (cube.transform.position.z < smallestZ.transform.position.z)
+                    if (cube.transform.position.z < minCorner.transform.position.z)
                     {
-                        smallestZ = cube;
+                        minCorner = cube;
                     }
                 }
-                if (cube.transform.position.x > biggestX.transform.position.x)
+                if (cube.transform.position.x > maxCorner.transform.position.x)
                 {
-                    if (cube.transform.position.z > biggestX.transform.position.z)
+                    if (cube.transform.position.z > maxCorner.transform.position.z)
                     {
-                        biggestX = cube;
+                        maxCorner = cube;
                     }
                 }
             }
@@ -374,38 +374,38 @@ public class LevelEditorGrid : MonoBehaviour
 
         foreach (LevelEditorCube cube in Edges) // in all edges
         {
-            // Matching against the two corners with a 0.2 tolerance gives the four sides: list2 is
-            // max x, list3 max z, list4 min x, list5 min z. Each corner lands on two sides.
-            if (Mathf.Abs(cube.transform.position.x - biggestX.transform.position.x) < 0.2f) // if the x value are smae add to list2 
+            // Matching against the two corners with a 0.2 tolerance gives the four sides; each
+            // corner lands on two sides.
+            if (Mathf.Abs(cube.transform.position.x - maxCorner.transform.position.x) < 0.2f) // if the x value are smae add to maxXSide 
             {
-                list2.Add(cube);
+                maxXSide.Add(cube);
             }
-            if (Mathf.Abs(cube.transform.position.z - biggestX.transform.position.z) < 0.2f) // if the z value are smae add to list3 
+            if (Mathf.Abs(cube.transform.position.z - maxCorner.transform.position.z) < 0.2f) // if the z value are smae add to maxZSide 
             {
-                list3.Add(cube);
+                maxZSide.Add(cube);
             }
-            if (Mathf.Abs(cube.transform.position.x - smallestZ.transform.position.x) < 0.2f) // if the x value are seme add to list4
+            if (Mathf.Abs(cube.transform.position.x - minCorner.transform.position.x) < 0.2f) // if the x value are seme add to minXSide
             {
-                list4.Add(cube);
+                minXSide.Add(cube);
             }
-            if (Mathf.Abs(cube.transform.position.z - smallestZ.transform.position.z) < 0.2f) // if the z value are seme add to list5 
+            if (Mathf.Abs(cube.transform.position.z - minCorner.transform.position.z) < 0.2f) // if the z value are seme add to minZSide 
             {
-                list5.Add(cube);
+                minZSide.Add(cube);
             }
         }
 
         // VertCompare orders by z and HorzCompare by x, so each side is sorted along its length.
         // LoopListToBuild needs that to pair real neighbours.
-        list2.Sort(new VertCompare()); // Sorting by biggest x -> Vertical compere 
-        list3.Sort(new HorzCompare()); // Sorting by biggest x -> Horizontal compere 
-        list4.Sort(new VertCompare()); // Sorting by smallest z -> Vertical compere 
-        list5.Sort(new HorzCompare()); // Sorting by smallest z -> Horizontal compere 
+        maxXSide.Sort(new VertCompare()); // Sorting by biggest x -> Vertical compere 
+        maxZSide.Sort(new HorzCompare()); // Sorting by biggest x -> Horizontal compere 
+        minXSide.Sort(new VertCompare()); // Sorting by smallest z -> Vertical compere 
+        minZSide.Sort(new HorzCompare()); // Sorting by smallest z -> Horizontal compere 
 
         // Each direction points outward from its side.
-        LoopListToBuild(list2, Vector3.right); // building walls for list one -> direction right
-        LoopListToBuild(list4, -Vector3.right); // building walls for list one -> direction -right
-        LoopListToBuild(list3, Vector3.forward); // building walls for list one -> direction forward 
-        LoopListToBuild(list5, -Vector3.forward); // building walls for list one -> direction -forward
+        LoopListToBuild(maxXSide, Vector3.right); // building walls for list one -> direction right
+        LoopListToBuild(minXSide, -Vector3.right); // building walls for list one -> direction -right
+        LoopListToBuild(maxZSide, Vector3.forward); // building walls for list one -> direction forward 
+        LoopListToBuild(minZSide, -Vector3.forward); // building walls for list one -> direction -forward
     }
 
     /// <summary>
@@ -500,8 +500,7 @@ public class LevelEditorGrid : MonoBehaviour
             if (cube.BuildAble && !cube.UsedByPath) // if it is buildable and not used by path 
             {
                 cube.gameObject.SetActive(true); // enable game object
-                bool value = false;
-                cube.SetMaterial(value ? BlockUnselected : BlockSelected); // if it is not buildable set unselected else set as selected -> green 
+                cube.SetMaterial(BlockSelected); // set as selected -> green
             }
             else
             {

@@ -37,11 +37,10 @@ public class LevelEditorIO : MonoBehaviour
     /// <returns>The wall.</returns>
     public GameObject GetWall()
     {
-        // The local Wall shadows the field; this.Wall is the prefab passed in.
-        GameObject Wall = ReferanceHandler.instance.Get(this.Wall);
-        Wall.SetActive(true);
-        Wall.transform.SetParent(Parent);
-        return Wall;
+        GameObject wall = ReferanceHandler.instance.Get(Wall);
+        wall.SetActive(true);
+        wall.transform.SetParent(Parent);
+        return wall;
     }
 
     /// <summary>
@@ -100,10 +99,10 @@ public class LevelEditorIO : MonoBehaviour
     /// Below 40 gives 0, 40 up to 300 gives 2, and 300 or more gives 1. For example 0 gives 0, 90
     /// and 270 give 2, 320 gives 1.
     /// </summary>
-    public static int GetTypeByAngel(float angel){
-        if(angel < 40) {
+    public static int GetTypeByAngle(float angle){
+        if(angle < 40) {
             return 0;
-        } else if (angel < 300) {
+        } else if (angle < 300) {
             return 2;   
         } else {
             return 1;

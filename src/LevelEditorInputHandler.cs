@@ -125,12 +125,11 @@ public class LevelEditorInputHandler : MonoBehaviour
     /// <returns>The mouse position.</returns>
     Vector3 GetMousePosition()
     {
-        Vector3 tempCam = Input.mousePosition;
+        Vector3 screenPoint = Input.mousePosition;
         // The depth is the camera height, so the point lands on y = 0 only when the camera looks
         // straight down.
-        tempCam.z = Camera.main.transform.position.y;
-        tempCam = Camera.main.ScreenToWorldPoint(tempCam);
-        return tempCam;
+        screenPoint.z = Camera.main.transform.position.y;
+        return Camera.main.ScreenToWorldPoint(screenPoint);
     }
 
     /// <summary>

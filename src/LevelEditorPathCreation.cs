@@ -95,17 +95,17 @@ public class LevelEditorPathCreation : MonoBehaviour
             {
                 for (int objIndex = 0; objIndex < PathsDatas[key][i].PathObjs.Count; objIndex++)
                 {
-                    Transform btCube = PathsDatas[key][i].PathObjs[objIndex].transform;
+                    Transform piece = PathsDatas[key][i].PathObjs[objIndex].transform;
                     // A piece can carry up to two point pairs, "1a"/"1b" and "2a"/"2b". A missing
                     // "a" child skips that pair without using up a number.
                     for (int j = 1; j <= 2; j++)
                     {
-                        Transform pointa = btCube.FindChild(j.ToString() + "a");
+                        Transform pointa = piece.FindChild(j.ToString() + "a");
                         if (pointa == null)
                         {
                             continue;
                         }
-                        Transform pointb = btCube.FindChild(j.ToString() + "b");
+                        Transform pointb = piece.FindChild(j.ToString() + "b");
 
                        
                         // Only the first pair of the first piece gets a start marker. Because the
@@ -129,7 +129,7 @@ public class LevelEditorPathCreation : MonoBehaviour
                         // Lowered only once per piece, however many pairs it has.
                         if (j == 1)
                         {
-                            btCube.position -= Vector3.up*0.6f;
+                            piece.position -= Vector3.up*0.6f;
                         }
                         CurrentID++;
                     }
@@ -189,14 +189,14 @@ public class LevelEditorPathCreation : MonoBehaviour
                     Feeler.LookAt(PathsDatas[pathType][i].PathCube.transform.position);
 
 
-                    LevelEditorCube btCube = LevelEditorGrid.instance.GetClosestCube(PathsDatas[pathType][i - 1].PathCube.transform.position).GetComponent<LevelEditorCube>();
-                    btCube.UsedByPath = true;
-                    GameObject pathPART = LevelEditorIO.instance.GetPathPiece(LevelEditorIO.GetTypeByAngel(Feeler.localEulerAngles.y));
-                    pathPART.transform.position = btCube.transform.position;
-                    pathPART.transform.LookAt(PathsDatas[pathType][i].PathCube.transform.position);
-                    PathsPieces.Add(pathPART);
+                    LevelEditorCube pieceCube = LevelEditorGrid.instance.GetClosestCube(PathsDatas[pathType][i - 1].PathCube.transform.position).GetComponent<LevelEditorCube>();
+                    pieceCube.UsedByPath = true;
+                    GameObject pathPiece = LevelEditorIO.instance.GetPathPiece(LevelEditorIO.GetTypeByAngle(Feeler.localEulerAngles.y));
+                    pathPiece.transform.position = pieceCube.transform.position;
+                    pathPiece.transform.LookAt(PathsDatas[pathType][i].PathCube.transform.position);
+                    PathsPieces.Add(pathPiece);
                     PathsDatas[pathType][i - 1].PathObjs.Clear();
-                    PathsDatas[pathType][i - 1].PathObjs.Add(pathPART);
+                    PathsDatas[pathType][i - 1].PathObjs.Add(pathPiece);
                     if (PathsDatas[pathType][i].isEnd)
                     {
                         PathsDatas[pathType][i].PathCube.IsExit = true;
@@ -204,7 +204,7 @@ public class LevelEditorPathCreation : MonoBehaviour
 
                         endPath.transform.position = PathsDatas[pathType][i].PathCube.transform.position + Vector3.up;
                         Vector3 rotation = endPath.transform.eulerAngles;
-                        rotation.y = pathPART.transform.eulerAngles.y;
+                        rotation.y = pathPiece.transform.eulerAngles.y;
                         endPath.transform.eulerAngles = rotation;
                         PathsPieces.Add(endPath);
                     }
@@ -237,14 +237,14 @@ public class LevelEditorPathCreation : MonoBehaviour
         // numbers the waypoints.
         for (int i = 2; i >= 0; i--)
         {
-            LevelEditorCube btCube = LevelEditorGrid.instance.GetClosestCube(startPosition - diffStartPoint*i).GetComponent<LevelEditorCube>();
-            btCube.UsedByPath = true;
-            GameObject pathPART = LevelEditorIO.instance.GetPathPiece(LevelEditorIO.Paths.Line);
-            pathPART.transform.position = btCube.transform.position;
-            pathPART.transform.LookAt(startPosition + diffStartPoint);
-            PathsPieces.Add(pathPART);
-            EditorPropHandler.instance.DeletePropsByContains(btCube.transform.position);
-            PathsDatas[pathType][0].PathObjs.Add(pathPART);
+            LevelEditorCube pieceCube = LevelEditorGrid.instance.GetClosestCube(startPosition - diffStartPoint*i).GetComponent<LevelEditorCube>();
+            pieceCube.UsedByPath = true;
+            GameObject pathPiece = LevelEditorIO.instance.GetPathPiece(LevelEditorIO.Paths.Line);
+            pathPiece.transform.position = pieceCube.transform.position;
+            pathPiece.transform.LookAt(startPosition + diffStartPoint);
+            PathsPieces.Add(pathPiece);
+            EditorPropHandler.instance.DeletePropsByContains(pieceCube.transform.position);
+            PathsDatas[pathType][0].PathObjs.Add(pathPiece);
         }
     }
 
@@ -356,12 +356,12 @@ public class LevelEditorPathCreation : MonoBehaviour
         PathsDatas.Remove(pathType);
         // Snapshot of the surviving ids. The renumbering below tests against this list, not the
         // live keys.
-        Dictionary<int, List<EditorMonsterItem>> removedItems = new Dictionary<int, List<EditorMonsterItem>>();
-        List<int> indexesMon = new List<int>();
+        Dictionary<int, List<EditorMonsterItem>> itemsByPath = new Dictionary<int, List<EditorMonsterItem>>();
+        List<int> remainingPaths = new List<int>();
         foreach (int key in PathsDatas.Keys)
         {
-            indexesMon.Add(key);
-            removedItems.Add(key, new List<EditorMonsterItem>());
+            remainingPaths.Add(key);
+            itemsByPath.Add(key, new List<EditorMonsterItem>());
         }
         EditorMonsterItem monsItem = null;
         foreach (int key in EditorWaveHandler.instance.MonstersData.Keys)
@@ -369,9 +369,9 @@ public class LevelEditorPathCreation : MonoBehaviour
             foreach (int key1 in EditorWaveHandler.instance.MonstersData[key].Keys)
             {
                 monsItem = EditorWaveHandler.instance.MonstersData[key][key1];
-                if (indexesMon.Contains(monsItem.CurrentPath))
+                if (remainingPaths.Contains(monsItem.CurrentPath))
                 {
-                    removedItems[monsItem.CurrentPath].Add(monsItem);
+                    itemsByPath[monsItem.CurrentPath].Add(monsItem);
                 }
             }
         }
@@ -390,7 +390,7 @@ public class LevelEditorPathCreation : MonoBehaviour
                     {
                         continue;
                     }
-                    if (indexesMon.Contains(j) && j > i)
+                    if (remainingPaths.Contains(j) && j > i)
                     {
                         changed = true;
                         var value = PathsDatas[j];
@@ -407,7 +407,7 @@ public class LevelEditorPathCreation : MonoBehaviour
                             BuildPathsArrows.Remove(j);
                             BuildPathsArrows[i].SetData(value[value.Count - 1]);
                         }
-                        foreach (EditorMonsterItem monsItm in removedItems[j])
+                        foreach (EditorMonsterItem monsItm in itemsByPath[j])
                         {
                             monsItm.CurrentPath = i;
                             if (monsItm.PathCount != null)
@@ -430,24 +430,24 @@ public class LevelEditorPathCreation : MonoBehaviour
         Vector3 lastPos = PathsDatas[pathType][PathsDatas[pathType].Count - 1].PathCube.transform.position;
         //Find Near Possition
         // Check if near edges
-        LevelEditorCube desPos = null;
+        LevelEditorCube endCube = null;
         // Takes the first edge cube within 11 units of the current tail. Without one the path
         // cannot be ended.
         foreach (LevelEditorCube cube in LevelEditorGrid.instance.PathStartEndEdges)
         {
             if (Vector3.Distance(cube.transform.position, lastPos) < 11f && cube.IsEdge)
             {
-                desPos = cube;
+                endCube = cube;
                 break;
             }
         }
-        if (desPos == null)
+        if (endCube == null)
         {
             EditorSaveLoadHandler.instance.ShowErrorMessage("Path Ending must be near edge mark", null);
             return;
         }
         //EndPath
-        Vector3 diffPos = desPos.transform.position - lastPos;
+        Vector3 diffPos = endCube.transform.position - lastPos;
         int index = PathsDatas[pathType][PathsDatas[pathType].Count-1].Index;
         // Appends four cubes stepping by the tail-to-edge offset. The first one is the edge cube
         // itself and is the end. Example: tail (0,0,0), edge (2,0,0), new entries at (2), (4), (6)
