@@ -317,7 +317,7 @@ public class CustomLevelMenu : MonoBehaviour
     {
         foreach (CustomLevelItem item in _LevelItems)
         {
-            ((Component)item).gameObject.SetActive(false);
+            item.gameObject.SetActive(false);
         }
 
         _LevelItems.Clear();

@@ -259,10 +259,10 @@ public class LevelDate
     /// </summary>
     public static int GetPlayedLevelStatus(string id)
     {
-        string[] creators = GetPlayedLevels().ToArray();
-        for (int i = 0; i < creators.Length; i++)
+        string[] playedLevels = GetPlayedLevels().ToArray();
+        for (int i = 0; i < playedLevels.Length; i++)
         {
-            string[] checking = creators[i].Split(':');
+            string[] checking = playedLevels[i].Split(':');
             if (checking[0].Equals(id))
             {
                 return int.Parse(checking[1]);
@@ -273,12 +273,12 @@ public class LevelDate
 
     public static void ModifyPlayedLevelStatus(string id, int setWinLose)
     {
-        string[] creators = GetPlayedLevels().ToArray();
+        string[] playedLevels = GetPlayedLevels().ToArray();
         string newList = string.Empty;
         string[] foundPlaceAndValue = new string[2] { id, "0" };
-        for (int i = 0; i < creators.Length; i++)
+        for (int i = 0; i < playedLevels.Length; i++)
         {
-            string[] checking = creators[i].Split(':');
+            string[] checking = playedLevels[i].Split(':');
             if (checking[0].Equals(id))
             {
                 foundPlaceAndValue[0] = checking[0];
@@ -286,7 +286,7 @@ public class LevelDate
             }
             else
             {
-                newList += "," + creators[i];
+                newList += "," + playedLevels[i];
             }
         }
 
@@ -305,14 +305,14 @@ public class LevelDate
     public static List<string> GetPlayedLevels()
     {
         string levelList = UserData.GetString("playedLevels");
-        string[] json = levelList.Split(',');
+        string[] entries = levelList.Split(',');
 
         List<string> list = new List<string>();
-        for (int i = 0; i < json.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
-            if (!string.IsNullOrEmpty(json[i]))
+            if (!string.IsNullOrEmpty(entries[i]))
             {
-                list.Add(json[i]);
+                list.Add(entries[i]);
             }
         }
 

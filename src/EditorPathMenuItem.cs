@@ -31,7 +31,7 @@ public class EditorPathMenuItem : MonoBehaviour {
 
 	public void EndPath() {
 		SoundHandler.Play(gameObject, SoundHandler.SoundId.Click);
-		LevelEditorPathCreation.instance.OnTryEndPath(PathType);;
+		LevelEditorPathCreation.instance.OnTryEndPath(PathType);
 	}
 
 	public void DeletePath() {

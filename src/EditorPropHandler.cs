@@ -115,14 +115,14 @@ public class EditorPropHandler : MonoBehaviour {
 		}
 		if(LastSelectedProp == -1) { yield break; }
 		if(canPlaceItem) {
-			Vector3 angel = LevelEditorIO.instance.PropsPrefabs[LastSelectedProp].transform.eulerAngles;
+			Vector3 angle = LevelEditorIO.instance.PropsPrefabs[LastSelectedProp].transform.eulerAngles;
 			// New props sit on the ground plane. Types 4–6 are lowered to -0.95 below.
 			mousePosition.y = 0;
-			CreatePropByData(LastSelectedProp, mousePosition, angel);
+			CreatePropByData(LastSelectedProp, mousePosition, angle);
 		}
 	}
 
-	public void CreatePropByData(int type, Vector3 position, Vector3 angel) {
+	public void CreatePropByData(int type, Vector3 position, Vector3 angle) {
 		if(EditorMessageScript.instance != null) {
 			if(EditorMessageScript.instance.IsActive()) {
 				return;
@@ -138,9 +138,9 @@ public class EditorPropHandler : MonoBehaviour {
 					}
 				} else {
 					int itemsCount = 0;
-					foreach(int delType in CreatedProps.Keys) {
-						if(delType != 0) {
-							itemsCount += CreatedProps[delType].Count;
+					foreach(int otherType in CreatedProps.Keys) {
+						if(otherType != 0) {
+							itemsCount += CreatedProps[otherType].Count;
 						}
 					}
 					if(itemsCount > 30) {
@@ -155,7 +155,7 @@ public class EditorPropHandler : MonoBehaviour {
 			position.y = -0.95f;
 		}
 		newPropItem.transform.position = position;
-		newPropItem.transform.eulerAngles = angel;
+		newPropItem.transform.eulerAngles = angle;
 		if(!CreatedProps.ContainsKey(type)) {
 			CreatedProps.Add(type, new List<GameObject>());
 		}

@@ -142,8 +142,8 @@ public class EditorReader : MonoBehaviour
             {
                 JSONNode prop = props[type][i];
                 Vector3 position = new Vector3(prop[0].AsFloat, 0, prop[1].AsFloat);
-                Vector3 angel = new Vector3(prop[2].AsFloat, prop[3].AsFloat, prop[4].AsFloat);
-                EditorPropHandler.instance.CreatePropByData(int.Parse(type), position, angel);
+                Vector3 angle = new Vector3(prop[2].AsFloat, prop[3].AsFloat, prop[4].AsFloat);
+                EditorPropHandler.instance.CreatePropByData(int.Parse(type), position, angle);
             }
         }
 

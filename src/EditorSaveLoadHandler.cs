@@ -162,8 +162,8 @@ public class EditorSaveLoadHandler : MonoBehaviour
             foreach (GameObject prop in EditorPropHandler.instance.CreatedProps[type])
             {
                 Vector3 position = prop.transform.position;
-                Vector3 angel = prop.transform.eulerAngles;
-                typeProps.Add(Numbers(position.x, position.z, angel.x, angel.y, angel.z));
+                Vector3 angle = prop.transform.eulerAngles;
+                typeProps.Add(Numbers(position.x, position.z, angle.x, angle.y, angle.z));
             }
             props.Add(type.ToString(), typeProps);
         }

@@ -171,8 +171,7 @@ public class EditorWaveHandler : MonoBehaviour
             MonstersData.Add(wave, new Dictionary<int, EditorMonsterItem>());
         }
 
-        GameObject theGO = itemType == 0 ? GapItemObj : MonsterItemObj;
-        GameObject go = Instantiate(theGO);
+        GameObject go = Instantiate(itemType == 0 ? GapItemObj : MonsterItemObj);
         go.SetActive(true);
         go.transform.SetParent(MonsterItemObj.transform.parent, false);
         EditorMonsterItem item = go.GetComponent<EditorMonsterItem>();
