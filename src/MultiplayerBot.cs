@@ -385,7 +385,7 @@ public class MultiplayerBot : MonoBehaviour
     private IEnumerator SolidersTowerCreated(Vector3 Position)
     {
         // Integer range, so a whole delay of 2 to 5 seconds.
-        yield return new WaitForSeconds((float)Random.Range(2, 6));
+        yield return new WaitForSeconds(Random.Range(2, 6));
 
         // Checked after the wait, since an earlier soldier tower's wait may have taken the last hero.
         if (_Heroes.Count == 0)
@@ -719,14 +719,14 @@ public class MultiplayerBot : MonoBehaviour
         prefab = GameObject.Instantiate(prefab);
         prefab.transform.position = position;
 
-        TowerBase unit = prefab.GetComponent<TowerBase>();
+        TowerBase tower = prefab.GetComponent<TowerBase>();
 
-        unit.BelongToBot = true;
+        tower.BelongToBot = true;
 
         // The tower it replaces is lowered before the record points at the new one.
         if (towerData.CurrentTower != null)
             towerData.CurrentTower.MoveDown();
-        towerData.CurrentTower = unit;
+        towerData.CurrentTower = tower;
         towerData.Type = towerType;
         towerData.Level = towerLevel;
 

@@ -26,11 +26,11 @@ public class MultiplayerUnitsController : MonoBehaviour
     }
     public void ReciveSentMonsters(string rawData)
     {
-        string[] allMonstersPath = !string.IsNullOrEmpty(rawData) ? rawData.Split(',') : new string[0];
+        string[] entries = !string.IsNullOrEmpty(rawData) ? rawData.Split(',') : new string[0];
         List<int> allMonsterIndex = new List<int>();
-        for (int i = 0; i < allMonstersPath.Length; i++)
+        for (int i = 0; i < entries.Length; i++)
         {
-            string[] data = allMonstersPath[i].Split(':');
+            string[] data = entries[i].Split(':');
             if (data.Length < 2)
                 continue;
             int countIndex;
@@ -111,15 +111,15 @@ public class MultiplayerUnitsController : MonoBehaviour
                 else
                     pool.Remove(pool[i]);
             }
-            GameObject newOUt = Instantiate(prefab);
-            pool.Add(newOUt);
-            return newOUt;
+            GameObject newObject = Instantiate(prefab);
+            pool.Add(newObject);
+            return newObject;
         }
-        List<GameObject> pool2 = new List<GameObject>();
-        GameObject newOut2 = Instantiate(prefab);
-        PoolDictionary.Add(name, pool2);
-        pool2.Add(newOut2);
-        return newOut2;
+        List<GameObject> newPool = new List<GameObject>();
+        GameObject firstObject = Instantiate(prefab);
+        PoolDictionary.Add(name, newPool);
+        newPool.Add(firstObject);
+        return firstObject;
     }
     public void ForceUnitMovment(SyncUnits.UnitData unitData, Vector3 target, int count)
     {

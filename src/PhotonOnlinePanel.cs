@@ -17,7 +17,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
     /// </summary>
     const float _WaitForPlayerMaxTime = 10;
     /// <summary>
-    /// WaitForTwoPlayers sets this every frame. IsWaitingFix treats it staying false for 4 s as a
+    /// WaitForTwoPlayers sets this every frame. WaitingWatchdog treats it staying false for 4 s as a
     /// dead connection.
     /// </summary>
     bool IsWaiting;
@@ -197,7 +197,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
                 PhotonNetwork.JoinRandomRoom();
                 // Watchdog: if no wait loop starts within 4 s, the attempt is treated as
                 // disconnected.
-                StartCoroutine(IsWaitingFix());
+                StartCoroutine(WaitingWatchdog());
             } else
                 OnTryPlayButNotConnected();
         }
@@ -220,11 +220,11 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
     void OnPhotonRandomJoinFailed()
     {
         // The int overload excludes the max, so the map is 1, 2 or 3.
-        int RandomMapSelect = Random.Range(1, 4);
+        int mapIndex = Random.Range(1, 4);
 
         RoomOptions roomOps = new RoomOptions() { IsVisible = true, MaxPlayers = 2 };
         roomOps.CustomRoomProperties = new ExitGames.Client.Photon.Hashtable();
-        roomOps.CustomRoomProperties.Add("map", RandomMapSelect);
+        roomOps.CustomRoomProperties.Add("map", mapIndex);
         // OnJoinedRoom casts both "map" and "random" to int with no check, so every created room
         // must set both as ints.
         roomOps.CustomRoomProperties.Add("random", 1);  //onlyRandom
@@ -266,7 +266,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
             _Clicked = true;
             AnimationStartPrivate();
             PrivateGameJoinOrCreate();
-            StartCoroutine(IsWaitingFix());
+            StartCoroutine(WaitingWatchdog());
         }
     }
     public void PrivateGameJoinOrCreate()
@@ -278,12 +278,12 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
         }
         // When the room already exists, Photon joins it with that room's properties, so this map
         // only counts for whoever creates it.
-        int RandomMapSelect = Random.Range(1, 4);
+        int mapIndex = Random.Range(1, 4);
 
         // Hidden rooms are never matched by JoinRandomRoom; they can only be reached by name.
         RoomOptions roomOps = new RoomOptions() { IsVisible = false, MaxPlayers = 2 };
         roomOps.CustomRoomProperties = new ExitGames.Client.Photon.Hashtable();
-        roomOps.CustomRoomProperties.Add("map", RandomMapSelect);
+        roomOps.CustomRoomProperties.Add("map", mapIndex);
         roomOps.CustomRoomProperties.Add("random", 0);
         // Lower-casing makes "Abc" and "abc" the same room.
         PhotonNetwork.JoinOrCreateRoom(_RoomNameInput.text.ToLower(), roomOps, TypedLobby.Default);
@@ -343,13 +343,13 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
     }
     #endregion
     //======================================================
-    IEnumerator IsWaitingFix()
+    IEnumerator WaitingWatchdog()
     {
         // The loop exits as soon as IsWaiting is true. It does not keep watching afterwards.
-        float _StartTime = Time.time;
+        float startTime = Time.time;
         while (!IsWaiting)
         {
-            if (Time.time - _StartTime > 4)
+            if (Time.time - startTime > 4)
             {
                 OnErrorFromNetworkingPeer("ERROR : IsWaiting = false");
                 OnTryPlayButNotConnected();
@@ -388,7 +388,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
     {
         // A random game at 5 s gives normalize 0.5 and ends at 10 s. A private game stays near 0
         // and waits until cancel, leave or disconnect.
-        float _WaitForPlayerTime = isPrivateGame ? float.MaxValue : _WaitForPlayerMaxTime;
+        float waitTime = isPrivateGame ? float.MaxValue : _WaitForPlayerMaxTime;
         float startTime = Time.time;
         float normalize = 0;
         if (isPrivateGame) AnimationStartPrivate(); else AnimationStartRandom();
@@ -400,7 +400,7 @@ public class PhotonOnlinePanel : Photon.PunBehaviour
             {
                 break;
             }
-            normalize = (Time.time - startTime) / _WaitForPlayerTime;
+            normalize = (Time.time - startTime) / waitTime;
             normalize = normalize > 1 ? 1 : normalize;
             // With DontPlayVsBot, random waits cap at 0.99, so the timeout never fires and only an
             // opponent, cancel or disconnect ends the wait.

@@ -59,8 +59,8 @@ public class SyncTowers : MonoBehaviour
             if (SolidersIds == null)
                 return;
             //soliders
-            int UpperLevel = int.Parse(TowerType.ToString().Substring(0, 1));
-            if (UpperLevel == 4)
+            int category = int.Parse(TowerType.ToString().Substring(0, 1));
+            if (category == 4)
             {
                 TowerSoliders TS = tower.GetComponent<TowerSoliders>();
                 for (int i = 0; i < TS.Soliders.Count; i++)
@@ -94,12 +94,12 @@ public class SyncTowers : MonoBehaviour
 
             DestroyTower();
 
-            int UpperLevel = int.Parse(TowerType.ToString().Substring(0, 1));
+            int category = int.Parse(TowerType.ToString().Substring(0, 1));
             // The second digit is the upgrade level and indexes the prefab array.
-            int lowwerLevel = int.Parse(TowerType.ToString().Substring(1, 1));
+            int upgradeLevel = int.Parse(TowerType.ToString().Substring(1, 1));
 
 
-            SyncTowers.instance.CreateNewTower(this, position, UpperLevel, lowwerLevel);
+            SyncTowers.instance.CreateNewTower(this, position, category, upgradeLevel);
         }
         void DestroyTower()
         {
@@ -112,15 +112,15 @@ public class SyncTowers : MonoBehaviour
         //init
         public string GetData()
         {
-            int UpperLevel = int.Parse(TowerType.ToString().Substring(0, 1));
+            int category = int.Parse(TowerType.ToString().Substring(0, 1));
             // Refreshed from the live tower on every call. No tower counts as not frozen.
             IsFrozen = tower == null ? 0 : tower.FrozenType;
 
             //soliders
             string SolidersString = string.Empty;
-            if (UpperLevel == 4)
-                foreach (int ids in SolidersIds)
-                    SolidersString += ":" + ids;
+            if (category == 4)
+                foreach (int id in SolidersIds)
+                    SolidersString += ":" + id;
 
             // Tower 7 of type 32 with no target gives "7:32:0:0". A soldier tower 40 with soldiers
             // 11, 12, 13 gives "7:40:0:0:11:12:13".
@@ -291,13 +291,13 @@ public class SyncTowers : MonoBehaviour
             return string.Empty;
         // Strips trailing spaces, commas and colons. For example, "1:32:0:0,2:40:0:0," becomes
         // "1:32:0:0,2:40:0:0".
-        while (RemoveSubstring(data.Substring(data.Length - 1, 1)))
+        while (IsTrailingSeparator(data.Substring(data.Length - 1, 1)))
         {
             data = data.Remove(data.Length - 1, 1);
         }
         return data;
     }
-    bool RemoveSubstring(string subString)
+    bool IsTrailingSeparator(string subString)
     {
         return (subString == " " || subString == "," || subString == ":");
     }

@@ -251,7 +251,7 @@ public class SyncUnits : MonoBehaviour
         /// </summary>
         public string GetData()
         {
-            string crateEnemy = Unit.MultiplayerEnemyCreate ? "1" : "0";
+            string createdEnemy = Unit.MultiplayerEnemyCreate ? "1" : "0";
             string pathData = string.Empty;
             string customEvent = string.Empty;
             string status = GetStatus();
@@ -268,7 +268,7 @@ public class SyncUnits : MonoBehaviour
                 SetSpecialAttackHero(ref customEvent);
             }
 
-            return UnitId.ToString() + ":" + crateEnemy + ":" + UnitType.ToString() + ":" + TargetId.ToString() + ":" + status + ":" + relativePointX + ":" + relativePointZ + string.Empty + pathData + string.Empty + customEvent;
+            return UnitId.ToString() + ":" + createdEnemy + ":" + UnitType.ToString() + ":" + TargetId.ToString() + ":" + status + ":" + relativePointX + ":" + relativePointZ + string.Empty + pathData + string.Empty + customEvent;
         }
 
         void SetPathIndex(ref string pathData)
@@ -292,9 +292,9 @@ public class SyncUnits : MonoBehaviour
                 return;
             }
             string customEventId = FriendlyAttackRef.LastSpecialAttackId.ToString();
-            string customActorEvent = FriendlyAttackRef.LastSpecialAttackCount.ToString();
+            string customEventCount = FriendlyAttackRef.LastSpecialAttackCount.ToString();
 
-            customEvent = ":" + customEventId + ":" + customActorEvent;
+            customEvent = ":" + customEventId + ":" + customEventCount;
         }
 
 
@@ -446,12 +446,12 @@ public class SyncUnits : MonoBehaviour
         }
     }
 
-    public void RegisterUnitClone(UnitBase unite)
+    public void RegisterUnitClone(UnitBase unit)
     {
         UnitData newUnit = new UnitData();
-        newUnit.UnitId = unite.EnemyMultiplayerId;
+        newUnit.UnitId = unit.EnemyMultiplayerId;
         // Dictionary.Add throws if this id is already registered.
-        EnemyUnits.Add(unite.EnemyMultiplayerId, newUnit);
+        EnemyUnits.Add(unit.EnemyMultiplayerId, newUnit);
     }
     /// <summary>
     /// Parses the comma-separated records. An empty or null string counts as zero units, so every
@@ -459,15 +459,15 @@ public class SyncUnits : MonoBehaviour
     /// </summary>
     public void ReadUnitsData(string rawData)
     {
-        string[] splited = string.IsNullOrEmpty(rawData) ? new string[0] : rawData.Split(',');
+        string[] records = string.IsNullOrEmpty(rawData) ? new string[0] : rawData.Split(',');
         List<int> newIds = new List<int>();
-        for (int a = 0; a < splited.Length; a++)
+        for (int a = 0; a < records.Length; a++)
         {
-            var subSplited = splited[a].Split(':');
+            var fields = records[a].Split(':');
             int unitId;
             // A record whose id can't be read isn't counted as present. If it was seen last time,
             // it gets removed.
-            if (!TryReadInt(subSplited, 0, out unitId))
+            if (!TryReadInt(fields, 0, out unitId))
             {
                 continue;
             }
@@ -479,20 +479,20 @@ public class SyncUnits : MonoBehaviour
             int targetId;
             int positionX;
             int positionZ;
-            if (!TryReadInt(subSplited, 1, out createdValue) || !TryReadInt(subSplited, 2, out unitType) || !TryReadInt(subSplited, 3, out targetId)
-                || subSplited.Length < 5 || !TryReadInt(subSplited, 5, out positionX) || !TryReadInt(subSplited, 6, out positionZ))
+            if (!TryReadInt(fields, 1, out createdValue) || !TryReadInt(fields, 2, out unitType) || !TryReadInt(fields, 3, out targetId)
+                || fields.Length < 5 || !TryReadInt(fields, 5, out positionX) || !TryReadInt(fields, 6, out positionZ))
             {
                 continue;
             }
             bool createdFromEnemy = createdValue == 1;
-            string status = subSplited[4];
-            Vector3 unitPosition = ReadPosition(subSplited[5], subSplited[6]);
+            string status = fields[4];
+            Vector3 unitPosition = ReadPosition(fields[5], fields[6]);
 
             int pathId = 0;
             int pathOffSet = 0;
             // Enemy records without both path fields are skipped. Hero special-attack fields are
             // optional and default to 0.
-            if (unitType >= 30 && (!TryReadInt(subSplited, 7, out pathId) || !TryReadInt(subSplited, 8, out pathOffSet)))
+            if (unitType >= 30 && (!TryReadInt(fields, 7, out pathId) || !TryReadInt(fields, 8, out pathOffSet)))
             {
                 continue;
             }
@@ -501,8 +501,8 @@ public class SyncUnits : MonoBehaviour
             int customActionCount = 0;
             if (isHero(unitType))
             {
-                TryReadInt(subSplited, 7, out customActionId);
-                TryReadInt(subSplited, 8, out customActionCount);
+                TryReadInt(fields, 7, out customActionId);
+                TryReadInt(fields, 8, out customActionCount);
             }
 
             RecivedUnitDataById(unitId, createdFromEnemy, unitType, targetId, status, unitPosition, pathId, pathOffSet, customActionId, customActionCount);
@@ -552,11 +552,11 @@ public class SyncUnits : MonoBehaviour
             }
         }
 
-        foreach (int deletedIds in _LastRecivedIds)
+        foreach (int deletedId in _LastRecivedIds)
         {
-            if (EnemyUnits.ContainsKey(deletedIds))
+            if (EnemyUnits.ContainsKey(deletedId))
             {
-                EnemyUnits[deletedIds].OnRemoved();
+                EnemyUnits[deletedId].OnRemoved();
             }
         }
 
@@ -567,9 +567,9 @@ public class SyncUnits : MonoBehaviour
         value = 0;
         return index < parts.Length && int.TryParse(parts[index], out value);
     }
-    Vector3 ReadPosition(string dataX, string dataY)
+    Vector3 ReadPosition(string dataX, string dataZ)
     {
-        return new Vector3(int.Parse(dataX), 0, int.Parse(dataY));
+        return new Vector3(int.Parse(dataX), 0, int.Parse(dataZ));
     }
     /// <summary>
     /// Repeatedly strips trailing spaces, commas and colons. For example, "5:0:31,," becomes
@@ -581,13 +581,13 @@ public class SyncUnits : MonoBehaviour
         {
             return string.Empty;
         }
-        while (RemoveSubstring(data.Substring(data.Length - 1, 1)))
+        while (IsTrailingSeparator(data.Substring(data.Length - 1, 1)))
         {
             data = data.Remove(data.Length - 1, 1);
         }
         return data;
     }
-    bool RemoveSubstring(string subString)
+    bool IsTrailingSeparator(string subString)
     {
         return (subString == " ") || (subString == ",") || (subString == ":");
     }
