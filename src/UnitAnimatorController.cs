@@ -11,10 +11,10 @@ public class UnitAnimatorController : MonoBehaviour
     private bool _Run;
     private bool _Shoot;
     private bool _Dead;
-    private bool _HaveIdealAnim;
+    private bool _HaveIdleAnim;
     private float _LastIdleAnimationTime;
     private float _IdleAnimationDelay = 7f;
-    private bool _ShowIdealRepeat = true;
+    private bool _ShowIdleRepeat = true;
 
     public float ShootAnimTime { get; private set; }
     public event Action ShootEventTrue;
@@ -74,7 +74,7 @@ public class UnitAnimatorController : MonoBehaviour
             }
             else if (clip.name == "idle" || clip.name == "idles" || clip.name == "idlesf")
             {
-                _HaveIdealAnim = true;
+                _HaveIdleAnim = true;
                 // Idle clips get only the end event, so idling also raises ShootEventFalse.
                 shootEndEvent.time = clip.length / 2f;
 
@@ -135,7 +135,7 @@ public class UnitAnimatorController : MonoBehaviour
         _Animator.SetBool("shoot", _Shoot);
 
         // Idle replays are allowed only while no flag is set.
-        _ShowIdealRepeat = !_Shoot && !_Run && !_Dead ? true : false; // Ideal
+        _ShowIdleRepeat = !_Shoot && !_Run && !_Dead;
     }    
 
     public void ShootExactFrameTrue()
@@ -155,10 +155,10 @@ public class UnitAnimatorController : MonoBehaviour
         if (_Animator == null)
             return;
 
-        if (!_HaveIdealAnim)
+        if (!_HaveIdleAnim)
             return;
 
-        if (Time.time - _LastIdleAnimationTime > _IdleAnimationDelay && _ShowIdealRepeat) // Ideal
+        if (Time.time - _LastIdleAnimationTime > _IdleAnimationDelay && _ShowIdleRepeat)
         {
             _LastIdleAnimationTime = Time.time;
             // Switching the Animator off and on restarts it from its default state, which replays

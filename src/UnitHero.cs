@@ -63,12 +63,12 @@ public class UnitHero : UnitFriendly
         // Must follow the Damage assignment, since the range is derived from it.
         unitFriendlyAttack.DamageRange = Calculations.GetDamageRange(unitFriendlyAttack.Damage);
 
-        switch ((int)heroType)
+        switch (heroType)
         {
-            case (int)HeroType.FatMale:
+            case HeroType.FatMale:
                 unitFriendlyAttack.AttackRate = 0.3f;
                 break;
-            case (int)HeroType.Girl:
+            case HeroType.Girl:
 
                 unitFriendlyAttack.Bullet = ReferanceHandler.instance.GirlHeroBullet;
                 unitFriendlyAttack.HitEffect = ReferanceHandler.instance.GirlHeroExplosion;
@@ -78,11 +78,11 @@ public class UnitHero : UnitFriendly
                 unitFriendlyAttack.AttackRate = 0.5f;
                 unitFriendlyAttack.SpecialAttackBase = new SpecialAttackGirlHero(unitFriendlyAttack.MuzzFlash, ReferanceHandler.instance.GirlHeroBulletBlue, unitFriendlyAttack.HitEffect,  unitFriendlyAttack, AttackRangeLarge);
                 break;
-            case (int)HeroType.Flying:
+            case HeroType.Flying:
                 unitFriendlyAttack.AttackRate = 0.35f;
                 unitFriendlyAttack.SpecialAttackBase = new SpecialAttackFlyHero(unitFriendlyAttack.MuzzFlash, unitFriendlyAttack.Bullet, unitFriendlyAttack.HitEffect, unitFriendlyAttack);
                 break;
-            case (int)HeroType.Male:
+            case HeroType.Male:
                 unitFriendlyAttack.AttackRate = 0.4f;
                 unitFriendlyAttack.SpecialAttackBase = new SpecialAttackMaleHero(unitFriendlyAttack.MuzzFlash, ReferanceHandler.instance.MaleHeroGranade, ReferanceHandler.instance.GirlHeroExplosion, unitFriendlyAttack, AttackRangeLarge);
                 break;
@@ -152,7 +152,7 @@ public class UnitHero : UnitFriendly
     public static bool HeroAvailable(HeroType heroType)
     {
         // FatMale (0) is always available.
-        if((int)heroType == 0)
+        if(heroType == HeroType.FatMale)
         {
             return true;
         }
@@ -172,13 +172,13 @@ public class UnitHero : UnitFriendly
 
     public static int GetUnlockLevel(HeroType heroType)
     {
-        switch ((int)heroType)
+        switch (heroType)
         {
-            case (int)HeroType.Girl:
+            case HeroType.Girl:
                 return 4;
-            case (int)HeroType.Flying:
+            case HeroType.Flying:
                 return 7;
-            case (int)HeroType.Male:
+            case HeroType.Male:
                 return 10;
         }
         return 0;
@@ -234,21 +234,21 @@ public class UnitHero : UnitFriendly
     {
         int baseDamage = 0;
         float levelMultiply = 1f;
-        switch ((int)heroType)
+        switch (heroType)
         {
-            case (int)HeroType.FatMale:
+            case HeroType.FatMale:
                 baseDamage = 4;
                 levelMultiply = 0.8f;
                 break;
-            case (int)HeroType.Girl:
+            case HeroType.Girl:
                 baseDamage = 5;
                 levelMultiply = 0.5f;
                 break;
-            case (int)HeroType.Flying:
+            case HeroType.Flying:
                 baseDamage = 6;
                 levelMultiply = 1.2f;
                 break;
-            case (int)HeroType.Male:
+            case HeroType.Male:
                 baseDamage = 4;
                 levelMultiply = 1f;
                 break;
@@ -262,26 +262,26 @@ public class UnitHero : UnitFriendly
     public static int GetHeroHealth(HeroType heroType)
     {
         // At level 1: FatMale 120 + 20 = 140, Girl 80 + 12 = 92, Flying 116, Male 173.
-        int baseHealth = LevelUpPrice;
-        int HealthPerLevel = 20;
-        switch ((int)heroType)
+        int baseHealth = 120;
+        int healthPerLevel = 20;
+        switch (heroType)
         {
-            case (int)HeroType.FatMale:
+            case HeroType.FatMale:
                 break;
-            case (int)HeroType.Girl:
-                baseHealth = ExpPerLevel;
-                HealthPerLevel = 12;
+            case HeroType.Girl:
+                baseHealth = 80;
+                healthPerLevel = 12;
                 break;
-            case (int)HeroType.Flying:
+            case HeroType.Flying:
                 baseHealth = 100;
-                HealthPerLevel = 16;
+                healthPerLevel = 16;
                 break;
-            case (int)HeroType.Male:
+            case HeroType.Male:
                 baseHealth = 150;
-                HealthPerLevel = 23;
+                healthPerLevel = 23;
                 break;
         }
-        return baseHealth + HealthPerLevel * GetHeroLevel(heroType);
+        return baseHealth + healthPerLevel * GetHeroLevel(heroType);
     }
 
     public static int GetHeroArmor(HeroType heroType)
@@ -289,18 +289,18 @@ public class UnitHero : UnitFriendly
         int baseArmor = 1;
         float armorPerLevel = 0.5f;
 
-        switch ((int)heroType)
+        switch (heroType)
         {
-            case (int)HeroType.FatMale:
+            case HeroType.FatMale:
                 armorPerLevel = 0.4f;
                 break;
-            case (int)HeroType.Girl:
+            case HeroType.Girl:
                 armorPerLevel = 0.2f;
                 break;
-            case (int)HeroType.Flying:
+            case HeroType.Flying:
                 armorPerLevel = 0.2f;
                 break;
-            case (int)HeroType.Male:
+            case HeroType.Male:
                 armorPerLevel = 0.3f;
                 break;
         }
