@@ -28,14 +28,14 @@ public class UnitAttackTowerDestroy : UnitEnemyAttackTowerBase
         }
 
         // Releases the previously claimed tower, but only if it isn't blocked yet.
-        if ((_CleareReferanceTower != null) && (_CleareReferanceTower.FreezeAttacker == this.gameObject) && (!_CleareReferanceTower.IsBlocked))
+        if ((_ClaimedTower != null) && (_ClaimedTower.FreezeAttacker == this.gameObject) && (!_ClaimedTower.IsBlocked))
         {
-            _CleareReferanceTower.FreezeAttacker = null;
+            _ClaimedTower.FreezeAttacker = null;
         }
 
         target.FreezeAttacker = this.gameObject;
-        _CleareReferanceTower = target;
-        _CleareReferanceTower.SetDestroyTower(this);
+        _ClaimedTower = target;
+        _ClaimedTower.SetDestroyTower(this);
 
         if (SyncUnits.instance != null)
         {
@@ -81,7 +81,7 @@ public class UnitAttackTowerDestroy : UnitEnemyAttackTowerBase
     /// <summary>
     /// Returns only a blocked tower that this unit itself claimed.
     /// </summary>
-    protected override TowerBase LastTowerImplementation()
+    protected override TowerBase SpecificTowerToAttack()
     {
         if ((!_UnitEnemy.BelongToEnemy) && (_LastTowerAttacked != null) && (_LastTowerAttacked.IsBlocked) && (_LastTowerAttacked.FreezeAttacker == this.gameObject))
         {

@@ -23,13 +23,13 @@ public class UnitAttackTowerFreeze : UnitEnemyAttackTowerBase
             return;
         }
 
-        if ((_CleareReferanceTower != null) && (_CleareReferanceTower.FreezeAttacker == this.gameObject) && (!_CleareReferanceTower.IsBlocked))
+        if ((_ClaimedTower != null) && (_ClaimedTower.FreezeAttacker == this.gameObject) && (!_ClaimedTower.IsBlocked))
         {
-            _CleareReferanceTower.FreezeAttacker = null;
+            _ClaimedTower.FreezeAttacker = null;
         }
 
         target.FreezeAttacker = this.gameObject;
-        _CleareReferanceTower = target;
+        _ClaimedTower = target;
         if (SyncUnits.instance != null)
         {
             SyncUnits.instance.UnitAttackTower(_UnitEnemy, target);

@@ -17,16 +17,16 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
     [SerializeField]
     protected bool _CircleMotion = true;
 
-    protected TowerBase _CleareReferanceTower;
+    protected TowerBase _ClaimedTower;
 
     public TowerBase MultiplayerTargetTower; //bot
     //Target Management
 
     public void SetValues(UnitValues.UnitType unitType)
     {
-        Damage = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["Damage"];
-        AttackRate = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["AttackRate"];
-        _AttackRange = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["AttackRange"];
+        Damage = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.Damage];
+        AttackRate = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.AttackRate];
+        _AttackRange = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.AttackRange];
         DamageRange = Calculations.GetDamageRange(Damage);
     }
 
@@ -70,7 +70,7 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
     }
 
     //Some Enemies have to attack a sceific tower
-    protected virtual TowerBase LastTowerImplementation()
+    protected virtual TowerBase SpecificTowerToAttack()
     {
         return null;
     }
@@ -80,8 +80,8 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
     {
         TowerBase target = null;
         // A subclass that names a specific tower overrides the range search entirely.
-        if (LastTowerImplementation() != null)
-            return LastTowerImplementation();
+        if (SpecificTowerToAttack() != null)
+            return SpecificTowerToAttack();
 
         //Loop all towers
         if (!_UnitEnemy.BelongToBot)
@@ -242,8 +242,8 @@ public class UnitEnemyAttackTowerBase : UnitAttackBase
     {
         base.OnDisable();
         //If unit was freezed before dead freeze reference has to be removed, the Unit that was freezed will be refreshed after 2 sec freeze
-        if (_CleareReferanceTower != null && _CleareReferanceTower.FreezeAttacker == this.gameObject && !_CleareReferanceTower.IsBlocked)
-            _CleareReferanceTower.FreezeAttacker = null;
+        if (_ClaimedTower != null && _ClaimedTower.FreezeAttacker == this.gameObject && !_ClaimedTower.IsBlocked)
+            _ClaimedTower.FreezeAttacker = null;
 
         // Leaves movement in the no-target state when the unit is disabled.
         _EnemyMovement.OnHaveTargetChanged(false);
