@@ -86,8 +86,8 @@ public class TowerBase : MonoBehaviour
 
         GraphicRenderer = GetComponentInChildren<Renderer>();
         // Unboxing needs the stored value to be exactly a boxed float, otherwise the cast throws.
-        _AttackRate = (float)TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRate"];
-        AttackRange = (float)TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRange"];
+        _AttackRate = (float)TowerValues.TowerValuesDictionary()[towerType.ToString()][UnitValues.AttackRate];
+        AttackRange = (float)TowerValues.TowerValuesDictionary()[towerType.ToString()][UnitValues.AttackRange];
 
         // Level damage must be set first, because the upgrade hook multiplies it.
         ChangeValuesByTowerLevel();

@@ -11,7 +11,7 @@ public class UnitBase : MonoBehaviour
     /// <summary>
     /// Damage type that heals instead of hurting (UnitFriendly.HealOverTime, BoostsHeal).
     /// </summary>
-    private const int _HealAttackType = 10;
+    protected const int _HealAttackType = 10;
 
     // Sync ids start at 1, because an id of 0 means "no target" to SyncUnits and SyncTowers.
     private static int _LastMultiplayerId;

@@ -223,7 +223,7 @@ public class UnitEnemy : UnitBase
     {
         base.ChangeHealth(damage, attackType);
 
-        if (attackType == 10 || !IsAlive())
+        if (attackType == _HealAttackType || !IsAlive())
             return;
 
         if (attackType == _TeslaAttackType)

@@ -49,8 +49,8 @@ public class UnitFriendly : UnitBase
         _FriendlyMovement = GetComponent<FriendlyMovement>();
         _FriendlyMovement.ArrivedFirstPosition += HandleArrivedFirstPosition;
 
-        _FriendlyMovement.SetMaxSpeed((float)UnitValues.UnitValuesDictionary()[UnitType.ToString()]["Speed"]);
-        AttackRangeLarge = (float)UnitValues.UnitValuesDictionary()[UnitType.ToString()]["AttackRange"];
+        _FriendlyMovement.SetMaxSpeed((float)UnitValues.UnitValuesDictionary()[UnitType.ToString()][UnitValues.MaxSpeed]);
+        AttackRangeLarge = (float)UnitValues.UnitValuesDictionary()[UnitType.ToString()][UnitValues.AttackRange];
         // Small range starts equal to Large. Only this class or its subclasses can change either,
         // through the protected setters.
         AttackRangeSmall = AttackRangeLarge;
@@ -213,7 +213,7 @@ public class UnitFriendly : UnitBase
             // Because ChangeHealth re-stamps _LastAttackedTime, each heal restarts the 6 s wait. A
             // unit left alone therefore gets 20% of MaxHealth roughly every 7 s.
             if (Time.time - _LastAttackedTime > _HealTimeDealy)
-                ChangeHealth(UnitHealth.MaxHealth * 0.2f, 10);
+                ChangeHealth(UnitHealth.MaxHealth * 0.2f, _HealAttackType);
         }
     }
 

@@ -57,7 +57,7 @@ public class UnitFriendlyAttack : UnitAttackBase
         Damage = TowerValues.SolidersUpgradeDamage[Level];
         //Diffuclity change
         UnitValues.SetDamageMultiply(ref Damage);
-        AttackRate = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["AttackRate"];
+        AttackRate = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.AttackRate];
         // Normal attacks use the small range. Special attacks and the remote special check use
         // AttackRangeLarge.
         _AttackRange = _UnitFriendly.AttackRangeSmall;

@@ -33,16 +33,16 @@ public class UnitHealth
 
     private HealthBar _HealthBar;
     private Transform _Owner;
-    private UnitBase unit;
+    private UnitBase _Unit;
 
     public UnitHealth(UnitValues.UnitType unitType, Transform owner, UnitBase unitBase)
     {
-        unit = unitBase;
+        _Unit = unitBase;
         _Owner = owner;
         CreateHealthAndArmor(unitType, owner);
         // The table stores the value as a float, so it is cast through int to the enum, e.g. 2.0
         // becomes ExplosionResistance.
-        _ResistanceType = (Resistance)(int)(float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["Resistance"];
+        _ResistanceType = (Resistance)(int)(float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.Resistance];
         // Starts at full health.
         OnRevive(); //First start as revive
     }
@@ -53,20 +53,20 @@ public class UnitHealth
         {
             case UnitValues.UnitType.SoliderGround:
             case UnitValues.UnitType.SoliderFly: //SolidersUpgradeDamage
-                int solideLevel = owner.GetComponent<UnitFriendlyAttack>().Level;
-                MaxHealth = UnitValues.SolidersHealth[solideLevel];
+                int soldierLevel = owner.GetComponent<UnitFriendlyAttack>().Level;
+                MaxHealth = UnitValues.SolidersHealth[soldierLevel];
                 //Diffuclity change
                 UnitValues.SetHealthMultiply(ref MaxHealth);
 
-                Armor = UnitValues.SolidersArmor[solideLevel];
+                Armor = UnitValues.SolidersArmor[soldierLevel];
                 break;
 
             case UnitValues.UnitType.Hero:
                 var heroType = owner.GetComponent<UnitHero>().heroType;
                 int heroLevel = UserData.GetInt("HeroLevel"+((int)heroType).ToString());
                 // For bot heroes the saved level is set to 15 while health and armour are read,
-                // then restored at 828.
-                if (unit.BelongToBot)
+                // then restored.
+                if (_Unit.BelongToBot)
                     UserData.SetInt("HeroLevel" + ((int)heroType).ToString(), 15);
                 MaxHealth = UnitHero.GetHeroHealth(heroType);
                 Armor = UnitHero.GetHeroArmor(heroType);
@@ -74,12 +74,12 @@ public class UnitHealth
                 break;
 
             default:
-                MaxHealth = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["Health"];
-                Armor = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()]["Armor"];
+                MaxHealth = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.MaxHealth];
+                Armor = (float)UnitValues.UnitValuesDictionary()[unitType.ToString()][UnitValues.Armor];
                 // Difficulty is capped at 2, adding at most 20%: 100 base health at difficulty 3
                 // becomes 120.
-                float raze = GameHandler.instance.GetCurrentDiffuclity() > 2 ? 2 : GameHandler.instance.GetCurrentDiffuclity();
-                MaxHealth += MaxHealth * (raze * 0.1f);
+                float cappedDifficulty = GameHandler.instance.GetCurrentDiffuclity() > 2 ? 2 : GameHandler.instance.GetCurrentDiffuclity();
+                MaxHealth += MaxHealth * (cappedDifficulty * 0.1f);
                 break;
         }
     }
@@ -112,11 +112,11 @@ public class UnitHealth
         if (Health <= 0)
             return;
 
-        ResetDamage(ref damage, damageType);
+        ReduceDamage(ref damage, damageType);
         Health -= damage;
 
         //Bot dont need health bar
-        if (!unit.BelongToBot)
+        if (!_Unit.BelongToBot)
         {
             // The bar is fetched or created on every hit, and reused while its Owner is this unit.
             _HealthBar = GetHealthBar();
@@ -133,7 +133,7 @@ public class UnitHealth
             OnDeath();
     }
 
-    private void ResetDamage(ref float damage, int damageType)
+    private void ReduceDamage(ref float damage, int damageType)
     {
         //Sending damage into negative values will repaire the target
         //Armor reduce instad if damage^2/damage+armor
