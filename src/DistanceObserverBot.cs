@@ -44,12 +44,12 @@ public class DistanceObserverBot : MonoBehaviour
     {
         if (UnitEnemys.Count > 0)
         {
-            int yieldATcount = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
+            int yieldAt = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             for (int ai = UnitEnemys.Count - 1; ai >= 0; ai--)
             {
-                if (ai == yieldATcount)
+                if (ai == yieldAt)
                 {
-                    yieldATcount -= LoopEachFrame(UnitEnemys.Count);
+                    yieldAt -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
                 // The lists can shrink while the coroutine is suspended, so the index is checked
@@ -93,12 +93,12 @@ public class DistanceObserverBot : MonoBehaviour
     {
         if (UnitEnemys.Count > 0)
         {
-            int yieldATcount = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
+            int yieldAt = UnitEnemys.Count - 1 - LoopEachFrame(UnitEnemys.Count);
             for (int ai = UnitEnemys.Count - 1; ai >= 0; ai--)
             {
-                if (ai == yieldATcount)
+                if (ai == yieldAt)
                 {
-                    yieldATcount -= LoopEachFrame(UnitEnemys.Count);
+                    yieldAt -= LoopEachFrame(UnitEnemys.Count);
                     yield return null;
                 }
                 if (UnitEnemys.Count <= ai)
@@ -137,12 +137,12 @@ public class DistanceObserverBot : MonoBehaviour
 
         if (UnitFriendly.Count > 0)
         {
-            int yieldATcount = UnitFriendly.Count - 1 - LoopEachFrame(UnitFriendly.Count);
+            int yieldAt = UnitFriendly.Count - 1 - LoopEachFrame(UnitFriendly.Count);
             for (int ai = UnitFriendly.Count - 1; ai >= 0; ai--)
             {
-                if (ai == yieldATcount)
+                if (ai == yieldAt)
                 {
-                    yieldATcount -= LoopEachFrame(UnitFriendly.Count);
+                    yieldAt -= LoopEachFrame(UnitFriendly.Count);
                     yield return null;
                 }
                 if (UnitFriendly.Count <= ai)
@@ -181,7 +181,7 @@ public class DistanceObserverBot : MonoBehaviour
     {
         // Divides the count by the number of frames in LoopListTime. Example: deltaTime 0.02 gives
         // 25 frames, so 100 units gives 4.
-        return Mathf.CeilToInt((float)listCount/(LoopListTime/Time.deltaTime));
+        return Mathf.CeilToInt(listCount/(LoopListTime/Time.deltaTime));
     }
 
     /// <summary>

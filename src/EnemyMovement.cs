@@ -44,7 +44,7 @@ public class EnemyMovement : MonoBehaviour
     private void OnEnable()
     {
         // Height and shadow are set from the next frame on, after the first Start calls have run.
-        StartCoroutine(SetHight());
+        StartCoroutine(SetHeight());
 
         // On the first enable _UnitPath is still null and Start builds it; this branch only
         // rebuilds the path when a pooled unit is enabled again.
@@ -71,7 +71,7 @@ public class EnemyMovement : MonoBehaviour
         transform.position = new Vector3(_GoToPoint.x, transform.position.y, _GoToPoint.z);
     }
 
-	private IEnumerator SetHight()
+	private IEnumerator SetHeight()
     {
         yield return null;
 
@@ -162,7 +162,7 @@ public class EnemyMovement : MonoBehaviour
         }
 
         Accelerate();
-        SetAngel();
+        SetAngle();
         
         // Whenever the running speed is above MaxSpeed, facing snaps straight at the goal instead
         // of turning gradually.
@@ -184,7 +184,7 @@ public class EnemyMovement : MonoBehaviour
         _Speed = _Speed >= FixedMaxSpeed ? FixedMaxSpeed : _Speed;
     }    
     
-    private void SetAngel()
+    private void SetAngle()
     {
         // The lerp below turns a fixed share per frame and is not scaled by time. At faster game
         // speeds the unit would cover more ground per turn step, so facing snaps instead.
@@ -210,8 +210,8 @@ public class EnemyMovement : MonoBehaviour
         // turn is done, at 18° a tenth.
         var normalize = Mathf.Abs(angle) / RotationSpeed;
         Vector3 targetDir = new Vector3(_GoToPoint.x, transform.position.y, _GoToPoint.z) - transform.position;
-        Quaternion targetRatation = Quaternion.LookRotation(targetDir);
-        transform.rotation = Quaternion.Lerp(transform.rotation, targetRatation, normalize);
+        Quaternion targetRotation = Quaternion.LookRotation(targetDir);
+        transform.rotation = Quaternion.Lerp(transform.rotation, targetRotation, normalize);
     }
 
     
@@ -365,14 +365,14 @@ public class EnemyMovement : MonoBehaviour
         if (PathPointChanged != null)
             PathPointChanged.Invoke(_UnitPath.CurrentPathsPoints);
 
-        var summonEffect = ReferanceHandler.instance.Get(ReferanceHandler.instance.TeleportEffect);
-        summonEffect.transform.position = transform.position + Vector3.up;
-        summonEffect.SetActive(true);
+        var teleportEffect = ReferanceHandler.instance.Get(ReferanceHandler.instance.TeleportEffect);
+        teleportEffect.transform.position = transform.position + Vector3.up;
+        teleportEffect.SetActive(true);
 
         // One effect plays where the unit leaves and one where it arrives.
-        summonEffect = ReferanceHandler.instance.Get(ReferanceHandler.instance.TeleportEffect);
-        summonEffect.transform.position = targetPosition + Vector3.up;
-        summonEffect.SetActive(true);
+        teleportEffect = ReferanceHandler.instance.Get(ReferanceHandler.instance.TeleportEffect);
+        teleportEffect.transform.position = targetPosition + Vector3.up;
+        teleportEffect.SetActive(true);
 
         transform.position = targetPosition;
         // The goal is the landing spot, so ShouldMove at once finds it in reach and moves on to

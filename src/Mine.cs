@@ -25,27 +25,27 @@ public class Mine : MonoBehaviour {
         if (Time.time - _LastSearchTime > _SearchDelay)
         {
             _LastSearchTime = Time.time;
-            List<UnitBase> buildings = null;
+            List<UnitBase> unitsInRange = null;
             if (BelongToEnemy)
             {
-                buildings = DistanceObserver.instance.GetUnitsInAreaMultiplayer(true, _HitRadius, transform.position, 1);
+                unitsInRange = DistanceObserver.instance.GetUnitsInAreaMultiplayer(true, _HitRadius, transform.position, 1);
 
             }
             else if (!BelongToBot)
             {
-                buildings = DistanceObserver.instance.GetUnitsInArea(true, _HitRadius, transform.position, 1);
+                unitsInRange = DistanceObserver.instance.GetUnitsInArea(true, _HitRadius, transform.position, 1);
 
             }
             else
             {
-                buildings = DistanceObserverBot.instance.GetUnitsInArea(true, _HitRadius, transform.position, 1);
+                unitsInRange = DistanceObserverBot.instance.GetUnitsInArea(true, _HitRadius, transform.position, 1);
             }
-            if (buildings != null)
+            if (unitsInRange != null)
             {
-                if (buildings.Count > 0)
+                if (unitsInRange.Count > 0)
                 {
                     // Only the first unit returned is hit; others in range take nothing.
-                    HitEnemy(buildings[0]);
+                    HitEnemy(unitsInRange[0]);
                 }
             }
         }
