@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class SpecialAttackFatHero : MonoBehaviour {
 
-    private const float _Block = 1.5f;
+    private const float _CornerOffset = 1.5f;
     private const float _MaxMines = 4;
     private const float _CreateMineDelay = 2;
 
@@ -13,10 +13,10 @@ public class SpecialAttackFatHero : MonoBehaviour {
 
     private Vector3[] _Positions = new Vector3[]
     {
-        new Vector3(_Block,0,_Block),
-        new Vector3(-_Block,0,_Block),
-        new Vector3(_Block,0,-_Block),
-        new Vector3(-_Block,0,-_Block)
+        new Vector3(_CornerOffset,0,_CornerOffset),
+        new Vector3(-_CornerOffset,0,_CornerOffset),
+        new Vector3(_CornerOffset,0,-_CornerOffset),
+        new Vector3(-_CornerOffset,0,-_CornerOffset)
     };
 
     /// <summary>

@@ -333,20 +333,20 @@ public class TowerBase : MonoBehaviour
         // This object sinks and destroys itself. The replacement is spawned in the same place and
         // orientation.
         StartCoroutine(MoveUpDown(false, position));
-        var towerColone = Instantiate(_TowerUpgradeForms[TowerUpgradeLevel + 1]);
-        towerColone.transform.rotation = this.transform.rotation;
-        towerColone.transform.position = this.transform.position;
+        var towerClone = Instantiate(_TowerUpgradeForms[TowerUpgradeLevel + 1]);
+        towerClone.transform.rotation = this.transform.rotation;
+        towerClone.transform.position = this.transform.position;
 
-        OnTowerChange(towerColone, this);
+        OnTowerChange(towerClone, this);
 
-        towerColone.SetActive(true);
+        towerClone.SetActive(true);
         // UpgradeCost still reads this tower's unchanged level, so it charges for the level just
         // built.
         GameHandler.instance.Buildbox -= UpgradeCost();
 
         if(TowerType == TowerValues.TowerType.Soliders)
         {
-            towerColone.GetComponent<TowerSoliders>().SoldiersPosition = GetComponent<TowerSoliders>().SoldiersPosition;
+            towerClone.GetComponent<TowerSoliders>().SoldiersPosition = GetComponent<TowerSoliders>().SoldiersPosition;
         }
     }
     public virtual void Sell(bool addSellPrice)
@@ -359,13 +359,13 @@ public class TowerBase : MonoBehaviour
         }
 
         StartCoroutine(MoveUpDown(false, transform.position));
-        var towerColone = Instantiate(ReferanceHandler.instance.BuildTowerPlace);
-        towerColone.transform.rotation = this.transform.rotation;
-        towerColone.transform.position = this.transform.position;
+        var towerClone = Instantiate(ReferanceHandler.instance.BuildTowerPlace);
+        towerClone.transform.rotation = this.transform.rotation;
+        towerClone.transform.position = this.transform.position;
 
-        OnTowerChange(towerColone, this);
+        OnTowerChange(towerClone, this);
 
-        towerColone.SetActive(true);
+        towerClone.SetActive(true);
 
         if (addSellPrice)
         {
@@ -531,7 +531,7 @@ public class TowerBase : MonoBehaviour
             }
             else
             {
-                StartCoroutine(OnDisableClickDestroy());
+                StartCoroutine(ClearDestroyMark());
                 
                 if (!BelongToBot && !BelongToEnemy && !GameHandler.instance.MainMenu)
                 {
@@ -631,14 +631,14 @@ public class TowerBase : MonoBehaviour
 
         // The int overload excludes the maximum, so 0 comes up one time in five. Only bot towers
         // keep the result.
-        var stop = UnityEngine.Random.Range(0, 5) == 0;
-            stop = BelongToBot ? stop : false;
+        var botClicksFree = UnityEngine.Random.Range(0, 5) == 0;
+            botClicksFree = BelongToBot ? botClicksFree : false;
 
        while (_BlockCount == blockCount && !_IsHiding)
        {
             // After 2.5 s a bot clicks once per frame. Its fifth click starts the hide, which ends
             // this loop.
-            if(((Time.time - startTime) / _SecondsToDestroyTower) > 0.5f && stop)
+            if(((Time.time - startTime) / _SecondsToDestroyTower) > 0.5f && botClicksFree)
             {
                 ReciveClickOnBlock(Vector3.zero);
             }
@@ -692,12 +692,12 @@ public class TowerBase : MonoBehaviour
         // Backdating by 0.5 s puts the first effect half a second in.
         var lastEffectTime = startTime - 0.5f;
 
-        var stop = UnityEngine.Random.Range(0, 5) == 0;
-            stop = BelongToBot ? stop : false;
+        var botClicksFree = UnityEngine.Random.Range(0, 5) == 0;
+            botClicksFree = BelongToBot ? botClicksFree : false;
 
         while (_BlockCount == blockCount && !_IsHiding && IsBlocked)
         {
-            if (((Time.time - startTime) / _SecondsToDestroyTower) > 0.5f && stop)
+            if (((Time.time - startTime) / _SecondsToDestroyTower) > 0.5f && botClicksFree)
             {
                 ReciveClickOnBlock(Vector3.zero);
             }
@@ -742,7 +742,7 @@ public class TowerBase : MonoBehaviour
     /// Frees a tower from a destroy mark at once, with no animation. FreezeAttacker is kept for
     /// another 2 s.
     /// </summary>
-    private IEnumerator OnDisableClickDestroy()
+    private IEnumerator ClearDestroyMark()
     {
         if (FreezeAttacker != null)
         {

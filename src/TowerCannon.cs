@@ -9,7 +9,7 @@ using UnityEngine;
 public class TowerCannon : TowerBase
 {
     private const float _HitRange = 5;
-    private const float _MaxEnemiesHit = 5;
+    private const int _MaxEnemiesHit = 5;
     private List<Transform> _BulletSourceTransforms;
     private Transform _CannonHolder;
     private Transform _TargetToLookAt;
@@ -124,11 +124,11 @@ public class TowerCannon : TowerBase
         {
             if (!BelongToBot)
             {
-                enemysInHitRange = DistanceObserver.instance.GetUnitsInArea(true, hitRange, targetPosition, (int)_MaxEnemiesHit);
+                enemysInHitRange = DistanceObserver.instance.GetUnitsInArea(true, hitRange, targetPosition, _MaxEnemiesHit);
             }
             else
             {
-                enemysInHitRange = DistanceObserverBot.instance.GetUnitsInArea(true, hitRange, targetPosition, (int)_MaxEnemiesHit);
+                enemysInHitRange = DistanceObserverBot.instance.GetUnitsInArea(true, hitRange, targetPosition, _MaxEnemiesHit);
             }
         }
  

@@ -309,7 +309,7 @@ public class TowerUiMenu : MonoBehaviour
 				return item;
 		}
 		
-		Transform _newButton = Instantiate(ButtonPrefab) as Transform;
+		Transform _newButton = Instantiate(ButtonPrefab);
 		_newButton.SetParent(ButtonPrefab.parent, false);
 		
 		return _newButton;

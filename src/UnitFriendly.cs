@@ -32,7 +32,7 @@ public class UnitFriendly : UnitBase
 
 
     private float _LastAttackedTime;
-    private float _HealTimeDealy = 6.0f;
+    private float _HealTimeDelay = 6.0f;
 
     protected float _ReviveTime = 8.0f;
     private UnitFriendlyAttack _UnitFriendlyAttack; //For clearing targets external
@@ -44,7 +44,7 @@ public class UnitFriendly : UnitBase
         UnitValues.SetRevive(ref _ReviveTime);
 
         CreateClasses(UnitType);
-        OnDeath += HandelOnDeath;
+        OnDeath += HandleOnDeath;
 
         _FriendlyMovement = GetComponent<FriendlyMovement>();
         _FriendlyMovement.ArrivedFirstPosition += HandleArrivedFirstPosition;
@@ -71,7 +71,7 @@ public class UnitFriendly : UnitBase
     }
 
     //If a player send a solider he will be avriable after some time
-    private void HandelOnDeath()
+    private void HandleOnDeath()
     {
         // Passes true on death and false on revive.
         _FriendlyMovement.IsAliveStatusChanged(true);
@@ -212,7 +212,7 @@ public class UnitFriendly : UnitBase
             yield return new WaitForSeconds(1);
             // Because ChangeHealth re-stamps _LastAttackedTime, each heal restarts the 6 s wait. A
             // unit left alone therefore gets 20% of MaxHealth roughly every 7 s.
-            if (Time.time - _LastAttackedTime > _HealTimeDealy)
+            if (Time.time - _LastAttackedTime > _HealTimeDelay)
                 ChangeHealth(UnitHealth.MaxHealth * 0.2f, _HealAttackType);
         }
     }
