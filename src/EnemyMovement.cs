@@ -115,7 +115,7 @@ public class EnemyMovement : MonoBehaviour
         FixedMaxSpeed = MaxSpeed;
     }
 
-    public Dictionary<int, int> GetPathPointOnNull()
+    public Dictionary<int, int> GetCurrentPathPoints()
     {
         return _UnitPath.CurrentPathsPoints;
     }

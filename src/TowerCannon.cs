@@ -233,13 +233,13 @@ public class TowerCannon : TowerBase
                         break;
                 }
 
-                var angelY = Calculations.GetSignedAngle(transform.forward, transform.position + randomMoveVector - transform.position, Calculations.SignedAngelType.y);
+                var angleY = Calculations.GetSignedAngle(transform.forward, transform.position + randomMoveVector - transform.position, Calculations.SignedAngelType.y);
 
                 // Scaling by 0.5 to 1.5 makes the turn stop short of or overshoot the chosen world
                 // axis.
-                angelY *= UnityEngine.Random.Range(0.5f, 1.5f);
+                angleY *= UnityEngine.Random.Range(0.5f, 1.5f);
 
-                var angelStart = transform.eulerAngles.y;
+                var angleStart = transform.eulerAngles.y;
 
                 _CannonHolder.transform.localEulerAngles = Vector3.zero;
 
@@ -250,7 +250,7 @@ public class TowerCannon : TowerBase
                 {
                     normalizeTime = (Time.time - startTime) / 1f > 1 ? 1 : (Time.time - startTime) / 1f;
 
-                    transform.eulerAngles = new Vector3(0, angelStart + angelY * Mathf.Pow(normalizeTime, 2), 0);
+                    transform.eulerAngles = new Vector3(0, angleStart + angleY * Mathf.Pow(normalizeTime, 2), 0);
                     yield return null;
                 }
             }
@@ -264,8 +264,8 @@ public class TowerCannon : TowerBase
     /// </summary>
     private void LookAtTarget(Vector3 targetPosition)
     {
-        var angelY = Calculations.GetSignedAngle(transform.forward, new Vector3(targetPosition.x, transform.position.y, targetPosition.z) - transform.position,Calculations.SignedAngelType.y);
-        transform.eulerAngles += new Vector3(0, angelY, 0); 
+        var angleY = Calculations.GetSignedAngle(transform.forward, new Vector3(targetPosition.x, transform.position.y, targetPosition.z) - transform.position,Calculations.SignedAngelType.y);
+        transform.eulerAngles += new Vector3(0, angleY, 0); 
         _CannonHolder.LookAt(targetPosition);
     }
 

@@ -137,7 +137,7 @@ public class UnitEnemy : UnitBase
 
     public override void GetPathPoints()
     {
-        PositionsInPaths = _EnemyMovement.GetPathPointOnNull();
+        PositionsInPaths = _EnemyMovement.GetCurrentPathPoints();
     }
 
     #region Attack

@@ -39,7 +39,7 @@ public static class UnitValues
     /// <summary>
     /// Holds 13 entries, one per enemy from SmallEnemyOne on, so the index is (int)type - 3.
     /// </summary>
-    public static string[] GetEnemyDescription ={
+    public static string[] EnemyDescriptions ={
         "the weakest enemy\navrage speed\nlow health",
         "medium enemy\navrage speed\nmedium health",
         "medium enemy\nlargest attack range\navrage speed and high damage",

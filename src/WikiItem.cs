@@ -319,7 +319,7 @@ public class WikiItem : MonoBehaviour
             case 0:
                 // Enemy descriptions are indexed by _Index directly, without the +3 offset used
                 // for names.
-                return UnitValues.GetEnemyDescription[_Index];
+                return UnitValues.EnemyDescriptions[_Index];
             case 1:
                 return GetTowerDescription[_Index];
             case 2:

@@ -171,7 +171,7 @@ public static partial class Scenes
 			return;
 		GameObject panel = Panel("WikiItem", parent, PanelMovingData.PanelType.WikiItem, false);
 		var wiki = panel.AddComponent<WikiItem>();
-		wiki._Enemies = Many("Enemy", UnitValues.GetEnemyDescription.Length, panel.transform);
+		wiki._Enemies = Many("Enemy", UnitValues.EnemyDescriptions.Length, panel.transform);
 		var arrows = new[] { Button("Button - WikiLeft", panel.transform).Calls(wiki, nameof(WikiItem.LeftRight), -1).gameObject,
 			Button("Button - WikiRight", panel.transform).Calls(wiki, nameof(WikiItem.LeftRight), 1).gameObject };
 		wiki.Set("_Towers", Many("Tower", 4, panel.transform)).Set("_Heores", Many("Hero", 4, panel.transform))

@@ -249,7 +249,7 @@ public static partial class Scenes
 	{
 		GameObject panel = Panel("WikiItem", wikiPanel, PanelMovingData.PanelType.WikiItem, false);
 		var item = panel.AddComponent<WikiItem>();
-		item._Enemies = Many("Enemy", UnitValues.GetEnemyDescription.Length, panel.transform);
+		item._Enemies = Many("Enemy", UnitValues.EnemyDescriptions.Length, panel.transform);
 		foreach (GameObject model in item._Enemies) model.SetActive(false);
 		var arrows = new[] { Wire("Button - WikiLeft", panel.transform, () => item.LeftRight(-1)).gameObject,
 			Wire("Button - WikiRight", panel.transform, () => item.LeftRight(1)).gameObject };

@@ -55,7 +55,7 @@ public static class Prefabs
 				continue;
 			bool flying = type == UnitValues.UnitType.SmallEnemyFly || type == UnitValues.UnitType.MedEnemyFly;
 			GameObject enemy = Unit(type.ToString(), root, type, flying, animations, typeof(EnemyMovement), typeof(UnitEnemy));
-			// The tower attackers: "freeze and block towers" and "destroy towers" (UnitValues.GetEnemyDescription).
+			// The tower attackers: "freeze and block towers" and "destroy towers" (UnitValues.EnemyDescriptions).
 			if (type == UnitValues.UnitType.MechEnemyOrange)
 				enemy.AddComponent<UnitAttackTowerFreeze>().Set("_ProjectileDuration", 2f).Set("_CircleMotion", true);
 			if (type == UnitValues.UnitType.MechGreyBlueBoss)
