@@ -74,12 +74,12 @@ public class GeneralShopMenu : MonoBehaviour
         yield return new WaitForSeconds(delay);
         // Each slide lasts 0.5 s. normalize is clamped at 1 so the final frame lands exactly on
         // endPos.
-        float speed = 0.5f;
+        float duration = 0.5f;
         float startTime = Time.time;
         float normalize = 0;
         while (normalize < 1)
         {
-            normalize = (Time.time - startTime) / speed;
+            normalize = (Time.time - startTime) / duration;
             normalize = normalize > 1 ? 1 : normalize;
             panel.localPosition = Vector3.Lerp(startPos, endPos, normalize);
             yield return new WaitForEndOfFrame();

@@ -26,8 +26,8 @@ public class InMenuItemController : MonoBehaviour
     private int _MaxCurrentValue;
     private float _ViewRectSize                 = 0;
     private float _ItemsRectSize                = 0;
-    private const float _Speed                  = 0.5f;
-    private const float _WaitSpeed              = 0.1f;
+    private const float _SlideDuration          = 0.5f;
+    private const float _StaggerDelay           = 0.1f;
     [SerializeField]
     private Button _Left;
     [SerializeField]
@@ -81,7 +81,7 @@ public class InMenuItemController : MonoBehaviour
         }
 
         // A maximum at the last card opens on the last group that has a card.
-        while (_GroupIndex > 1 && _BackMask.Find("Item" + (_GroupIndex * 3 - (_ShowableItems - 1))) == null)
+        while (_GroupIndex > 1 && _BackMask.Find("Item" + (_GroupIndex * _ShowableItems - (_ShowableItems - 1))) == null)
             _GroupIndex--;
 
         // _LastGroupIndex starts at 0 (and OnDisable resets it after a stopped slide), so the first
@@ -167,7 +167,7 @@ public class InMenuItemController : MonoBehaviour
         }
         _ItemsIn.Clear();
 
-        int startIndex              = groupIndex * 3 - (_ShowableItems - 1);
+        int startIndex              = groupIndex * _ShowableItems - (_ShowableItems - 1);
         int maxIndex                = groupIndex * _ShowableItems;
         int currentIndex            = startIndex;
         while(currentIndex <= maxIndex)
@@ -189,7 +189,7 @@ public class InMenuItemController : MonoBehaviour
         _Right.interactable         = false;
 
         // Covers the last staggered start plus one slide: six moves give 6 * 0.1 + 0.5 = 1.1 s.
-        yield return new WaitForSeconds(count * _WaitSpeed + _Speed);
+        yield return new WaitForSeconds(count * _StaggerDelay + _SlideDuration);
 
         // Each arrow is enabled only if a card exists beyond that side of the group.
         _Left.interactable          = _BackMask.Find("Item" + (startIndex - 1)) != null;
@@ -202,7 +202,7 @@ public class InMenuItemController : MonoBehaviour
         endPost.x                   = left ? endPost.x - _ViewRectSize : endPost.x + _ViewRectSize;
 
         // Moving forward waits 0, 0.1 and 0.2 s; moving back waits 0.3, 0.2 and 0.1 s.
-        float wait                  = left ? count * _WaitSpeed : (_ShowableItems - count) * _WaitSpeed;
+        float wait                  = left ? count * _StaggerDelay : (_ShowableItems - count) * _StaggerDelay;
 
         StartCoroutine(MoveItem(item, item.localPosition, endPost, wait));
 
@@ -213,7 +213,7 @@ public class InMenuItemController : MonoBehaviour
     {
         _ItemsIn.Add(itemTransform);
 
-        IMovableItem item           = GetImovable(itemTransform);
+        IMovableItem item           = GetMovableItem(itemTransform);
         // A card is unlocked when its index is at most max + 1, so the next unfinished one is
         // playable: a max of 5 opens Item1 to Item6.
         item.ShowHideData(_MaxCurrentValue + 1 >= index, index);
@@ -234,14 +234,14 @@ public class InMenuItemController : MonoBehaviour
             if (groupIndex > _GroupIndex)
             {
                 middlePost.x        += _ViewRectSize;
-                wait                = count * _WaitSpeed;
+                wait                = count * _StaggerDelay;
             }
             else
             {
                 middlePost.x        -= _ViewRectSize;
                 // Here count is usually 3 to 5, giving waits of 0.6, 0.5 and 0.4 s after the
                 // exits.
-                wait                = (_ShowableItems * 2 - (count - _ShowableItems)) * _WaitSpeed;
+                wait                = (_ShowableItems * 2 - (count - _ShowableItems)) * _StaggerDelay;
             }
 
             StartCoroutine(MoveItem(itemTransform, middlePost, startPost, wait, item));
@@ -257,7 +257,7 @@ public class InMenuItemController : MonoBehaviour
         return _ItemsRectSize * index + _ItemGapSize * index - _ViewRectSize / 2 - _ItemsRectSize / 2;
     }
 
-    IEnumerator MoveItem(Transform item, Vector3 positionStart, Vector3 positionEnd, float wait, IMovableItem imovable = null)
+    IEnumerator MoveItem(Transform item, Vector3 positionStart, Vector3 positionEnd, float wait, IMovableItem movableItem = null)
     {
         yield return new WaitForSeconds(wait);
 
@@ -270,17 +270,16 @@ public class InMenuItemController : MonoBehaviour
             item.gameObject.SetActive(enter);
 
 
-        if(imovable == null)
+        if(movableItem == null)
         {
-            IMovableItem _imovable  = GetImovable(item);
-            imovable                = _imovable;
+            movableItem             = GetMovableItem(item);
         }
 
         float startTime             = Time.time;
         float normalize             = 0;
         while (normalize < 1)
         {
-            normalize               = (Time.time - startTime) / _Speed;
+            normalize               = (Time.time - startTime) / _SlideDuration;
             normalize               = normalize > 1 ? 1 : normalize;
 
             item.localPosition      = Vector3.Lerp(positionStart, positionEnd, normalize);
@@ -292,7 +291,7 @@ public class InMenuItemController : MonoBehaviour
                     // Fires once, when the card is 40% of its width inside the view's edge.
                     if (Mathf.Abs(item.localPosition.x) <= _ViewRectSize / 2 - _ItemsRectSize * 0.4f)
                     {
-                        imovable.OnEnterView();
+                        movableItem.OnEnterView();
                         eventFired  = true;
                     }
                 }
@@ -300,7 +299,7 @@ public class InMenuItemController : MonoBehaviour
                 {
                     if (Mathf.Abs(item.localPosition.x) >= _ViewRectSize / 2 - _ItemsRectSize * 0.4f)
                     {
-                        imovable.OnExitView();
+                        movableItem.OnExitView();
                         eventFired  = true;
                     }
                 }
@@ -315,14 +314,14 @@ public class InMenuItemController : MonoBehaviour
     /// Returns the last component that implements IMovableItem, or null. Callers use the result
     /// without a null check, so every card needs one.
     /// </summary>
-    IMovableItem GetImovable(Transform tran)
+    IMovableItem GetMovableItem(Transform tran)
     {
         var comps           = tran.GetComponents<Component>();
         for(int i = comps.Length - 1; i >= 0; i--)
         {
             if (typeof(IMovableItem).IsAssignableFrom(comps[i].GetType()))
             {
-                return (IMovableItem)(object)comps[i];
+                return (IMovableItem)comps[i];
             }
         }
         return null;
