@@ -240,13 +240,13 @@ public class UpgradeTowerShop : MonoBehaviour
             }
         }
 
-        Transform t = Calculations.FindDeepChild(transform, "Towers Back", true);
-        if (t == null)
+        Transform towersBack = Calculations.FindDeepChild(transform, "Towers Back", true);
+        if (towersBack == null)
         {
             return;
         }
 
-        float x = Calculations.FindDeepChild(t, "Text - " + last, true).localPosition.x;
+        float x = Calculations.FindDeepChild(towersBack, "Text - " + last, true).localPosition.x;
         Glow.transform.localPosition = new Vector3(x, Glow.transform.localPosition.y, Glow.transform.localPosition.z);
     }
 
@@ -257,7 +257,7 @@ public class UpgradeTowerShop : MonoBehaviour
     private void ChangeValuesByPlasma()
     {
         float rangePerc = 1;
-        float fireRatePerc = 1;
+        float damagePerc = 1;
         float critPerc = 0;
 
         if (_CurrentLevel >= 2)
@@ -267,7 +267,7 @@ public class UpgradeTowerShop : MonoBehaviour
 
         if (_CurrentLevel >= 4)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
         if (_CurrentLevel >= 6)
@@ -277,17 +277,17 @@ public class UpgradeTowerShop : MonoBehaviour
 
         if (_CurrentLevel >= 7)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
-        // The rate label shows the base AttackRate. fireRatePerc only scales the shown damage.
+        // The rate label shows the base AttackRate, unscaled by the upgrades.
         float fireRate = (float) TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRate"];
         float range = (float) TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRange"];
         float crit = 0.1f;
         // _TowerIndex comes from the previous GetValueByTower pass.
         float dmg = TowerValues.RailgunUpgradeDamage[_TowerIndex];
 
-        dmg *= fireRatePerc;
+        dmg *= damagePerc;
         range *= rangePerc;
         crit += critPerc;
         // Damage is shown as a min - max pair, each cut to an int.
@@ -301,18 +301,18 @@ public class UpgradeTowerShop : MonoBehaviour
     }
 
     /// <summary>
-    /// Same as plasma, except the fire-rate and range steps are swapped: damage +10% from level 2,
+    /// Same as plasma, except the damage and range steps are swapped: damage +10% from level 2,
     /// range +10% from level 4.
     /// </summary>
     private void ChangeValuesByCannon()
     {
         float rangePerc = 1;
-        float fireRatePerc = 1;
+        float damagePerc = 1;
         float critPerc = 0;
 
         if (_CurrentLevel >= 2)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
         if (_CurrentLevel >= 4)
@@ -327,7 +327,7 @@ public class UpgradeTowerShop : MonoBehaviour
 
         if (_CurrentLevel >= 7)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
         float fireRate = (float) TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRate"];
@@ -335,7 +335,7 @@ public class UpgradeTowerShop : MonoBehaviour
         float crit = 0.1f;
         float dmg = TowerValues.CannonUpgradeDamage[_TowerIndex];
 
-        dmg *= fireRatePerc;
+        dmg *= damagePerc;
         range *= rangePerc;
         crit += critPerc;
         float[] dmgRange = Calculations.GetDamageRange(dmg);
@@ -353,7 +353,7 @@ public class UpgradeTowerShop : MonoBehaviour
     private void ChangeValuesByTesla()
     {
         float rangePerc = 1;
-        float fireRatePerc = 1;
+        float damagePerc = 1;
         float critPerc = 0;
 
         if (_CurrentLevel >= 2)
@@ -363,7 +363,7 @@ public class UpgradeTowerShop : MonoBehaviour
 
         if (_CurrentLevel >= 4)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
         if (_CurrentLevel >= 6)
@@ -373,7 +373,7 @@ public class UpgradeTowerShop : MonoBehaviour
 
         if (_CurrentLevel >= 7)
         {
-            fireRatePerc += 0.1f;
+            damagePerc += 0.1f;
         }
 
         float fireRate = (float) TowerValues.TowerValuesDictionary()[towerType.ToString()]["AttackRate"];
@@ -381,7 +381,7 @@ public class UpgradeTowerShop : MonoBehaviour
         float crit = 0.1f;
         float dmg = TowerValues.TeslaUpgradeDamage[_TowerIndex];
 
-        dmg *= fireRatePerc;
+        dmg *= damagePerc;
         range *= rangePerc;
         crit += critPerc;
         float[] dmgRange = Calculations.GetDamageRange(dmg);
