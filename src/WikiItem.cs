@@ -33,7 +33,7 @@ public class WikiItem : MonoBehaviour
     /// <summary>
     /// Ordered by tower index. Index i pairs with the TowerType value i + 1 used for the name.
     /// </summary>
-    private string[] GetTowerDescription = new string[]
+    private string[] _TowerDescriptions = new string[]
     {
         "small attack range" + "\n" + "low firerate" + "\n" + "deals great area damage blast" + "\n" + "highly effective againt groups",
         "large attack range" + "\n" + "high fire rate with freeze chanse" + "\n" + "most effective against single" + "\n" + "units with high health",
@@ -232,11 +232,11 @@ public class WikiItem : MonoBehaviour
     {
         // Enemy entries sit 3 values into UnitType. _Enemies[i] must match UnitType value i + 3,
         // the same offset GetEnemyName uses.
-        UnitValues.UnitType ut = (UnitValues.UnitType) _Index + 3;
-        float damage = (float) UnitValues.UnitValuesDictionary()[ut.ToString()]["Damage"];
+        UnitValues.UnitType unitType = (UnitValues.UnitType) _Index + 3;
+        float damage = (float) UnitValues.UnitValuesDictionary()[unitType.ToString()]["Damage"];
         float[] dmgRange = Calculations.GetDamageRange(damage);
-        float health = (float) UnitValues.UnitValuesDictionary()[ut.ToString()]["Health"];
-        float armor = (float) UnitValues.UnitValuesDictionary()[ut.ToString()]["Armor"];
+        float health = (float) UnitValues.UnitValuesDictionary()[unitType.ToString()]["Health"];
+        float armor = (float) UnitValues.UnitValuesDictionary()[unitType.ToString()]["Armor"];
 
 
         _Damage.text = ((int) dmgRange[0]) + "-" + ((int) dmgRange[1]);
@@ -267,10 +267,10 @@ public class WikiItem : MonoBehaviour
         }
 
         Transform panelsParent = panels.transform;
-        Transform t = panelsParent.Find("WikiPanel");
-        if (t != null)
+        Transform wikiPanel = panelsParent.Find("WikiPanel");
+        if (wikiPanel != null)
         {
-            transform.SetParent(t, false);
+            transform.SetParent(wikiPanel, false);
         }
         else
         {
@@ -321,7 +321,7 @@ public class WikiItem : MonoBehaviour
                 // for names.
                 return UnitValues.EnemyDescriptions[_Index];
             case 1:
-                return GetTowerDescription[_Index];
+                return _TowerDescriptions[_Index];
             case 2:
                 return HeroDescription[_Index];
             default:
