@@ -151,43 +151,41 @@ public class SinglePlayerMode : MonoBehaviour
 
     string GetHeroesString(int level, int difficulty)
     {
-        int index = GetMaxHeroes(level, difficulty);
+        int heroes = GetMaxHeroes(level, difficulty);
         // 0 is also what a failed lookup returns.
-        if (index == 0)
+        if (heroes == 0)
             return "No Heroes";
-        return index + " Heroes";
+        return heroes + " Heroes";
     }
 
    public static int GetMaxTowerLevel(int level, int difficulty)
     {
-        string baseValue = "MaxTowerLevel";
-        return GetValueByBaseString(baseValue, level, difficulty);
+        return GetValueByBaseString("MaxTowerLevel", level, difficulty);
     }
 
    public static int GetMaxHeroes(int level, int difficulty)
     {
-        string baseValue = "MaxHeroesLevel";
-        return GetValueByBaseString(baseValue, level, difficulty);
+        return GetValueByBaseString("MaxHeroesLevel", level, difficulty);
     }
 
     /// <summary>
-    /// Scans this class's public fields for names containing baseValue and parses the rest as the
+    /// Scans this class's public fields for names containing fieldPrefix and parses the rest as the
     /// level, so "MaxTowerLevel03" gives 3. New rows must keep this name pattern, since a
     /// non-numeric suffix makes int.Parse throw. Each array is indexed by difficulty, so difficulty
     /// must be 0 to 4. If no field matches, this logs an error and returns 0.
     /// </summary>
-    static int GetValueByBaseString(string baseValue, int level, int difficulty)
+    static int GetValueByBaseString(string fieldPrefix, int level, int difficulty)
     {
         foreach (FieldInfo field in (typeof(SinglePlayerMode)).GetFields())
         {
-            if (field.Name.Contains(baseValue))
+            if (field.Name.Contains(fieldPrefix))
             {
-                string removedName = field.Name.Replace(baseValue, string.Empty);
-                if (int.Parse(removedName) == level)
+                string levelNumber = field.Name.Replace(fieldPrefix, string.Empty);
+                if (int.Parse(levelNumber) == level)
                     return ((int[])field.GetValue(typeof(SinglePlayerMode)))[difficulty];
             }
         }
-        Debug.LogError("ERROR: int[] error in SinglePlayerMode when tring to get " + baseValue + " of level " + level + " and difficulty of " + difficulty);
+        Debug.LogError("ERROR: int[] error in SinglePlayerMode when tring to get " + fieldPrefix + " of level " + level + " and difficulty of " + difficulty);
         return 0;
     }
 }
