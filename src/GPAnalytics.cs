@@ -13,8 +13,6 @@ public class GPAnalytics : MonoBehaviour
     /// </summary>
     static bool sendOnStart = false;
     
-    static Action<string> gu;
-    
         void Start()
         {
         if (sendOnStart)

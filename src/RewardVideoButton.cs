@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class RewardVideoButton : MonoBehaviour {
 
-    static System.Action cb;
-
 	public void OnClick () {
 
         SoundHandler.Play(gameObject, SoundHandler.SoundId.Click);
