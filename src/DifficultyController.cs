@@ -117,8 +117,8 @@ public class DifficultyController : MonoBehaviour
     /// </summary>
     public static int GetDiffucilty(bool customLevel)
     {
-        string diff = customLevel ? "CurrentDifficultyCustom" : "CurrentDifficulty";
-        string state = UserData.GetString(diff);
+        string key = customLevel ? "CurrentDifficultyCustom" : "CurrentDifficulty";
+        string state = UserData.GetString(key);
         switch (state)
         {
             case Easy:

@@ -29,7 +29,6 @@ public class EndlessModeMenu : MonoBehaviour
     private string GetMaxWavePassed()
     {
         int wave = UserData.GetInt("MaxWaveEndlessMode");
-        string showText = wave > 0 ? "Top Wave - " + wave : "Unplayed";
-        return showText;
+        return wave > 0 ? "Top Wave - " + wave : "Unplayed";
     }
 }

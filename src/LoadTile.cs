@@ -12,11 +12,11 @@ public class LoadTile : MonoBehaviour
 
     public void SetSize()
     {
-        Vector3 sc                  = transform.localScale;
+        Vector3 scale               = transform.localScale;
         // bounds are in world space and already include the scale, so this scales the sprite to a
         // half-width of 0.2. y copies x to keep the aspect.
-        sc.x                        *= 0.2f / _SpriteRenderer.bounds.extents.x;
-        sc.y                        = sc.x;
-        transform.localScale        = sc;
+        scale.x                     *= 0.2f / _SpriteRenderer.bounds.extents.x;
+        scale.y                     = scale.x;
+        transform.localScale        = scale;
     }
 }

@@ -53,7 +53,7 @@ public class MainMenuGeneral : MonoBehaviour
         ShopsManagedStart();
         ShopsHeroManagedStart();
         PlayFirstLevelStart();
-        OnStartCalls();
+        SetUpWikiItem();
         SetVolumOnGameStart();
         CheckHintUpgradeTower();
     }
@@ -63,7 +63,7 @@ public class MainMenuGeneral : MonoBehaviour
         // The block stays until MaxLevelCompleted reaches _MenuLevelUnlock, which is 2.
         _MenuLevelBlock.SetActive(UserData.GetInt("MaxLevelCompleted") < _MenuLevelUnlock);
     }
-    void OnStartCalls()
+    void SetUpWikiItem()
     {
         _WikiItem.SetUp();
     }

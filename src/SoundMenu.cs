@@ -76,9 +76,9 @@ public class SoundMenu : MonoBehaviour
         // change handlers that check these flags.
         _IsMuteFX = UserData.GetInt ("FXMute") == 1;
         _IsMuteMusic = UserData.GetInt ("MusicMute") == 1;
-        Color mute = new Color (0.5f, 0.5f, 0.5f, 0.5f);
-        _MusicButton.image.color = _IsMuteMusic ? mute : Color.white;
-        _FXButton.image.color = _IsMuteFX ? mute : Color.white;
+        Color mutedColor = new Color (0.5f, 0.5f, 0.5f, 0.5f);
+        _MusicButton.image.color = _IsMuteMusic ? mutedColor : Color.white;
+        _FXButton.image.color = _IsMuteFX ? mutedColor : Color.white;
 
         // A stored 75 becomes a slider value of 0.75; muted shows 0.
         _MusicSlider.value = _IsMuteMusic ? 0 : UserData.GetInt ("MusicVolume") * 0.01f;
