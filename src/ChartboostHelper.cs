@@ -27,7 +27,7 @@ public class ChartboostHelper : MonoBehaviour
         return (UserData.GetInt("MaxLevelCompleted")  >= 3 && UserData.GetInt("NoAds") < 1);
     }
 
-    void OnSceneChange(Scene scene, LoadSceneMode arg1)
+    void OnSceneChange(Scene scene, LoadSceneMode mode)
     {
         if(scene.name == "MainMenu")
         {

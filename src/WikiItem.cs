@@ -92,10 +92,10 @@ public class WikiItem : MonoBehaviour
     /// Always starts at the first item. LeftRight(0) picks the array and shows the item without
     /// stepping.
     /// </summary>
-    public void Show(int i)
+    public void Show(int category)
     {
         _Index = 0;
-        _Category = i;
+        _Category = category;
 
         if (WikiMenu.instance != null)
         {
@@ -151,10 +151,10 @@ public class WikiItem : MonoBehaviour
 
 
     /// <summary>
-    /// Steps by i (0 refreshes). There is no modulo: any index past the end becomes 0, and any
+    /// Adds step (0 refreshes). There is no modulo: any index past the end becomes 0, and any
     /// below 0 becomes the last. With 4 items, 3 + 1 gives 0 and 0 - 1 gives 3.
     /// </summary>
-    public void LeftRight(int i)
+    public void LeftRight(int step)
     {
         SoundHandler.Play(gameObject, SoundHandler.SoundId.Click);
         switch (_Category)
@@ -170,7 +170,7 @@ public class WikiItem : MonoBehaviour
                 break;
         }
 
-        _Index += i;
+        _Index += step;
 
         _Index = _Index > _CurrentObjectsArray.Length - 1 ? 0 : _Index;
         _Index = _Index < 0 ? _CurrentObjectsArray.Length - 1 : _Index;

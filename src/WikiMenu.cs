@@ -38,9 +38,9 @@ public class WikiMenu : MonoBehaviour
     }
 
 
-    public void CategoryOnClick(int i)
+    public void CategoryOnClick(int category)
     {
         SoundHandler.Play(gameObject, SoundHandler.SoundId.Click);
-        WikiItem.instance.Show(i);
+        WikiItem.instance.Show(category);
     }
 }
