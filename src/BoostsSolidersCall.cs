@@ -105,9 +105,9 @@ public class BoostsSolidersCall : BoostBase
             pos = _ClickPosition + Vector3.right * ((i - 0.5f) * 2);
             _Soliders[i].GoToPosition (pos, path);
 
-            GameObject solider = ReferanceHandler.instance.Get (ReferanceHandler.instance.ReviveAura);
-            solider.transform.position = pos + Vector3.up * 0.1f;
-            solider.SetActive (true);
+            GameObject aura = ReferanceHandler.instance.Get (ReferanceHandler.instance.ReviveAura);
+            aura.transform.position = pos + Vector3.up * 0.1f;
+            aura.SetActive (true);
         }
         _Soliders.Clear ();
         _Parachutes.Clear ();
@@ -141,11 +141,11 @@ public class BoostsSolidersCall : BoostBase
             int currentProgress = UserData.GetInt ("MaxLevelSoliders");
             // Progress 0–1 gives index 0, 2–4 gives 1, 5–7 gives 2, and 8 or more gives 3 (the
             // default case).
-            int[] flares = { 0, 2, 5, 8 };
+            int[] thresholds = { 0, 2, 5, 8 };
             int index = 0;
-            for (int i = 0; i < flares.Length; i++)
+            for (int i = 0; i < thresholds.Length; i++)
             {
-                if (currentProgress >= flares[i])
+                if (currentProgress >= thresholds[i])
                     index = i;
             }
             _SoliderIndex = index;

@@ -18,20 +18,20 @@ public class GameHandler : MonoBehaviour
 	public CustomLevelEndPanel CustomLevelEndPanelObj = null;
 
 	#region Speed
-	public void Speed(float sspeed){
+	public void Speed(float speed){
 		SoundHandler.Play (this.gameObject, SoundHandler.SoundId.Click);
 		// Recomputed from timeScale on every call. If the game is already faster than 1, it goes
 		// back to 1; otherwise the requested speed is applied.
 		clicked = Time.timeScale > 1 ? true : false;
 
 		if (clicked) {
-			sspeed = 1;
+			speed = 1;
 			clicked = false;
 		} else {
 			clicked = true;
 		}
 
-		Time.timeScale = sspeed;
+		Time.timeScale = speed;
 		SetSpeedTextString ();
 
 	}

@@ -30,22 +30,22 @@ public class RangeCircle : MonoBehaviour
 		isHiding = false;
 	}
 
-	public static RangeCircle Create(TowerBase tower, float diameter, float duration)
+	public static RangeCircle Create(TowerBase tower, float range, float duration)
 	{
-		GameObject _circle = ReferanceHandler.instance.Get (instance.gameObject);
+		GameObject circle = ReferanceHandler.instance.Get (instance.gameObject);
 
-		_circle.transform.localScale = Vector3.zero;
-		_circle.transform.position = tower.transform.position;
+		circle.transform.localScale = Vector3.zero;
+		circle.transform.position = tower.transform.position;
 		
-		RangeCircle _range = _circle.GetComponent<RangeCircle>();
-		_range._CalledTower = tower;
-		_circle.SetActive(true);
+		RangeCircle rangeCircle = circle.GetComponent<RangeCircle>();
+		rangeCircle._CalledTower = tower;
+		circle.SetActive(true);
 
 		// The final scale is twice the value passed in. A range of 18 grows to scale 37, then
 		// settles at 36.
-		_range.Show(diameter * 2, duration);
+		rangeCircle.Show(range * 2, duration);
 		
-		return _range;
+		return rangeCircle;
 	}
 
 	// Update is called once per frame
