@@ -275,7 +275,7 @@ public class GeneralHelper : MonoBehaviour {
 			go = ReferanceHandler.instance.BuildTowerPlace;
 			break;
 		}
-		go = (GameObject)Instantiate(go);
+		go = Instantiate(go);
 		go.transform.rotation = flag.transform.rotation;
 		go.transform.position = flag.transform.position;
 		TowerBase.OnTowerChange (go, flag);
@@ -352,7 +352,7 @@ public class GeneralHelper : MonoBehaviour {
 			return;
 		}
 		_UnitIndication.transform.SetParent(unit.transform);
-		_UnitIndication.transform.position = new Vector3(unit.transform.position.x, _AnimSpeed, unit.transform.position.z);
+		_UnitIndication.transform.position = new Vector3(unit.transform.position.x, 0.1f, unit.transform.position.z);
 		// With the panel already in, no slide comes to scale the mark up.
 		if (_IsIn) {
 			_UnitIndication.transform.localScale = Vector3.one * 1.5f;

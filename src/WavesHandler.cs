@@ -81,7 +81,7 @@ public class WavesHandler : MonoBehaviour {
 
 			// If no wave was called for a while
 			// Raise the wave level
-			if(Time.time - _CalledWaveLevelUpTime > (MultiplayerHandler.IsMultiplayer() ? 80 : _EarlyWaveCallPrize)) {
+			if(Time.time - _CalledWaveLevelUpTime > (MultiplayerHandler.IsMultiplayer() ? 80 : 60)) {
 				_CalledWaveLevelUpTime = Time.time;
 				_RandomWaveLevel++;
 			}
@@ -242,7 +242,7 @@ public class WavesHandler : MonoBehaviour {
 			if (_FirstWavedCalled) {		// No Buildbox points is got for the first sent wave, since there is no countdown bar at the start
 				// Bonus shrinks with waiting: called 10 seconds after the bar appears gives (1 -
 				// 10/40) * 60 = 45.
-				GameHandler.instance.Buildbox += (int)((1 - (Time.time - _LastButtonShowedTime) / _ButtonFillSpeed) * 60);
+				GameHandler.instance.Buildbox += (int)((1 - (Time.time - _LastButtonShowedTime) / _ButtonFillSpeed) * _EarlyWaveCallPrize);
 			}
 			_FirstWavedCalled = true;
 
