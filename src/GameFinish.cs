@@ -159,8 +159,8 @@ public class GameFinish : MonoBehaviour {
 		// Starts 10 diamond and 10 coin icons alternately, each 0.05 s after the previous one. The
 		// last coin therefore starts about 1 s in, and that total is what the counters receive.
 		for(int i = 0;i < 10;i++){
-			GameObject diamondGO = Instantiate (diamondIconSampleObj) as  GameObject;
-			GameObject coinGO = Instantiate(coinIconSampleObj) as GameObject;
+			GameObject diamondGO = Instantiate (diamondIconSampleObj);
+			GameObject coinGO = Instantiate(coinIconSampleObj);
 
 			diamondGO.transform.SetParent (diamondIconSampleObj.transform.parent, false);
 			coinGO.transform.SetParent (coinIconSampleObj.transform.parent, false);

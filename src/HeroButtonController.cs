@@ -69,7 +69,7 @@ public class HeroButtonController : MonoBehaviour
 	public void Hide()
 	{
 		_Selected.SetActive(false);
-		if (InputHandler.instance.PositionBasedAction == (System.Action<Vector3>)SendHero)
+		if (InputHandler.instance.PositionBasedAction == SendHero)
 		{
 			InputHandler.instance.PositionBasedAction = null;
 		}

@@ -34,7 +34,7 @@ public class PathPlacement : MonoBehaviour
 		{
 			return;
 		}
-		GameObject template = GameObject.Instantiate(path) as GameObject;
+		GameObject template = GameObject.Instantiate(path);
 		template.SetActive(true);
 		template.transform.position = position;
 		// The first piece keeps the rotation of path.
