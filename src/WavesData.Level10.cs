@@ -9,7 +9,7 @@ public static partial class WavesData
 	/// </summary>
 	static List<List<EnemyData>> Level10()
 	{
-		List<List<EnemyData>> newList = new List<List<EnemyData>>();
+		List<List<EnemyData>> waves = new List<List<EnemyData>>();
 		
 		//add wave
 		List<EnemyData> newWave = new List<EnemyData>();
@@ -81,10 +81,10 @@ public static partial class WavesData
 		newWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyFly, 23, 0));
 		newWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyFly, 24, 1));
 		
-		// newList holds a reference to this list, not a copy. Each following wave therefore starts
+		// waves holds a reference to this list, not a copy. Each following wave therefore starts
 		// from a new list, because calling Clear() and refilling would change a wave already
 		// added.
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -144,7 +144,7 @@ public static partial class WavesData
 		
 		
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -181,7 +181,7 @@ public static partial class WavesData
 		newWave.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 19, 0));
 		newWave.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 20, 1));
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -232,7 +232,7 @@ public static partial class WavesData
 		newWave.Add(new EnemyData(UnitValues.UnitType.BigEnemyOne, 20, 1));
 		
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -277,7 +277,7 @@ public static partial class WavesData
 		
 		
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -332,7 +332,7 @@ public static partial class WavesData
 		newWave.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 22, 0));
 		
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		//add another wave
@@ -353,11 +353,11 @@ public static partial class WavesData
 		
 		
 		
-		newList.Add(newWave);
+		waves.Add(newWave);
 		
 		
 		newWave = new List<EnemyData>();
 		
-		return newList;
+		return waves;
 	}
 }

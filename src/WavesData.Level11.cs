@@ -14,7 +14,7 @@ public static partial class WavesData
     /// </summary>
     private static List <List<EnemyData>> Level11()
     {
-        List<List<EnemyData>> toRet = new List<List<EnemyData>>();
+        List<List<EnemyData>> waves = new List<List<EnemyData>>();
 
         // Each Add is one entry. Two identical calls, which appear throughout, give two entries,
         // not one. The second argument is a float offset. In this method the third argument is
@@ -75,10 +75,10 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 24.5f, 0));
         curList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 24.5f, 0));
 
-        toRet.Add(curList);
+        waves.Add(curList);
 
 
-        // toRet still holds a reference to the list just added. That is why each wave starts from
+        // waves still holds a reference to the list just added. That is why each wave starts from
         // a new list instead of calling Clear, which would empty the stored wave.
         curList = new List<EnemyData>();
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyBig, 0, 1));
@@ -103,7 +103,7 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 15.5f, 1));
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 15.5f, 1));
 
-        toRet.Add(curList);
+        waves.Add(curList);
 
         curList = new List<EnemyData>();
 
@@ -158,7 +158,7 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyGreen, 21.5f, 0));
         
         
-        toRet.Add(curList);
+        waves.Add(curList);
         
         curList = new List<EnemyData>();
 
@@ -223,7 +223,7 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 22, 1));
         
 
-        toRet.Add(curList);
+        waves.Add(curList);
 
 
         curList = new List<EnemyData>();
@@ -254,7 +254,7 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 26.5f, 1));
         curList.Add(new EnemyData(UnitValues.UnitType.MechEnemyYellow, 26.5f, 1));
 
-        toRet.Add(curList);
+        waves.Add(curList);
 
         curList = new List<EnemyData>();
 
@@ -307,7 +307,7 @@ public static partial class WavesData
         // The snipers share the last time of the wave, 26.5.
         curList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 26.5f, 1));
         curList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 26.5f, 1));
-        toRet.Add(curList);
+        waves.Add(curList);
 
         curList = new List<EnemyData>();
 
@@ -348,12 +348,12 @@ public static partial class WavesData
         curList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 16, 1));
         curList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 16, 0));
 
-        toRet.Add(curList);
+        waves.Add(curList);
 
         curList = new List<EnemyData>();
 
 
         // Seven waves are returned. The last one ends at 16.
-        return toRet;
+        return waves;
     }
 }

@@ -12,7 +12,7 @@ public static partial class WavesData {
     {
         // The outer list holds seven waves here. Their sizes in order are 7, 9, 28, 10, 7, 14 and
         // 26 entries.
-        List<List<EnemyData>> enemyLevels = new List<List<EnemyData>>();
+        List<List<EnemyData>> waves = new List<List<EnemyData>>();
 
         List<EnemyData> enemyWave = new List<EnemyData>();
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f));
@@ -23,7 +23,7 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f));
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8.5f));
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
         // A fresh list is needed after each wave is added. Reusing the old one would append the
         // next wave's enemies to the wave already stored.
         enemyWave = new List<EnemyData>();
@@ -38,7 +38,7 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f));
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
         enemyWave = new List<EnemyData>();
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 0f));
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f));
@@ -75,7 +75,7 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 13f));
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
         enemyWave = new List<EnemyData>();
         // This wave has no entry at 0s, so nothing appears for the first 3 seconds.
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 3f));
@@ -93,7 +93,7 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 7f));
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
         enemyWave = new List<EnemyData>();
         // This wave reuses the previous wave's first five medium spawns (3s to 4s). It adds
         // snipers at 0s and 5s.
@@ -106,7 +106,7 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 5f));
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
         enemyWave = new List<EnemyData>();
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f));
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f));
@@ -129,7 +129,7 @@ public static partial class WavesData {
 
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
 
         enemyWave = new List<EnemyData>();
         enemyWave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f));
@@ -170,8 +170,8 @@ public static partial class WavesData {
         enemyWave.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 13f));
 
 
-        enemyLevels.Add(enemyWave);
+        waves.Add(enemyWave);
 
-        return enemyLevels;
+        return waves;
     }
 }

@@ -15,7 +15,7 @@ public static partial class WavesData
     /// </summary>
     private static List<List<EnemyData>> Level8()
     {
-        List<List<EnemyData>> listGenerall = new List<List<EnemyData>>();
+        List<List<EnemyData>> waves = new List<List<EnemyData>>();
 
         List<EnemyData> prototypeList = new List<EnemyData>();
 
@@ -52,9 +52,9 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 7.5f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8.5f, 0));
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
-        // A fresh list is needed because listGenerall already holds a reference to the previous
+        // A fresh list is needed because waves already holds a reference to the previous
         // one. Calling Clear, or adding to the same object, would change the wave already stored,
         // and every slot would end up pointing at one shared list.
         prototypeList = new List<EnemyData>();
@@ -100,7 +100,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 18.5f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 19f, 0));
 
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -122,7 +122,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 15f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 15.5f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 16f, 0));
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -189,7 +189,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 12f, 1));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 12.5f, 1));
 
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -228,7 +228,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MechEnemyBig, 16, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MechEnemyBig, 16, 1));
 
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -277,7 +277,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyFly, 12f, 0));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.MedEnemyFly, 13f, 0));
 
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -363,7 +363,7 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 10, 1));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SniperEnemy, 10, 0));
 
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
         prototypeList = new List<EnemyData>();
 
@@ -426,9 +426,9 @@ public static partial class WavesData
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 12.5f, 1));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 12f, 1));
         prototypeList.Add(new EnemyData(UnitValues.UnitType.SmallEnemyFly, 12.5f, 1));
-        listGenerall.Add(prototypeList);
+        waves.Add(prototypeList);
 
-        return listGenerall;
+        return waves;
     }
 
     #endregion 

@@ -46,7 +46,7 @@ public static partial class WavesData {
 	/// A single wave of three bosses.
 	/// </summary>
 	static List<List<EnemyData>> Level0() {
-		List<List<EnemyData>> tList = new List<List<EnemyData>>();//wave
+		List<List<EnemyData>> waves = new List<List<EnemyData>>();
 		List<EnemyData> wave0 = new List<EnemyData>();
 		// The only stage here that uses spawn points other than 0: one boss on each of points 0, 1
 		// and 2. All three share a delay of 1000000, far above every other delay here, which stay
@@ -54,8 +54,8 @@ public static partial class WavesData {
 		wave0.Add(new EnemyData(UnitValues.UnitType.MechGreyBlueBoss, 1000000f, 0));
 		wave0.Add(new EnemyData(UnitValues.UnitType.MechGreyBlueBoss, 1000000f, 1));
 		wave0.Add(new EnemyData(UnitValues.UnitType.MechGreyBlueBoss, 1000000f, 2));
-		tList.Add(wave0);
-		return tList;
+		waves.Add(wave0);
+		return waves;
 	}
 	
 	/// <summary>
@@ -63,13 +63,13 @@ public static partial class WavesData {
 	/// delays start again at 0, so they count from the start of that wave.
 	/// </summary>
 	static List<List<EnemyData>> Level1() {
-		List<List<EnemyData>> tList = new List<List<EnemyData>>();//wave
+		List<List<EnemyData>> waves = new List<List<EnemyData>>();
 		//wave0
 		List<EnemyData> wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f, 0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 1f, 0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 2f, 0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave1
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f, 0));
@@ -77,7 +77,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 2f, 0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 3f, 0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 4f, 0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave2
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -88,7 +88,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 9f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave3
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -99,7 +99,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 9.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 10f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave4
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -116,16 +116,16 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 11f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 11.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 12f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		
-		return tList;
+		return waves;
 	}
 	
 	/// <summary>
 	/// Same layout as Level1 with more enemies per wave: 5, 7, 9, 12 and 18.
 	/// </summary>
 	static List<List<EnemyData>> Level2() {
-		List<List<EnemyData>> tList = new List<List<EnemyData>>();//wave
+		List<List<EnemyData>> waves = new List<List<EnemyData>>();
 		//wave0
 		List<EnemyData> wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -133,7 +133,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 2f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 3f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 4f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave1
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -143,7 +143,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 4f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 6f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave2
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -155,7 +155,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 6f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 7f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave3
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -170,7 +170,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 9f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 9.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 10f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave4
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -194,9 +194,9 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 12.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 13f,0));
 		
-		tList.Add(wave);
+		waves.Add(wave);
 		
-		return tList;
+		return waves;
 	}
 	
 	/// <summary>
@@ -204,7 +204,7 @@ public static partial class WavesData {
 	/// MedEnemyOne. Wave sizes are 9, 11, 18, 11, 14 and 25.
 	/// </summary>
 	static List<List<EnemyData>> Level3() {
-		List<List<EnemyData>> tList = new List<List<EnemyData>>();//wave
+		List<List<EnemyData>> waves = new List<List<EnemyData>>();
 		//wave0
 		List<EnemyData> wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f,0));
@@ -216,7 +216,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 7.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8.5f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave1
 		wave = new List<EnemyData>();
 		// Pairs with equal delays are due together on point 0.
@@ -231,7 +231,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 7f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 7.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 8f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave2
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 0f,0));
@@ -254,7 +254,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 4f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 4.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.SmallEnemyOne, 5f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave3
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f,0));
@@ -268,7 +268,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 6f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 6f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 7f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave4
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f,0));
@@ -285,7 +285,7 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 6f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 7f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 7f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		//wave5
 		wave = new List<EnemyData>();
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 0f,0));
@@ -316,8 +316,8 @@ public static partial class WavesData {
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 11f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 11.5f,0));
 		wave.Add(new EnemyData(UnitValues.UnitType.MedEnemyOne, 11.5f,0));
-		tList.Add(wave);
+		waves.Add(wave);
 		
-		return tList;
+		return waves;
 	}
 }
