@@ -328,7 +328,7 @@ public class EnemyMovement : MonoBehaviour
         if (IsNearEndOfPath(out var points))
             return;
 
-        var lastPoint = _UnitPath.GetNextPointIndexPoint(points[0]).Value;
+        var lastPoint = _UnitPath.GetPointAt(points[0]).Value;
         var distance = Vector3.Distance(transform.position, lastPoint);
         var targetPosition = lastPoint;
         var lastPointIndex = points[0];
@@ -339,8 +339,8 @@ public class EnemyMovement : MonoBehaviour
         while (distance < _TeleportDistance)
         {
             lastPointIndex++;
-            var currentPoint = _UnitPath.GetNextPointIndexPoint(lastPointIndex - 1).Value;
-            var nextPoint = _UnitPath.GetNextPointIndexPoint(lastPointIndex).Value;
+            var currentPoint = _UnitPath.GetPointAt(lastPointIndex - 1).Value;
+            var nextPoint = _UnitPath.GetPointAt(lastPointIndex).Value;
             var distanceLeft = _TeleportDistance - distance;
             var currentPointDistance = Vector3.Distance(currentPoint, nextPoint);
             

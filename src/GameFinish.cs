@@ -101,9 +101,9 @@ public class GameFinish : MonoBehaviour {
 		}
 
 		if (noRetry) {
-			Transform tmenu = Calculations.FindDeepChild (PanelsController.instance.InGameGameLost.transform, "Button - Menu", true);
+			Transform menu = Calculations.FindDeepChild (PanelsController.instance.InGameGameLost.transform, "Button - Menu", true);
 			Transform retry = Calculations.FindDeepChild (PanelsController.instance.InGameGameLost.transform, "Button - Retry", true);
-			tmenu.localPosition = new Vector3 (0, tmenu.localPosition.y, 0);
+			menu.localPosition = new Vector3 (0, menu.localPosition.y, 0);
 			retry.gameObject.SetActive (false);
 		}
 		PanelsController.instance.ShowHidePanel (PanelsController.instance.InGameGameLost, true,()=>{

@@ -79,7 +79,7 @@ public class UnitPath
         return new int[] { CurrentPathsPoints[_PathIndex], _PathPoints.Count };
     }
 
-    public Vector3? GetNextPointIndexPoint(int index)
+    public Vector3? GetPointAt(int index)
     {
         if (_PathPoints.Count > index)
             return _PathPoints[index];
