@@ -64,8 +64,8 @@ public class CameraController : MonoBehaviour {
 
         // The pan moves the camera just far enough to bring the clicked point inside the view; it
         // is zero when the point is already inside.
-        Vector3 newPosition = new Vector3( xOffset, 0, zOffset);
-        StartCoroutine(MoveToPosition(transform.position + newPosition, _ClicksCount));
+        Vector3 offset = new Vector3( xOffset, 0, zOffset);
+        StartCoroutine(MoveToPosition(transform.position + offset, _ClicksCount));
     }
 
     IEnumerator MoveToPosition(Vector3 position, int clickCount){
