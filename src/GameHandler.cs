@@ -22,7 +22,7 @@ public class GameHandler : MonoBehaviour
 		SoundHandler.Play (this.gameObject, SoundHandler.SoundId.Click);
 		// Recomputed from timeScale on every call. If the game is already faster than 1, it goes
 		// back to 1; otherwise the requested speed is applied.
-		clicked = Time.timeScale > 1 ? true : false;
+		clicked = Time.timeScale > 1;
 
 		if (clicked) {
 			speed = 1;

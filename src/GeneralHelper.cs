@@ -337,7 +337,7 @@ public class GeneralHelper : MonoBehaviour {
 		HealthOrRateText.text = isUnit ? ((int)healthOrRate).ToString () : healthOrRate.ToString("#0.##");
 		ArmorText.text = ((int)Armor).ToString ();
 		Rate.gameObject.SetActive(!isUnit);
-		Heart.gameObject.SetActive(isUnit == true);
+		Heart.gameObject.SetActive(isUnit);
 		StartCoroutine(InOut(true));
 	}
 

@@ -311,7 +311,7 @@ public class WavesHandler : MonoBehaviour {
 				}
 			}
 			// Shown only if the next wave sends enemies down this path.
-			bool show = NextWavePathIndexMatch(i) && !showOverDuplicate ? true : false;
+			bool show = NextWavePathIndexMatch(i) && !showOverDuplicate;
 			ParentToMove[i].gameObject.SetActive(show);
 			ParentToMove[i].transform.localPosition = GetInPos(i);
 		}
@@ -385,13 +385,13 @@ public class WavesHandler : MonoBehaviour {
 		RaycastHit hit;
 		if(Physics.Raycast(ray,out hit, Mathf.Infinity, HitMask, QueryTriggerInteraction.Collide)) {
 		}
-		Pointer[index].LookAt (new Vector3 (hit.point.x, hit.point.y, hit.point.z));
+		Pointer[index].LookAt (hit.point);
 		// Shows pointer when its fully onscreen
 		if (!Pointer[index].gameObject.activeSelf && _ButtonFinishMoving) {
 			Pointer[index].gameObject.SetActive (true);
 		}
 		// The direction from GameCam to the red bar
-		Vector3 dirGC = (new Vector3 (hit.point.x, hit.point.y, hit.point.z) - ParentToMove[index].parent.position).normalized;
+		Vector3 dirGC = (hit.point - ParentToMove[index].parent.position).normalized;
 		// Half the area minus half the button, placing the button at the area's edge.
 		Vector2 pos = (_WaveButtonMoveRect.sizeDelta - ParentToMove[index].sizeDelta) * 0.5f;
 		// Calculations so its not on the 45 deg line (To looks better)
