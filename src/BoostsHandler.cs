@@ -11,7 +11,7 @@ public class BoostsHandler : MonoBehaviour
     public static BoostsHandler instance;
 
     const float _BoostIndicationSpinnigSpeed = 40f;
-    const float _AnimSpeed = 0.1f;
+    const float _AnimDuration = 0.1f;
 
     [SerializeField]
     Transform _BoostIndication;
@@ -282,7 +282,7 @@ public class BoostsHandler : MonoBehaviour
         {
             // StartCoroutine runs up to the first yield right away, so InOutButtons checks
             // _BoostsIn before it is set below.
-            StartCoroutine (InOutButtons (true, BoostButtonsTransform[i], i * _AnimSpeed));
+            StartCoroutine (InOutButtons (true, BoostButtonsTransform[i], i * _AnimDuration));
         }
         // Set only after the coroutines have started; setting it earlier would make every slide
         // exit at once.
@@ -298,7 +298,7 @@ public class BoostsHandler : MonoBehaviour
         for (int i = 0; i < BoostButtonsTransform.Length; i++)
         {
             StartCoroutine (InOutButtons (false, BoostButtonsTransform[i],
-                (BoostButtonsTransform.Length - 1 - i) * _AnimSpeed));
+                (BoostButtonsTransform.Length - 1 - i) * _AnimDuration));
         }
         _BoostsIn = false;
         // Unsubscribed so repeated show and hide cycles don't stack handlers.
@@ -328,7 +328,7 @@ public class BoostsHandler : MonoBehaviour
         {
             if (goIn != _BoostsIn)
                 yield break;
-            normalize = (Time.time - startTime) / _AnimSpeed;
+            normalize = (Time.time - startTime) / _AnimDuration;
             normalize = normalize > 1 ? 1 : normalize;
             tran.localPosition = Vector3.Lerp (from, to, normalize);
             yield return null;

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class BuildBoxSpriteEffect : MonoBehaviour
 {
-    const float _Speed = 0.5f;
+    const float _Duration = 0.5f;
 
     Transform _BuildBoxUiImage;
     Transform _TopPos;
@@ -30,7 +30,7 @@ public class BuildBoxSpriteEffect : MonoBehaviour
         float normalize = 0;
         while (normalize < 1)
         {
-            normalize = (Time.time - startTime) / _Speed;
+            normalize = (Time.time - startTime) / _Duration;
             normalize = normalize > 1 ? 1 : normalize;
             if (normalize < 0.8f)
                 transform.position = Vector3.Lerp (transform.position, _TopPos.position, normalize);

@@ -242,7 +242,7 @@ public class GameHandler : MonoBehaviour
 	private IEnumerator ShowAndFadeText(int amount,int countToBreak){
 		float startTime = Time.time;
 		float normalize = 0;
-		float speed = 0.6f;
+		float duration = 0.6f;
 
 		_IndicationText.text = "+" + amount.ToString ();
 
@@ -258,7 +258,7 @@ public class GameHandler : MonoBehaviour
 		while (normalize < 1 && _IndicationTextCount == countToBreak) {
 			// Runs 0.6 s in total. The first half grows the text to 1.1×, the second half raises
 			// it 36 units and fades it out.
-			normalize = ((Time.time - startTime) / speed) > 1 ? 1 : (Time.time - startTime) / speed;
+			normalize = ((Time.time - startTime) / duration) > 1 ? 1 : (Time.time - startTime) / duration;
 
 			if (normalize < 0.5f) {
 				_IndicationText.transform.localScale = Vector3.Lerp (_IndicationTextSize, _IndicationTextSize*1.1f, normalize * 2f);

@@ -15,9 +15,9 @@ public class GeneralHelper : MonoBehaviour {
 	/// </summary>
 	private const float _ReqForHint = 3;
 	/// <summary>
-	/// Also the info panel slide time: 0.1 seconds for a full slide.
+	/// The info panel slide time: 0.1 seconds for a full slide.
 	/// </summary>
-	private const float _AnimSpeed = 0.1f;
+	private const float _AnimDuration = 0.1f;
 
 	public static GeneralHelper instance;
 	public event Action OnSCreenResChange;
@@ -396,7 +396,7 @@ public class GeneralHelper : MonoBehaviour {
 				yield break;
 			}
 			// For example, 0.05 s into a slide gives normalize 0.5.
-			normalize = (Time.time-startTime)/_AnimSpeed;
+			normalize = (Time.time-startTime)/_AnimDuration;
 			normalize = normalize > 1 ? 1 : normalize;
 			InfoPanelParent.transform.localPosition = Vector3.Lerp(from,to, normalize);
 			if (_LastClickedUnit != null) {

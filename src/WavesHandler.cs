@@ -8,7 +8,7 @@ public class WavesHandler : MonoBehaviour {
 	/// <summary>
 	/// Seconds for the countdown bar to drain from full to empty.
 	/// </summary>
-	private const float _ButtonFillSpeed = 40;
+	private const float _ButtonFillDuration = 40;
 	private const int _EarlyWaveCallPrize = 60;
 
 	public List<List<WavesData.EnemyData>> LevelWaves;
@@ -242,7 +242,7 @@ public class WavesHandler : MonoBehaviour {
 			if (_FirstWavedCalled) {		// No Buildbox points is got for the first sent wave, since there is no countdown bar at the start
 				// Bonus shrinks with waiting: called 10 seconds after the bar appears gives (1 -
 				// 10/40) * 60 = 45.
-				GameHandler.instance.Buildbox += (int)((1 - (Time.time - _LastButtonShowedTime) / _ButtonFillSpeed) * _EarlyWaveCallPrize);
+				GameHandler.instance.Buildbox += (int)((1 - (Time.time - _LastButtonShowedTime) / _ButtonFillDuration) * _EarlyWaveCallPrize);
 			}
 			_FirstWavedCalled = true;
 
@@ -343,11 +343,11 @@ public class WavesHandler : MonoBehaviour {
 		}
 		float startTime = Time.time;
 		float normalize = 0;
-		float speed = 0.3f;
+		float duration = 0.3f;
 		// Stops early when a newer show or hide flips _ButtonInGame.
 		while (normalize < 1 && _ButtonInGame == show) {
 			// Clamped to 1 once 0.3 seconds have passed.
-			normalize = Time.time - startTime > speed ? 1 : (Time.time - startTime) / speed;
+			normalize = Time.time - startTime > duration ? 1 : (Time.time - startTime) / duration;
 			ParentToMove[index].transform.localPosition = Vector3.Lerp(start, end, normalize);
 			SpacingButtons();
 			yield return null;
@@ -358,9 +358,9 @@ public class WavesHandler : MonoBehaviour {
 	IEnumerator ImageFillRateC()
 	{
 		while(_ButtonInGame && WaveButton[0].interactable) {
-			// Drops linearly from 1 to 0 over _ButtonFillSpeed seconds; at 0 the wave is called
+			// Drops linearly from 1 to 0 over _ButtonFillDuration seconds; at 0 the wave is called
 			// automatically.
-			float fillAmount = 1 - ((Time.time - _LastButtonShowedTime)/ _ButtonFillSpeed);
+			float fillAmount = 1 - ((Time.time - _LastButtonShowedTime)/ _ButtonFillDuration);
 			foreach (Image fillBar in FillBar) {
 				fillBar.fillAmount = fillAmount;
 			}
