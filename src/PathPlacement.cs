@@ -34,15 +34,15 @@ public class PathPlacement : MonoBehaviour
 		{
 			return;
 		}
-		GameObject template = GameObject.Instantiate(path);
-		template.SetActive(true);
-		template.transform.position = position;
+		GameObject piece = GameObject.Instantiate(path);
+		piece.SetActive(true);
+		piece.transform.position = position;
 		// The first piece keeps the rotation of path.
 		if (paths.Count > 0)
-			template.transform.LookAt(paths[paths.Count - 1].transform.position);
+			piece.transform.LookAt(paths[paths.Count - 1].transform.position);
 
 
-		paths.Add(template);
+		paths.Add(piece);
 
 
 	}
