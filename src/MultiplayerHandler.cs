@@ -259,7 +259,7 @@ public class MultiplayerHandler : MonoBehaviour
         int ready, started, didLost;
         if (!int.TryParse(data[0], out ready) || !int.TryParse(data[1], out started) || !int.TryParse(data[2], out didLost))
             return;
-        _EnemyReady = ready == 1 ? true : false;
+        _EnemyReady = ready == 1;
         if (started == 1)
             GameStart();
         if (didLost == 1)

@@ -385,7 +385,7 @@ public class SyncUnits : MonoBehaviour
             return;
         }
         int unitId = unit.MultiplayerId;
-        if (MyUnits.ContainsKey(unitId) == true)
+        if (MyUnits.ContainsKey(unitId))
         {
             // TargetId 0 means no unit target.
             MyUnits[unitId].TargetId = (target == null) ? 0 : target.MultiplayerId;
